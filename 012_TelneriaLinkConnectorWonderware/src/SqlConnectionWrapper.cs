@@ -1,0 +1,37 @@
+using System.Data;
+using System.Data.SqlClient;
+
+namespace Telneria.Link.Connector.Wonderware
+{
+    /// <summary>
+    /// Thin wrapper around SqlConnection behind ISqlConnection, so code can be tested against a
+    /// substitute connection.
+    /// </summary>
+    public class SqlConnectionWrapper : ISqlConnection
+    {
+        private SqlConnection Real { get; }
+        
+        public void SetConnectionString(string connectionString)
+        {
+            // The connection string must be set before Open is called.
+            Real.ConnectionString = connectionString;
+        }
+
+        public ConnectionState State => this.Real.State;
+
+        public SqlConnectionWrapper()
+        {
+            this.Real = new SqlConnection();
+        }
+
+        public void Open()
+        {
+            this.Real.Open();
+        }
+
+        public void Close()
+        {
+            this.Real.Close();
+        }
+    }
+}
