@@ -453,7 +453,7 @@ namespace Telneria.Sdk.Api
         /// <param name="limit">the maximum number of capsules to return (optional)</param>
         /// <param name="timeFormat">Formatting of timestamps to be output (optional, default to ObjectOrISO8601)</param>
         /// <returns>FormulaRunOutputV1</returns>
-        FormulaRunOutputV1 RunFormula(string start, string end, string formula, string function, List<string> parameters, List<string> fragments, string root, string reduceFormula, int? offset, int? limit, string timeFormat);
+        FormulaRunOutputV1 RunFormula(string start, string end, string formula, string function, List<string> parameters, List<string> fragments, string root, string reduceFormula, int? offset, int? limit, string timeFormat = null);
 
         /// <summary>
         /// Run a formula to create one or more series

@@ -13,83 +13,6 @@ namespace Telneria.Sdk.Api
     /// </summary>
     public partial class ItemsApi : IItemsApi, IApiAccessor
     {
-    /// <summary>
-    /// Pin the Item for a user, or all users.
-    /// </summary>
-    /// <exception cref="Telneria.Sdk.Client.ApiException">Thrown when fails to make API call</exception>
-    /// <param name="sourceId">ID of the data source repository</param>
-    /// <param name="itemId">ID of the item</param>
-    /// <returns>Task of ApiResponse (ItemSearchPreviewListV1)</returns>
-    public async System.Threading.Tasks.Task<ApiResponse<ItemSearchPreviewListV1>> PinItemAsyncWithHttpInfo (string sourceId, string itemId)
-    {
-        // Each collection is built fresh on every call, so concurrent calls never share request
-        // state.
-        List<KeyValuePair<String, String>> queryParams = new List<KeyValuePair<String, String>>();
-        // This copies DefaultHeader, so the Accept and csrf entries added below change only this
-        // request and never the shared defaults.
-        Dictionary<String, String> headerParams = new Dictionary<String, String>(Configuration.DefaultHeader);
-        Dictionary<String, String> formParams = new Dictionary<String, String>();
-        Dictionary<String, FileParameter> fileParams = new Dictionary<String, FileParameter>();
-        Dictionary<String, String> pathParams = new Dictionary<String, String>();
-        Object postBody = null;
-
-        // to determine the Content-Type header
-        String[] httpContentTypes = new String[] {
-            "application/vnd.telneria.v1+json"
-        };
-        String httpContentType = Configuration.ApiClient.SelectHeaderContentType(httpContentTypes);
-
-        // to determine the Accept header
-        String[] httpHeaderAccepts = new String[] {
-            "application/vnd.telneria.v1+json"
-        };
-        String httpHeaderAccept = Configuration.ApiClient.SelectHeaderAccept(httpHeaderAccepts);
-        // Accept is added only when the client picks a value. A null choice sends the request
-        // without an Accept header.
-        if (httpHeaderAccept != null)
-            headerParams.Add("Accept", httpHeaderAccept);
-
-        // The path braces are filled from pathParams by name. The keys added below must match
-        // "sourceId" and "itemId" exactly.
-        String path = "/items/{sourceId}/pinnedForAllUsers/{itemId}";
-           // A null ID adds no entry, which leaves its placeholder in the path unfilled.
-           if (sourceId != null) pathParams.Add("sourceId", Configuration.ApiClient.ParameterToString(sourceId)); // path parameter
-            if (itemId != null) pathParams.Add("itemId", Configuration.ApiClient.ParameterToString(itemId)); // path parameter
-        // The csrf header is sent only when a key is configured and non-empty. Otherwise no such
-        // header is added.
-        if (!String.IsNullOrEmpty(Configuration.GetApiKeyWithPrefix("x-sq-csrf")))
-        {
-            headerParams["x-sq-csrf"] = Configuration.GetApiKeyWithPrefix("x-sq-csrf");
-        }
-
-        // make the HTTP request
-        IRestResponse response = (IRestResponse) await Configuration.ApiClient.CallApiAsync(path,
-            Method.PUT, queryParams, postBody, headerParams, formParams, fileParams, pathParams,
-            httpContentType);
-
-              // The status code is read once and drives both error branches below. A 2xx or 3xx
-              // status falls through to deserialization.
-              int statusCode = (int) response.StatusCode;
-
-        // Any HTTP status from 400 upward is thrown at once with the response body as the message.
-        // This method has no ExceptionFactory check and no retry loop.
-        if (statusCode >= 400)
-        {
-            throw new ApiException (statusCode, "Error calling PinItem: " + response.Content, response.Content);
-        }
-        else if (statusCode == 0)
-        {
-            throw new ApiException (statusCode, "Error calling PinItem: " + response.ErrorMessage, response.ErrorMessage);
-        }
-
-        // Every response header becomes a name-to-string entry. The body is deserialized as
-        // ItemSearchPreviewListV1 for the caller.
-        return new ApiResponse<ItemSearchPreviewListV1>(statusCode,
-            response.Headers.ToDictionary(x => x.Name, x => x.Value.ToString()),
-            (ItemSearchPreviewListV1) Configuration.ApiClient.Deserialize(response, typeof(ItemSearchPreviewListV1))
-        );
-    }
-
         /// <summary>
         /// Remove access control entry
         /// </summary>
@@ -511,7 +434,7 @@ namespace Telneria.Sdk.Api
         /// <param name="limit">The numbers of items to return (optional)</param>
         /// <param name="orderBy">Property by which the search results will be ordered. Possible values for ordering by a property (e.g. [name=\&quot;My Signal\&quot;,name=\&quot;My Document\&quot;,AgeOfRecord=\&quot;PT36H\&quot;,AgeOfChange=\&quot;P3m\&quot;]): - Name: ascending or descending alphabetical order of the Name Properties - StartIndex: Ascending or descending order of the index of the signals\&#x27; start capsules - EndIndex: Ascending or descending order of the index of the signals\&#x27; end capsules - InterpolationStrategy: Order by the interpolation strategies of the signals - MaximumInterpolation: Order by the maximum interpolations (in string format) of the signals - UnitOfMeasure: Ascending or descending order of the unit of the measure of the signals - Calculation: Order of the TelneriaQL formula for Calculations - ValueUnitOfMeasure: Order of the value unit of measures of condition items - ThresholdMetric: Order of the threshold metric name for the condition items - Interval: Ascending or descending order of the search interval start times - Duration: Ascending or descending order of the duration time for intervals - Flag: Order by whether an item has been flagged or not - Order: Ascending or descending order of the display order of content in a Topic Property value on an item - Text: Ascending or descending order of the text of the item - Link: Ascending or descending order of the link of the item - AgeOfRecord: Ascending or descending order of the record age of scheduled data sources. For Data Upload, the upload timestamp is used. For CDA, the runDone in the source column begins the timestamp of the record and the recordIdColumn (which defaults to recordStatusColumn) ends the timestamp. For OPC DA and OPC UA, the data collection tool initialization is used. For NEXUS and PI, the timestamps at the bottom of the OPC DocMon Management Console are used (per data collector mapping) as the timestamp of the record. - AgeOfChange: Ascending or descending order of the value age of scheduled data sources. The timestamp of the change, based on the data source and data storage technology, is used as the timestamp of the last change. - SourceName: Order by source name; sources without source names will be returned last (optional)</param>
         /// <returns>ItemSearchPreviewPaginatedListV1</returns>
-        public ItemSearchPreviewPaginatedListV1 SearchItems (List<string> filters, List<string> scope, string asset, List<string> types, List<string> includeProperties, int? offset, int? limit, List<string> orderBy)
+        public ItemSearchPreviewPaginatedListV1 SearchItems (List<string> filters, List<string> scope, string asset, List<string> types, List<string> includeProperties, int? offset, int? limit, List<string> orderBy = null)
         {
              // Paging details stay inside the returned list object, while the status and headers
              // are discarded.

@@ -382,7 +382,7 @@ namespace Telneria.Sdk.Api
         /// <param name="keyUnitOfMeasure">The unit of measure to apply to the key parameter when it is numeric</param>
         /// <param name="valueUnitOfMeasure">The unit of measure to interpret the resulting value in</param>
         /// <returns>GetSampleOutputV1</returns>
-        public GetSampleOutputV1 GetSample (string id, string key, string lookup, string keyUnitOfMeasure, string valueUnitOfMeasure)
+        public GetSampleOutputV1 GetSample (string id, string key, string lookup, string keyUnitOfMeasure = null, string valueUnitOfMeasure = null)
         {
              // Only the sample body is returned; status and headers are dropped.
              ApiResponse<GetSampleOutputV1> localVarResponse = GetSampleWithHttpInfo(id, key, lookup, keyUnitOfMeasure, valueUnitOfMeasure);

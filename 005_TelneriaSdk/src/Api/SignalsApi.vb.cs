@@ -14,24 +14,6 @@ namespace Telneria.Sdk.Api
     public partial class SignalsApi : ISignalsApi, IApiAccessor
     {
          
-         /// <summary>
-         /// 
-         /// </summary>
-         /// <param name="datasourceClass"></param>
-         /// <param name="datasourceId"></param>
-         /// <param name="dataId"></param>
-         /// <param name="body"></param>
-         /// <returns>Task of SamplesOutputV1</returns>
-        public async System.Threading.Tasks.Task<Telneria.Sdk.Model.SamplesOutputV1>AddSamplesByDataIdAsync (string datasourceClass, string datasourceId, string dataId, Telneria.Sdk.Model.SamplesInputV1 body = null)
-        
-        {
-             // Only the deserialized body comes back. Status and headers are dropped, so callers
-             // that need them should use the WithHttpInfo form.
-             ApiResponse<Telneria.Sdk.Model.SamplesOutputV1> localVarResponse = await AddSamplesByDataIdAsyncWithHttpInfo(datasourceClass, datasourceId, dataId, body);
-             return localVarResponse.Data;
-        
-        }
-
         /// <summary>
         /// 
         /// </summary>
@@ -357,19 +339,5 @@ namespace Telneria.Sdk.Api
             } while (true);
         }
 
-        /// <summary>
-        /// 
-        /// </summary>
-        /// <param name="body">(optional)</param>
-        /// <returns>Task of SignalOutputV1</returns>
-        public async System.Threading.Tasks.Task<Telneria.Sdk.Model.SignalOutputV1>CreateSignalAsync (Telneria.Sdk.Model.SignalInputV1 body = null)
-        
-        {
-             // body is optional here and may be null, unlike the samples call, whose body is
-             // checked as required.
-             ApiResponse<Telneria.Sdk.Model.SignalOutputV1> localVarResponse = await CreateSignalAsyncWithHttpInfo(body);
-             return localVarResponse.Data;
-        
-        }
     }
 }

@@ -9,7 +9,6 @@ using Newtonsoft.Json.Converters;
 using System.ComponentModel.DataAnnotations;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.Serialization.Json;
-using FileParameter = Telneria.Sdk.Client.FileParameter;
 using OpenAPIDateConverter = Telneria.Sdk.Client.OpenAPIDateConverter;
 
 namespace Telneria.Sdk.Model

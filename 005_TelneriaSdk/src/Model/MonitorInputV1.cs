@@ -7,7 +7,6 @@ using System.Runtime.Serialization;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using System.ComponentModel.DataAnnotations;
-using FileParameter = Telneria.Sdk.Client.FileParameter;
 using OpenAPIDateConverter = Telneria.Sdk.Client.OpenAPIDateConverter;
 
 namespace Telneria.Sdk.Model {

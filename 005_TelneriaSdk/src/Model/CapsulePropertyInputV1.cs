@@ -1,0 +1,132 @@
+using System;
+using System.Linq;
+using System.Text;
+using System.Collections;
+using System.Collections.Generic;
+using Newtonsoft.Json;
+using System.ComponentModel.DataAnnotations;
+using System.Runtime.Serialization;
+
+namespace Telneria.Sdk.Model
+{
+    /// <summary>
+    /// A capsule property of a condition, given by name and unit of measure.
+    /// </summary>
+    [DataContract]
+    public class CapsulePropertyInputV1 : IEquatable<CapsulePropertyInputV1>, IValidatableObject
+    {
+        /// <summary>
+        /// Gets or Sets Name
+        /// </summary>
+        [DataMember(Name="name", EmitDefaultValue=false)]
+        public string Name { get; set; }
+
+        /// <summary>
+        /// Gets or Sets UnitOfMeasure
+        /// </summary>
+        [DataMember(Name="unitOfMeasure", EmitDefaultValue=false)]
+        public string UnitOfMeasure { get; set; }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="CapsulePropertyInputV1" /> class.
+        /// </summary>
+        public CapsulePropertyInputV1()
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="CapsulePropertyInputV1" /> class.
+        /// </summary>
+        /// <param name="Name">Name.</param>
+        /// <param name="UnitOfMeasure">UnitOfMeasure.</param>
+        public CapsulePropertyInputV1(string Name = null, string UnitOfMeasure = null)
+        {
+            this.Name = Name;
+            this.UnitOfMeasure = UnitOfMeasure;
+        }
+
+        /// <summary>
+        /// Returns the string presentation of the object
+        /// </summary>
+        /// <returns>String presentation of the object</returns>
+        public override string ToString()
+        {
+            var sb = new StringBuilder();
+            sb.Append("class CapsulePropertyInputV1 {\n");
+            sb.Append("  Name: ").Append(Name).Append("\n");
+            sb.Append("  UnitOfMeasure: ").Append(UnitOfMeasure).Append("\n");
+            sb.Append("}\n");
+            return sb.ToString();
+        }
+
+        /// <summary>
+        /// Returns the JSON string presentation of the object
+        /// </summary>
+        /// <returns>JSON string presentation of the object</returns>
+        public string ToJson()
+        {
+            return JsonConvert.SerializeObject(this, Formatting.Indented);
+        }
+
+        /// <summary>
+        /// Returns true if objects are equal
+        /// </summary>
+        /// <param name="obj">Object to be compared</param>
+        /// <returns>Boolean</returns>
+        public override bool Equals(object obj)
+        {
+            return this.Equals(obj as CapsulePropertyInputV1);
+        }
+
+        /// <summary>
+        /// Returns true if CapsulePropertyInputV1 instances are equal
+        /// </summary>
+        /// <param name="other">Instance of CapsulePropertyInputV1 to be compared</param>
+        /// <returns>Boolean</returns>
+        public bool Equals(CapsulePropertyInputV1 other)
+        {
+            if (other == null)
+                return false;
+
+            return 
+                (
+                    this.Name == other.Name ||
+                    this.Name != null &&
+                    this.Name.Equals(other.Name)
+                ) && 
+                (
+                    this.UnitOfMeasure == other.UnitOfMeasure ||
+                    this.UnitOfMeasure != null &&
+                    this.UnitOfMeasure.Equals(other.UnitOfMeasure)
+                );
+        }
+
+        /// <summary>
+        /// Gets the hash code
+        /// </summary>
+        /// <returns>Hash code</returns>
+        public override int GetHashCode()
+        {
+            unchecked // Overflow is fine, just wrap
+            {
+                int hash = 41;
+                if (this.Name != null)
+                    hash = hash * 59 + this.Name.GetHashCode();
+                if (this.UnitOfMeasure != null)
+                    hash = hash * 59 + this.UnitOfMeasure.GetHashCode();
+                return hash;
+            }
+        }
+
+        /// <summary>
+        /// To validate all properties of the instance
+        /// </summary>
+        /// <param name="validationContext">Validation context</param>
+        /// <returns>Validation Result</returns>
+        IEnumerable<ValidationResult> IValidatableObject.Validate(ValidationContext validationContext)
+        {
+            yield break;
+        }
+    }
+
+}

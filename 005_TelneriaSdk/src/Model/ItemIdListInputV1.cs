@@ -1,0 +1,117 @@
+using System;
+using System.Linq;
+using System.Text;
+using System.Collections;
+using System.Collections.Generic;
+using Newtonsoft.Json;
+using System.ComponentModel.DataAnnotations;
+using System.Runtime.Serialization;
+
+namespace Telneria.Sdk.Model
+{
+    /// <summary>
+    /// A list of item IDs.
+    /// </summary>
+    [DataContract]
+    public class ItemIdListInputV1 : IEquatable<ItemIdListInputV1>, IValidatableObject
+    {
+        /// <summary>
+        /// Gets or Sets Items
+        /// </summary>
+        [DataMember(Name="items", EmitDefaultValue=false)]
+        public List<string> Items { get; set; }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="ItemIdListInputV1" /> class.
+        /// </summary>
+        public ItemIdListInputV1()
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="ItemIdListInputV1" /> class.
+        /// </summary>
+        /// <param name="Items">Items.</param>
+        public ItemIdListInputV1(List<string> Items = null)
+        {
+            this.Items = Items;
+        }
+
+        /// <summary>
+        /// Returns the string presentation of the object
+        /// </summary>
+        /// <returns>String presentation of the object</returns>
+        public override string ToString()
+        {
+            var sb = new StringBuilder();
+            sb.Append("class ItemIdListInputV1 {\n");
+            sb.Append("  Items: ").Append(Items).Append("\n");
+            sb.Append("}\n");
+            return sb.ToString();
+        }
+
+        /// <summary>
+        /// Returns the JSON string presentation of the object
+        /// </summary>
+        /// <returns>JSON string presentation of the object</returns>
+        public string ToJson()
+        {
+            return JsonConvert.SerializeObject(this, Formatting.Indented);
+        }
+
+        /// <summary>
+        /// Returns true if objects are equal
+        /// </summary>
+        /// <param name="obj">Object to be compared</param>
+        /// <returns>Boolean</returns>
+        public override bool Equals(object obj)
+        {
+            return this.Equals(obj as ItemIdListInputV1);
+        }
+
+        /// <summary>
+        /// Returns true if ItemIdListInputV1 instances are equal
+        /// </summary>
+        /// <param name="other">Instance of ItemIdListInputV1 to be compared</param>
+        /// <returns>Boolean</returns>
+        public bool Equals(ItemIdListInputV1 other)
+        {
+            if (other == null)
+                return false;
+
+            return 
+                (
+                    this.Items == other.Items ||
+                    this.Items != null &&
+                    other.Items != null &&
+                    this.Items.SequenceEqual(other.Items)
+                );
+        }
+
+        /// <summary>
+        /// Gets the hash code
+        /// </summary>
+        /// <returns>Hash code</returns>
+        public override int GetHashCode()
+        {
+            unchecked // Overflow is fine, just wrap
+            {
+                int hash = 41;
+                if (this.Items != null)
+                    hash = hash * 59 + this.Items.GetHashCode();
+                return hash;
+            }
+        }
+
+        /// <summary>
+        /// To validate all properties of the instance
+        /// </summary>
+        /// <param name="validationContext">Validation context</param>
+        /// <returns>Validation Result</returns>
+        IEnumerable<ValidationResult> IValidatableObject.Validate(ValidationContext validationContext)
+        {
+            yield break;
+        }
+    }
+
+}

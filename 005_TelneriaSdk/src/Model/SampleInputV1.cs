@@ -1,0 +1,132 @@
+using System;
+using System.Linq;
+using System.Text;
+using System.Collections;
+using System.Collections.Generic;
+using Newtonsoft.Json;
+using System.ComponentModel.DataAnnotations;
+using System.Runtime.Serialization;
+
+namespace Telneria.Sdk.Model
+{
+    /// <summary>
+    /// A sample to store: its key (time) and value.
+    /// </summary>
+    [DataContract]
+    public class SampleInputV1 : IEquatable<SampleInputV1>, IValidatableObject
+    {
+        /// <summary>
+        /// Gets or Sets Key
+        /// </summary>
+        [DataMember(Name="key", EmitDefaultValue=false)]
+        public object Key { get; set; }
+
+        /// <summary>
+        /// Gets or Sets Value
+        /// </summary>
+        [DataMember(Name="value", EmitDefaultValue=false)]
+        public object Value { get; set; }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="SampleInputV1" /> class.
+        /// </summary>
+        public SampleInputV1()
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="SampleInputV1" /> class.
+        /// </summary>
+        /// <param name="Key">Key.</param>
+        /// <param name="Value">Value.</param>
+        public SampleInputV1(object Key = null, object Value = null)
+        {
+            this.Key = Key;
+            this.Value = Value;
+        }
+
+        /// <summary>
+        /// Returns the string presentation of the object
+        /// </summary>
+        /// <returns>String presentation of the object</returns>
+        public override string ToString()
+        {
+            var sb = new StringBuilder();
+            sb.Append("class SampleInputV1 {\n");
+            sb.Append("  Key: ").Append(Key).Append("\n");
+            sb.Append("  Value: ").Append(Value).Append("\n");
+            sb.Append("}\n");
+            return sb.ToString();
+        }
+
+        /// <summary>
+        /// Returns the JSON string presentation of the object
+        /// </summary>
+        /// <returns>JSON string presentation of the object</returns>
+        public string ToJson()
+        {
+            return JsonConvert.SerializeObject(this, Formatting.Indented);
+        }
+
+        /// <summary>
+        /// Returns true if objects are equal
+        /// </summary>
+        /// <param name="obj">Object to be compared</param>
+        /// <returns>Boolean</returns>
+        public override bool Equals(object obj)
+        {
+            return this.Equals(obj as SampleInputV1);
+        }
+
+        /// <summary>
+        /// Returns true if SampleInputV1 instances are equal
+        /// </summary>
+        /// <param name="other">Instance of SampleInputV1 to be compared</param>
+        /// <returns>Boolean</returns>
+        public bool Equals(SampleInputV1 other)
+        {
+            if (other == null)
+                return false;
+
+            return 
+                (
+                    this.Key == other.Key ||
+                    this.Key != null &&
+                    this.Key.Equals(other.Key)
+                ) && 
+                (
+                    this.Value == other.Value ||
+                    this.Value != null &&
+                    this.Value.Equals(other.Value)
+                );
+        }
+
+        /// <summary>
+        /// Gets the hash code
+        /// </summary>
+        /// <returns>Hash code</returns>
+        public override int GetHashCode()
+        {
+            unchecked // Overflow is fine, just wrap
+            {
+                int hash = 41;
+                if (this.Key != null)
+                    hash = hash * 59 + this.Key.GetHashCode();
+                if (this.Value != null)
+                    hash = hash * 59 + this.Value.GetHashCode();
+                return hash;
+            }
+        }
+
+        /// <summary>
+        /// To validate all properties of the instance
+        /// </summary>
+        /// <param name="validationContext">Validation context</param>
+        /// <returns>Validation Result</returns>
+        IEnumerable<ValidationResult> IValidatableObject.Validate(ValidationContext validationContext)
+        {
+            yield break;
+        }
+    }
+
+}
