@@ -6,6 +6,9 @@ namespace com.telneria.link.messages.connector.signal
     public enum DataStatus
     {
         GOOD = 1,
-        BAD = 2
+        BAD = 2,
+        // The names the DAS connector uses for the same two values.
+        STATUS_GOOD = GOOD,
+        STATUS_BAD = BAD
     }
 }
