@@ -4,6 +4,7 @@ using Newtonsoft.Json;
 using RestSharp.Extensions;
 using com.telneria.link.messages;
 using com.telneria.link.messages.agent;
+using ConnectionState = Telneria.Link.SDK.Interfaces.ConnectionState;
 using com.telneria.link.messages.connector.auth;
 using com.telneria.link.messages.connector.command;
 using com.telneria.link.messages.connector.condition;
@@ -373,6 +374,34 @@ namespace Telneria.Link.SDK
                             .SetErrorInfo(BuildErrorMessage(
                                 com.telneria.link.messages.ErrorCode.EXCEPTION, e,
                                 String.Format("Error processing Auth request with id {0}.", id)))
+                            .Build();
+                    }
+                }
+                else if (requestMessage.HasOAuth2AuthRequest)
+                {
+                    try
+                    {
+                        response.OAuth2AuthResponse = OAuth2AuthRequest(requestMessage.OAuth2AuthRequest);
+                    }
+                    catch (Exception e)
+                    {
+                        response.OAuth2AuthResponse = OAuth2AuthResponseMessage.CreateBuilder()
+                            .SetErrorInfo(BuildErrorMessage(ErrorCode.EXCEPTION, e,
+                                String.Format("Error processing OAuth2 request with id {0}.", id)))
+                            .Build();
+                    }
+                }
+                else if (requestMessage.HasOAuth2PreAuthRequest)
+                {
+                    try
+                    {
+                        response.OAuth2PreAuthResponse = OAuth2PreAuthRequest(requestMessage.OAuth2PreAuthRequest);
+                    }
+                    catch (Exception e)
+                    {
+                        response.OAuth2PreAuthResponse = OAuth2PreAuthResponseMessage.CreateBuilder()
+                            .SetErrorInfo(BuildErrorMessage(ErrorCode.EXCEPTION, e,
+                                String.Format("Error processing OAuth2 pre-auth request with id {0}.", id)))
                             .Build();
                     }
                 }

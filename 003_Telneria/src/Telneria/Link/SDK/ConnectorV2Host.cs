@@ -272,7 +272,7 @@ namespace Telneria.Link.SDK
         /// connector from within its `initialize` method.
         /// </summary>
         /// <param name="supportedObjects">A list of objects that this connector supports for deserializing</param>
-        public ConfigObject LoadConfig(ConfigObject[] supportedObjects)
+        public ConfigObject LoadConfig(params ConfigObject[] supportedObjects)
         {
             // Kept so the parameterless SaveConfig and the check in Initialize can use the last
             // loaded object.

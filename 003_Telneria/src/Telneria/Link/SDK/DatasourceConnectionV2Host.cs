@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using com.telneria.link.messages.agent;
+using ConnectionState = Telneria.Link.SDK.Interfaces.ConnectionState;
 using com.telneria.link.messages.connector.auth;
 using com.telneria.link.messages.connector.condition;
 using com.telneria.link.messages.connector.extcalc;
@@ -32,6 +33,10 @@ namespace Telneria.Link.SDK
         private string datasourceItemNameExcludeRegexFilter;
 
         private ExportOrchestrator exportOrchestrator;
+        /// <summary>
+        /// Samples asked of each formula page when exporting.
+        /// </summary>
+        private const int ExportPutSamplesPageSize = 10000;
 
         internal static log4net.ILog log = log4net.LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
 
@@ -144,7 +149,7 @@ namespace Telneria.Link.SDK
             {
                 // Entering CONNECTED clears the status message. Other states keep the current
                 // message.
-                if (value == ConnectionState.CONNECTED)
+                if (value == ConnectionState.Connected)
                 {
                     SetState(value, "");
                 }
@@ -859,14 +864,14 @@ namespace Telneria.Link.SDK
             if (!connection.Monitor())
             {
                 connection.Disconnect();
-                ConnectionState = ConnectionState.DISCONNECTED;
+                ConnectionState = ConnectionState.Disconnected;
             }
         }
 
         protected internal override void Disconnect()
         {
             connection.Disconnect();
-            ConnectionState = ConnectionState.DISCONNECTED;
+            ConnectionState = ConnectionState.Disconnected;
         }
 
         public override ILog Log { get; }
@@ -1344,7 +1349,7 @@ namespace Telneria.Link.SDK
             // A disabled config creates no orchestrator, and Destroy skips it.
             if (exportConfig.Enabled)
             {
-                exportOrchestrator = new ExportOrchestrator(connection, exportInterface, this, exportConfig);
+                exportOrchestrator = new ExportOrchestrator(connection, exportInterface, this, exportConfig, ExportPutSamplesPageSize);
                 exportOrchestrator.Initialize();
             }
         }

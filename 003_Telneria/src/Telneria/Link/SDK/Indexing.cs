@@ -129,7 +129,7 @@ namespace Telneria.Link.SDK
         /// </summary>
         public bool IsIdle()
         {
-            return SyncStatus == SyncStatus.IDLE || SyncStatus == SyncStatus.SYNC_SUCCESS || SyncStatus == SyncStatus.SYNC_FAILED;
+            return SyncStatus == SyncStatus.SYNC_UNKNOWN || SyncStatus == SyncStatus.SYNC_SUCCESS || SyncStatus == SyncStatus.SYNC_FAILED;
         }
     }
 }

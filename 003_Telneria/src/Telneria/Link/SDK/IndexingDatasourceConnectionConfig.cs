@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Telneria.Link.SDK.Services.PropertyTransformer;
+using Telneria.Link.SDK.Services;
 using Telneria.Link.SDK.Utilities;
 
 namespace Telneria.Link.SDK
@@ -14,6 +14,6 @@ namespace Telneria.Link.SDK
         /// weekly, starting now.
         /// </summary>
         public IndexingSchedule Indexing { get; set; } = new IndexingSchedule();
-        public List<Spec> Transforms { get; set; }
+        public List<PropertyTransformer.Spec> Transforms { get; set; }
     }
 }

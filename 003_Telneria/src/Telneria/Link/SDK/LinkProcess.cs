@@ -5,8 +5,6 @@ using log4net.Layout;
 using log4net.Repository.Hierarchy;
 using log4net.Util;
 using Newtonsoft.Json;
-using Telneria.Link.Contracts;
-using Telneria.Link.SDK.ValueObjects;
 using Telneria.Link.SDK.Utilities;
 using System;
 using System.Collections.Generic;

@@ -140,7 +140,7 @@ namespace Telneria.Link.SDK.Export
                         completedJobsStatisticsTimer.Restart();
                     }
 
-                    if (connectionService.ConnectionState != ConnectionState.CONNECTED)
+                    if (connectionService.ConnectionState != ConnectionState.Connected)
                         continue;
 
                     if (!connectionService.AgentService.IsTelneriaServerConnected)

@@ -6,9 +6,16 @@ namespace Telneria.Link.SDK.Interfaces
     /// </summary>
     public enum ConnectionState
     {
-        DISABLED,
-        CONNECTING,
-        CONNECTED,
-        DISCONNECTED
+        Disabled,
+        Connecting,
+        Connected,
+        Disconnected,
+        // States that connections report besides the four above; none of them is Connected,
+        // so the connection monitor keeps calling Connect while one is set.
+        Initializing,
+        Disconnecting,
+        Stopped,
+        Unlicensed,
+        Error
     }
 }

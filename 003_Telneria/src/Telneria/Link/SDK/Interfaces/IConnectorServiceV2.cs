@@ -14,7 +14,7 @@ namespace Telneria.Link.SDK.Interfaces
         /// <summary>
         /// Retrieve the most recent version of this connector's configuration from storage (file, remote API, etc.)
         /// </summary>
-        ConfigObject LoadConfig(ConfigObject[] supportedObjects);
+        ConfigObject LoadConfig(params ConfigObject[] supportedObjects);
 
         /// <summary>
         /// Save the connector's configuration to wherever it was loaded from.

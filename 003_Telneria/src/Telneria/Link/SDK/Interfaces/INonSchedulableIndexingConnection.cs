@@ -1,0 +1,9 @@
+namespace Telneria.Link.SDK.Interfaces
+{
+    /// <summary>
+    /// Marks an indexing connection that indexes only when asked, never on a schedule.
+    /// </summary>
+    public interface INonSchedulableIndexingConnection
+    {
+    }
+}
