@@ -5,10 +5,9 @@ using System.Runtime.Remoting;
 using System.Threading;
 using log4net;
 using log4net.Config;
-using NDesk.Options;
+using Mono.Options;
 using Telneria.Link.SDK.Utilities;
 using Telneria.Utilities;
-using Telneria.Link.SDK.Exceptions;
 using System.Diagnostics;
 using System.Net;
 
@@ -147,13 +146,13 @@ namespace Telneria.Link.Agent
                     setDisableConsoleLogging }
             };
 
+            // Process command line arguments
+            opt.Parse(args);
+
             // Load all DLLs that will be loaded via the "OutputDir" feature of Visual Studio.
             // Will put config.DataFolder in /tmp w/Docker or /opt/telneria/telneria-{timestamp} w/native install. Don't call
             // loadPluginLibraries until after parsing for override in env. variable and command-line args!
             loadPluginLibraries(config.DataFolder);
-
-            // Process command line arguments
-            opt.Parse(args);
 
             Run(agentClassFactory, sdkClassFactory, config);
         }

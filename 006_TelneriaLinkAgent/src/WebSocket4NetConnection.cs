@@ -1,6 +1,4 @@
-using Google.ProtocolBuffers;
 using log4net;
-using Telneria.Link.Agent.Factories;
 using Telneria.Link.Agent.Interfaces;
 using Telneria.Link.SDK;
 using Telneria.Link.SDK.Interfaces;
@@ -203,7 +201,7 @@ namespace Telneria.Link.Agent
             SetState(ConnectionState.Disconnected, AgentStrings.Disconnected);
         }
 
-        private void OnSocketMessage(object sender, DataReceivedEventArgs messageArgs)
+        private void OnSocketMessage(object sender, WebSocket4Net.DataReceivedEventArgs messageArgs)
         {
             // The pool subscribes in Initialize; before that, or after Destroy, incoming data is
             // dropped.

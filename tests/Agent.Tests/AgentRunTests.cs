@@ -1,0 +1,109 @@
+using System;
+using System.IO;
+using System.Linq;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace Telneria.Link.Agent.Tests
+{
+    [Collection("Agent runs")]
+    public class AgentRunTests : IDisposable
+    {
+        private readonly StandIn server = new StandIn();
+
+        public void Dispose()
+        {
+            server.Dispose();
+        }
+
+        private static string TestConnectorsPath =>
+            Path.Combine(Path.GetDirectoryName(typeof(TestAlphaConnector).Assembly.Location), "Agent.Test*.dll");
+
+        /// <summary>
+        /// The loader keeps the first connector of each name found on the search paths.
+        /// </summary>
+        [Fact]
+        public void ConnectorsAreLoadedOncePerName()
+        {
+            var loader = new ConnectorLoader();
+            loader.Initialize(new[] { TestConnectorsPath });
+
+            var names = loader.LoadConnectorDLLs().Select(c => c.Name).ToList();
+
+            Assert.Equal(1, names.Count(n => n == TestAlphaConnector.ConnectorName));
+            Assert.Equal(1, names.Count(n => n == TestBetaConnector.ConnectorName));
+        }
+
+        /// <summary>
+        /// The agent, started as the program starts it, logs in, opens the server's pool of websockets, initializes the
+        /// enabled connectors (saving the new connector names in its configuration), reports its connections and streams
+        /// its log; an index request from the server indexes the connection's signal into the server, a sample read
+        /// through the server returns the connection's values, and a rejected token makes the agent log in again.
+        /// </summary>
+        [Fact]
+        public void AgentServesTheServer()
+        {
+            string configFolder = Path.Combine(server.DataFolder, "configuration", "link");
+            Directory.CreateDirectory(configFolder);
+            File.WriteAllText(Path.Combine(configFolder, "Agent.json"), new JObject
+            {
+                ["ConfigType"] = "AgentConfigV1",
+                ["Connectors"] = new JArray(new JObject { ["Name"] = TestBetaConnector.ConnectorName, ["Enabled"] = false })
+            }.ToString());
+
+            // As Program.Main's XmlConfigurator.Configure() does: an unconfigured log4net repository drops every event.
+            ((log4net.Repository.Hierarchy.Hierarchy) log4net.LogManager.GetRepository()).Configured = true;
+            var program = new Program();
+            try
+            {
+                program.Run(new[]
+                {
+                    "--name=Agent Run Test",
+                    "--data=" + server.DataFolder,
+                    "--telneriaUrl=" + server.Url,
+                    "--telneriaWebSocketUrl=" + server.Url,
+                    "--connectorSearchPaths=" + TestConnectorsPath
+                }, new ClassFactory(), new Telneria.Link.SDK.ClassFactory());
+
+                JToken agent = null;
+                server.WaitFor(() =>
+                {
+                    agent = server.Get("/_standin/status")?["agents"]?.FirstOrDefault();
+                    return agent != null && (int) agent["openWebsockets"] == 2 &&
+                           agent["connections"].Any(c => (string) c["datasourceName"] == "Agent Test Tanks" && (string) c["state"] == "CONNECTED");
+                }, TimeSpan.FromSeconds(60), "the agent to open its pool and report its connection");
+                Assert.Equal("Agent Run Test: " + Environment.MachineName, (string) agent["agent"]);
+                server.WaitFor(() => (int) server.Get("/_standin/status")["logEventsReceived"] > 0, TimeSpan.FromSeconds(30), "streamed log events");
+
+                var agentConfig = JObject.Parse(File.ReadAllText(Path.Combine(configFolder, "Agent.json")));
+                Assert.True((bool) agentConfig["Connectors"].Single(c => (string) c["Name"] == TestAlphaConnector.ConnectorName)["Enabled"]);
+                Assert.False((bool) agentConfig["Connectors"].Single(c => (string) c["Name"] == TestBetaConnector.ConnectorName)["Enabled"]);
+
+                var answer = server.Post("/_standin/index?connection=Agent%20Test%20Tanks&mode=FULL");
+                Assert.Equal("Connection queued for indexing.", (string) answer?["message"]);
+                JToken signal = null;
+                server.WaitFor(() =>
+                {
+                    signal = server.Get("/_standin/items").FirstOrDefault(i => (string) i["name"] == "Tank Level");
+                    return signal != null;
+                }, TimeSpan.FromSeconds(60), "the signal to be indexed");
+
+                string token = server.Login();
+                var samples = server.Call("GET", "/api/signals/" + (string) signal["id"] +
+                                                 "/samples?start=2024-01-01T00:00:00Z&end=2024-01-01T00:10:00Z", token)?["samples"];
+                Assert.NotNull(samples);
+                Assert.Equal(6.0, (double) samples.Single(s => DateTime.Parse((string) s["key"]).ToUniversalTime() ==
+                                                               TestSignalConnection.FirstSample.AddMinutes(4))["value"]);
+
+                int logins = (int) server.Get("/_standin/status")["logins"];
+                server.Post("/_standin/expire-tokens");
+                server.WaitFor(() => (int) server.Get("/_standin/status")["logins"] > logins, TimeSpan.FromSeconds(60),
+                    "the agent to log in again after its token was rejected");
+            }
+            finally
+            {
+                program.Destroy();
+            }
+        }
+    }
+}
