@@ -77,15 +77,15 @@ namespace Telneria.Link.Connector.IP21
 
             var queryTimeout = TimeSpan.FromSeconds(connector.ConnectorConfig.QueryTimeoutInSeconds);
 
-            // create query method
-            if (connector.ConnectorConfig.QueryMethod == QueryMethodIp21Enum.ADODataProvider)
-                this.queryMethod = new IP21QueryMethodAdoNet(connectionConfig.HostName, connectionConfig.Port, connectionConfig.Username, connectionConfig.ResolvePassword(), this.connectionService, queryTimeout);
-            else
-                this.queryMethod = new IP21QueryMethodSqlPlusX(connectionConfig.HostName, connectionConfig.Port.ToString(), this.connectionService, queryTimeout);
-
-            // connect
+            // create query method and connect; the sqlplusx method throws already when its
+            // install is missing
             try
             {
+                if (connector.ConnectorConfig.QueryMethod == Config.IP21QueryMethod.ado)
+                    this.queryMethod = new IP21QueryMethodAdoNet(connectionConfig.HostName, connectionConfig.Port, connectionConfig.Username, connectionConfig.ResolvePassword(), this.connectionService, queryTimeout);
+                else
+                    this.queryMethod = new IP21QueryMethodSqlPlusX(connectionConfig.HostName, connectionConfig.Port.ToString(), this.connectionService, queryTimeout);
+
                 this.queryMethod.Connect();
             }
             catch (Exception ex)
@@ -409,9 +409,10 @@ namespace Telneria.Link.Connector.IP21
             try
             {
                 // IP_STEPPED, when present, sets the interpolation method last and overrides both
-                // the default and the type rule. A missing column throws here and is ignored, so
-                // the earlier choice stands.
-                signal.InterpolationMethod = Convert.ToString(row["IP_STEPPED"]) == "Stepped" ? "step" : "linear";
+                // the default and the type rule. A missing column (the row map gives null for it)
+                // leaves the earlier choice standing.
+                if (row.Contains("IP_STEPPED"))
+                    signal.InterpolationMethod = Convert.ToString(row["IP_STEPPED"]) == "Stepped" ? "step" : "linear";
             }
             catch
             {

@@ -44,22 +44,23 @@ namespace Telneria.Link.Connector.GEProficy
             var connectorHelper = new ConnectorHelper();
             foreach (var connectionConfig in connectorConfig.Connections)
             {
+                // An entry without an ID gets a new GUID, which is saved immediately so it
+                // stays stable across restarts. This runs before the uniqueness check, which
+                // cannot look up a null ID.
+                if (connectionConfig.Id == null)
+                {
+                    // Assign a connection ID for this connection and make sure we save it on the next
+                    // call to SaveConfig
+                    connectionConfig.Id = System.Guid.NewGuid().ToString();
+                    SaveConfig();
+                }
+
                 // Entries whose ID duplicates another are skipped and not registered.
                 if (connectorHelper.IsIdUnique(connectionConfig.Id,
                         connectionConfig.Name,
                         Name,
                         log))
                 {
-                    // An entry without an ID gets a new GUID, which is saved immediately so it
-                    // stays stable across restarts.
-                    if (connectionConfig.Id == null)
-                    {
-                        // Assign a connection ID for this connection and make sure we save it on the next
-                        // call to SaveConfig
-                        connectionConfig.Id = System.Guid.NewGuid().ToString();
-                        SaveConfig();
-                    }
-
                     this.connectorService.AddConnection(new GEProficyConnection(this, connectionConfig));
                 }
             }

@@ -291,9 +291,9 @@ namespace Telneria.Link.Connector.HDA
 
             // Log the connection attempt
             if (networkCredential != null)
-                string.Format(HDAConnectorStrings.ConnectingWithSpecificCredentials, serverConfig.URL, serverConfig.Username);
+                log.Info(string.Format(HDAConnectorStrings.ConnectingWithSpecificCredentials, serverConfig.Username));
             else
-                string.Format(HDAConnectorStrings.ConnectingWithDefaultCredentials, serverConfig.URL);
+                log.Info(string.Format(HDAConnectorStrings.ConnectingWithDefaultCredentials, serverConfig.URL));
 
             // A recycle reconnects while the state is still Connected. Skipping the Connecting
             // state in that case keeps a planned recycle from showing up as a state change.
@@ -342,7 +342,7 @@ namespace Telneria.Link.Connector.HDA
 
                 // Also indicate via the UI that the connection status is in a failed state
                 connectionService.ConnectionStatusMessage = "Unable to connect to HDA server: " + serverConfig.Name + " - " + ExceptionHelper.ToExceptionMessage(e);
-                connectionService.ConnectionState = ConnectionState.ConnectionFailed;
+                connectionService.ConnectionState = ConnectionState.Disconnected;
             }
         }
         
@@ -1053,7 +1053,7 @@ namespace Telneria.Link.Connector.HDA
                             }
                             else
                             {
-                                children = browser.BrowseNext(opcBatchSizeHelper.BatchSize, out position);
+                                children = browser.BrowseNext(opcBatchSizeHelper.BatchSize, ref position);
                             }
 
                             // Feeding the returned count back lets the helper adjust the next
@@ -1324,11 +1324,10 @@ namespace Telneria.Link.Connector.HDA
                         // If there is more data, we need to change our query and iterate again
                         if (moreDataCurrentResult)
                         {
-                            // Restarting at the newest timestamp seen means the first sample of
+                            // Restarting at the newest timestamp of this batch means the first sample of
                             // the next batch repeats it; the lastKey check above drops that
-                            // duplicate. If every sample in a full batch was filtered out, lastKey
-                            // is still null and this cast throws.
-                            trend.StartTime = new Time((DateTime)lastKey);
+                            // duplicate, and a filtered one is filtered again.
+                            trend.StartTime = new Time(queryResult[queryResult.Count - 1].Timestamp.ToUniversalTime());
                         }
                         else
                         {

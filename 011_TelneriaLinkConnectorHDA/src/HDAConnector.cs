@@ -9,7 +9,7 @@ using log4net;
 
 namespace Telneria.Link.Connector.HDA
 {
-    using Wrapper.SqOpc.Com;
+    using Wrapper.GalneLin.Com;
 
     /// <summary>
     /// Connector entry point for the host. Initialize merges enumerated OPC-HDA servers into the
@@ -45,7 +45,7 @@ namespace Telneria.Link.Connector.HDA
                 new Config.HDAConnectorConfigV2(),
                 new Config.HDAConnectorConfigV1() }));
 
-            Wrapper.SqOpc.Server[] servers = null;
+            Wrapper.GalneLin.Server[] servers = null;
             try
             {
                 // Only HDA 1.0 servers are enumerated. If enumeration throws, startup continues
@@ -59,7 +59,7 @@ namespace Telneria.Link.Connector.HDA
 
             if (null != servers)
             {
-                foreach (Wrapper.SqOpc.Server server in servers)
+                foreach (Wrapper.GalneLin.Server server in servers)
                 {
                     // Matching by URL first keeps a saved entry tied to the same server across
                     // restarts, so its Id and settings are reused instead of a duplicate being
@@ -158,7 +158,7 @@ namespace Telneria.Link.Connector.HDA
 
                     // Zero is the constructor default. A value written here is saved, so the
                     // choice between the DeltaV and general limit is made only once per entry.
-                    if (connectionConfig.MaxConcurrentRequests <= 0)
+                    if ((connectionConfig.MaxConcurrentRequests ?? 0) <= 0)
                     {
                         // The 0 tells it to use the special-case values in the constructor
                         if (connectionConfig.Name.Contains("DeltaV"))
@@ -339,7 +339,7 @@ namespace Telneria.Link.Connector.HDA
         /// <summary>
         /// Constructor for HDA connector that has been given a ServerEnumerator object.
         /// </summary>
-        public HDAConnector(Wrapper.SqOpc.Com.ServerEnumerator serverEnumerator)
+        public HDAConnector(Wrapper.GalneLin.Com.ServerEnumerator serverEnumerator)
         {
             // Lets a different enumerator be supplied, such as one returning simulated servers.
             this.serverEnumerator = serverEnumerator;

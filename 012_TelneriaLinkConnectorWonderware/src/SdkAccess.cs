@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.Data.Common;
 using System.Data.SqlClient;
 using System.Reflection;
 using System.Threading;
 using ArchestrA;
+using HistorianRuntimeDb;
 using log4net;
 using Telneria.Link.Connector.Wonderware.Config;
 using Telneria.Link.Connector.Wonderware.Interfaces;
@@ -409,12 +411,13 @@ namespace Telneria.Link.Connector.Wonderware
         {
             get
             {
-                using (var connection = new SqlConnection(sqlConnectionString))
+                using (var connection = RuntimeDbConnection.IsSelected ? new RuntimeDbConnection(sqlConnectionString) : (DbConnection)new SqlConnection(sqlConnectionString))
                 {
                     connection.Open();
 
-                    using (var command = new SqlCommand(sqlCommandString, connection))
+                    using (var command = connection.CreateCommand())
                     {
+                        command.CommandText = sqlCommandString;
                         var counter = 0L;
                         // The timeout is in seconds, so each command gets 5 minutes.
                         command.CommandTimeout = 300;
@@ -436,12 +439,13 @@ namespace Telneria.Link.Connector.Wonderware
         {
             get
             {
-                using (var connection = new SqlConnection(sqlConnectionString))
+                using (var connection = RuntimeDbConnection.IsSelected ? new RuntimeDbConnection(sqlConnectionString) : (DbConnection)new SqlConnection(sqlConnectionString))
                 {
                     connection.Open();
 
-                    using (var command = new SqlCommand(sqlCommandString, connection))
+                    using (var command = connection.CreateCommand())
                     {
+                        command.CommandText = sqlCommandString;
                         command.CommandTimeout = 300;
                         // Returns the first column of the first row; other rows and columns are
                         // ignored, and sampleLimit is not applied.

@@ -1,5 +1,7 @@
 using System.Data;
+using System.Data.Common;
 using System.Data.SqlClient;
+using HistorianRuntimeDb;
 
 namespace Telneria.Link.Connector.Wonderware
 {
@@ -9,7 +11,7 @@ namespace Telneria.Link.Connector.Wonderware
     /// </summary>
     public class SqlConnectionWrapper : ISqlConnection
     {
-        private SqlConnection Real { get; }
+        private DbConnection Real { get; }
         
         public void SetConnectionString(string connectionString)
         {
@@ -21,7 +23,8 @@ namespace Telneria.Link.Connector.Wonderware
 
         public SqlConnectionWrapper()
         {
-            this.Real = new SqlConnection();
+            // WONDERWARE_RUNTIME_DB selects the Runtime database stand-in instead of SQL Server.
+            this.Real = RuntimeDbConnection.IsSelected ? new RuntimeDbConnection() : (DbConnection)new SqlConnection();
         }
 
         public void Open()

@@ -49,7 +49,7 @@ namespace Telneria.Link.Connector.Wonderware
         public virtual bool IsConnected()
         {
             // Both links must be up; a null SQL connection counts as not connected.
-            return sqlCommander.SqlConnection?.State == ConnectionState.Open && sdkAccess.IsConnected();
+            return sqlCommander.SqlConnection?.State == System.Data.ConnectionState.Open && sdkAccess.IsConnected();
         }
 
         private void connectSql(WonderwareServerConfigV1 serverConfig, IAgentService agent)
@@ -66,7 +66,7 @@ namespace Telneria.Link.Connector.Wonderware
 
             // This catches a Connect that returns without an exception but leaves the connection
             // missing or not open.
-            if (sqlCommander.SqlConnection == null || sqlCommander.SqlConnection.State != ConnectionState.Open)
+            if (sqlCommander.SqlConnection == null || sqlCommander.SqlConnection.State != System.Data.ConnectionState.Open)
             {
                 throw new ArgumentException("Could not connect to Wonderware SQL database on host " + serverConfig.Hostname + ",port " +
                     serverConfig.SqlPort + " with username " + serverConfig.SqlUsername);

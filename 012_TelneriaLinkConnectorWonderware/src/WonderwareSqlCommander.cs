@@ -53,7 +53,7 @@ namespace Telneria.Link.Connector.Wonderware
         /// <inheritdoc cref="IWonderwareCommander.IsConnected"/>
         public virtual bool IsConnected()
         {
-            return SqlConnection.State == ConnectionState.Open;
+            return SqlConnection.State == System.Data.ConnectionState.Open;
         }
 
         /// <inheritdoc cref="IWonderwareCommander.Connect(WonderwareServerConfigV1, IAgentService)"/>

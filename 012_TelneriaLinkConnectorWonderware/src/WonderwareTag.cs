@@ -34,13 +34,27 @@ namespace Telneria.Link.Connector.Wonderware
                 hierarchicalName = null;
             }
 
+            // RawType and InterpolationType are not in the InSQL query; their absence likewise
+            // yields null.
+            Func<string, string> getOptionalDbValue = column =>
+            {
+                try
+                {
+                    return getDbValue(reader[column]);
+                }
+                catch
+                {
+                    return null;
+                }
+            };
+
             return new WonderwareTag
             {
                 TagName = getDbValue(reader["TagName"]),
                 TagDescription = getDbValue(reader["Description"]),
                 TagType = getDbValue(reader["TagType"]),
-                RawType = getDbValue(reader["RawType"]),
-                InterpolationType = getDbValue(reader["InterpolationType"]),
+                RawType = getOptionalDbValue("RawType"),
+                InterpolationType = getOptionalDbValue("InterpolationType"),
                 HierarchicalName = hierarchicalName,
                 EUKey = getDbValue(reader["EUKey"])
             };

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Telneria.Link.Connector.Wonderware.Resources;
 using Telneria.Link.SDK.Interfaces;
 using Telneria.Link.SDK.Utilities;
 using Telneria.Sdk.Model;

@@ -10,7 +10,8 @@ namespace Telneria.Link.Connector.PI.Common.Interfaces
         public enum Type
         {
             Unknown,
-            PIConnection
+            PIConnection,
+            Authentication
         }
 
         /// <summary>

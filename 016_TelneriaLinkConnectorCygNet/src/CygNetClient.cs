@@ -32,9 +32,10 @@ namespace Telneria.Link.Connector.CygNet
         public static readonly string QualityPrefix = "QUALITY:";
 
         /// <summary>
-        /// Shared by every instance and used only to turn text into stable asset ids.
+        /// Used only to turn text into stable asset ids. One per thread, because a hash algorithm
+        /// instance is not thread-safe and connections index concurrently.
         /// </summary>
-        private static MD5 md5 = MD5.Create();
+        private static readonly ThreadLocal<MD5> md5 = new ThreadLocal<MD5>(MD5.Create);
         private bool bindFacilities = false;
         private bool buildGroupView = false;
 
@@ -128,7 +129,7 @@ namespace Telneria.Link.Connector.CygNet
                 // Clears any clients that were partly built, so IsConnected reports failure and
                 // not a half-open state.
                 this.Reset();
-                throw ex;
+                throw;
             }
         }
 
@@ -305,7 +306,7 @@ namespace Telneria.Link.Connector.CygNet
             if (string.IsNullOrWhiteSpace(text) == false)
             {
                 // MD5 output is 16 bytes, exactly what the Guid constructor needs.
-                byte[] bytes = md5.ComputeHash(Encoding.Unicode.GetBytes(text));
+                byte[] bytes = md5.Value.ComputeHash(Encoding.Unicode.GetBytes(text));
                 guid = new Guid(bytes);
             }
             return guid.ToString();
@@ -373,8 +374,8 @@ namespace Telneria.Link.Connector.CygNet
             }
 
             var ptRec = ReadPointRecord(cygPt);
-            // Inactive points are never indexed.
-            if (ptRec.IsActive == false)
+            // Missing and inactive points are never indexed.
+            if (ptRec == null || ptRec.IsActive == false)
             {
                 return;
             }
@@ -677,9 +678,9 @@ namespace Telneria.Link.Connector.CygNet
                 }
             };
 
-            // Assumes the attribute definitions were loaded in Index. Only attributes in use and
+            // Uses the attribute definitions loaded in Index, if any. Only attributes in use and
             // with non-blank values are added.
-            foreach (var attr in this.attrDefinitions)
+            foreach (var attr in this.attrDefinitions ?? Enumerable.Empty<AttributeDefinition>())
             {
                 if (attr.InUse == true)
                 {

@@ -1,3 +1,4 @@
+using Telneria.Link.SDK;
 using Telneria.Link.SDK.Interfaces;
 using Telneria.Link.SDK.Utilities;
 using System;
@@ -61,7 +62,7 @@ namespace Telneria.Link.Connector.CygNet
                 connectionService.ConnectionState = ConnectionState.Disconnected;
                 // State and message are set before rethrowing, so the failure shows even though
                 // the caller gets the exception.
-                throw ex;
+                throw;
             }
         }
 

@@ -53,17 +53,18 @@ namespace Telneria.Link.Connector.CygNet
             ConnectorHelper connectorHelper = new ConnectorHelper();
             foreach (CygNetConnectionConfigV1 connection in connectorConfig.Connections)
             {
+                // A null ID gets a new GUID before the uniqueness check, which cannot look up a
+                // null ID, and the settings are saved again so the generated ID persists across
+                // restarts.
+                if(connection.Id==null)
+                {
+                    connection.Id = Guid.NewGuid().ToString();
+                    SaveConfig();
+                }
                 // A connection whose ID is reported as not unique is skipped entirely, so it is
-                // neither given a new ID nor registered.
+                // not registered.
                 if(connectorHelper.IsIdUnique(connection.Id,connection.Name,this.Name,log))
                 {
-                    // A null ID only gets a new GUID after passing the uniqueness check, and the
-                    // settings are saved again so the generated ID persists across restarts.
-                    if(connection.Id==null)
-                    {
-                        connection.Id = Guid.NewGuid().ToString();
-                        SaveConfig();
-                    }
                     this.connectorService.AddConnection(new CygNetConnection(this,connection));
                 }
             }

@@ -9,6 +9,7 @@ using Telneria.Link.Connector.PI.Config;
 using Telneria.Link.Connector.PI.Common.Interfaces;
 using Telneria.Link.Connector.PI.Common.Utilities;
 using Telneria.Link.Connector.PI.Common.Wrapper;
+using ClassFactory = Telneria.Link.Connector.PI.Common.Wrapper.ClassFactory;
 
 namespace Telneria.Link.Connector.PI
 {

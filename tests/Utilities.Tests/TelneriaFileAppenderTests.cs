@@ -25,17 +25,21 @@ namespace Utilities.Tests {
             XmlConfigurator.Configure(repository, xml.DocumentElement);
             ILog log = LogManager.GetLogger(repository.Name, "test");
 
-            string line = new string('x', 300);
-            for (int i = 0; i < 40; i++) {
+            // Each line is 600 bytes, so every second line rolls the file over; the pause lets each zip finish.
+            string line = new string('x', 600);
+            for (int i = 0; i < 10; i++) {
                 log.Info(line);
-                Thread.Sleep(20);
+                Thread.Sleep(300);
             }
             repository.Shutdown();
-            Thread.Sleep(500);
 
-            var zips = Directory.GetFiles(dir, "*.zip").Select(Path.GetFileName).OrderBy(n => n).ToArray();
+            string[] zips = null;
+            for (int wait = 0; wait < 100 && (zips == null || zips.Length != 2 || File.Exists(Path.Combine(dir, "net-link.1.log"))); wait++) {
+                Thread.Sleep(100);
+                zips = Directory.GetFiles(dir, "*.zip").Select(Path.GetFileName).OrderBy(n => n).ToArray();
+            }
             Assert.Equal(new[] { "net-link.1.log.zip", "net-link.2.log.zip" }, zips);
-            Assert.True(new FileInfo(logFile).Length <= 1024 + 302);
+            Assert.True(new FileInfo(logFile).Length <= 1024 + 602);
             using (var zip = Ionic.Zip.ZipFile.Read(Path.Combine(dir, "net-link.1.log.zip"))) {
                 string entry = zip.Entries.Single().FileName;
                 Assert.StartsWith("net-link.", entry);

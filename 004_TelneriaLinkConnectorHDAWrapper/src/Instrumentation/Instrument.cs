@@ -45,7 +45,7 @@ namespace Telneria.Link.Connector.HDA.Wrapper.Instrumentation
         /// Runs each step even if an earlier one failed, such as Connect. Every failure is stored
         /// in its outcome so the whole run is recorded, not only the part before the first error.
         /// </summary>
-        public static ServerInstance InstrumentServer(SqOpc.Hda.Server server, InstrumentationSettings settings)
+        public static ServerInstance InstrumentServer(GalneLin.Hda.Server server, InstrumentationSettings settings)
         {
             var serverInstance = new ServerInstance();
             serverInstance.Name = server.Name;
@@ -150,7 +150,7 @@ namespace Telneria.Link.Connector.HDA.Wrapper.Instrumentation
         /// Records one branch page by page, then recurses into each child branch after its own
         /// paging is done. TagCountMax is counted per branch call, not across the whole tree.
         /// </summary>
-        private static void Browse(SqOpc.Hda.Server server, ServerInstance serverInstance, IBrowser browser, BrowseElement branch,
+        private static void Browse(GalneLin.Hda.Server server, ServerInstance serverInstance, IBrowser browser, BrowseElement branch,
             Dictionary<int, string> attributes, InstrumentationSettings settings)
         {
             var attributesKeyArray = new int[attributes.Keys.Count];
@@ -237,7 +237,7 @@ namespace Telneria.Link.Connector.HDA.Wrapper.Instrumentation
                             try
                             {
                                 // relative times such as NOW-12H can't be converted to DateTime, so use the string instead
-                                trend.StartTime = new Time(Convert.ToDateTime(settings.ValueCaptureStartTime));
+                                trend.StartTime = new Time(System.Convert.ToDateTime(settings.ValueCaptureStartTime));
                             }
                             catch (Exception e)
                             {
@@ -248,7 +248,7 @@ namespace Telneria.Link.Connector.HDA.Wrapper.Instrumentation
 
                             try
                             {
-                                trend.EndTime = new Time(Convert.ToDateTime(settings.ValueCaptureEndTime));
+                                trend.EndTime = new Time(System.Convert.ToDateTime(settings.ValueCaptureEndTime));
                             }
                             catch (Exception e)
                             {

@@ -22,7 +22,7 @@ namespace Telneria.Link.Connector.PI.Common.Utilities
         /// "2.10.7.1234" becomes V_2_10_5 and "2.9.3" becomes V_2_9_0. At least three dot-separated
         /// parts are required, and Enum.Parse throws if no matching member exists.
         /// </summary>
-        public static AFSDKVersion FromVersionString(string versionString)
+        public static AFSDKVersion FromVersionString(this string versionString)
         {
             var versionParts = versionString.Split('.').Take(3).ToList();
             var patch = int.Parse(versionParts[2]) < 5 ? "0" : "5";

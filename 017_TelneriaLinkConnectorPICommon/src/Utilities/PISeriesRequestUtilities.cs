@@ -322,7 +322,7 @@ namespace Telneria.Link.Connector.PI.Common.Utilities
                             // then skip it and use the next one
                             isDuplicateTimestamp = true;
                         }
-                        else if (hasMoreSamples)
+                        else if (hasMoreSamples && i == afValues.Count - 1)
                         {
                             // Every sample in a full page shares one timestamp, so resuming at
                             // that timestamp would return the same page again. The start is moved

@@ -28,7 +28,7 @@ namespace Telneria.Link.Connector.PI.Common.Utilities
         /// connected on its own; the embedded JSON holds the server name and id to paste as
         /// configuration.
         /// </summary>
-        public static string LocalAfServerWarning(IPISystem server, bool isEventFrames)
+        public static string LocalAfServerWarning(IPISystem server, bool isEventFrames = false)
         {
             var addConnectionTip = JsonConfigObjectMapper.ToJson(new
                                    {

@@ -25,7 +25,7 @@ namespace Telneria.Link.Connector.PI.Common.Wrapper
         /// Throws if called twice; call DestroyInstance first to recreate, for example between
         /// tests.
         /// </summary>
-        public static void CreateInstance(bool _mock)
+        public static void CreateInstance(bool _mock = false)
         {
             if (ClassFactory.singleton != null)
                 throw new Exception("Singleton for ClassFactory already instantiated.");

@@ -39,7 +39,7 @@ namespace Telneria.Link.Connector.PI.Config
             
             // check if we are using the correct Client SDK version if we are indexing identity or security info
             AFSDKVersion sdkVersion = AFSDKVersionExtensions.FromVersionString(new OSIsoft.AF.PISystems().Version);
-            bool oldClientSDKDetected = !sdkVersion.IsAtLeast(AFSDKVersion.AF2015);
+            bool oldClientSDKDetected = !sdkVersion.IsAtLeast(AFSDKVersion.V_2_7_0);
             // Either security option needs a 2015 or newer client.
             if ((this.SecuritySynchronization.Identities || this.SecuritySynchronization.PointSecurity) && oldClientSDKDetected)
             {

@@ -445,7 +445,7 @@ namespace TelneriaServer
             var result = new JsonObject { ["itemUpdates"] = updates };
             if (IsAsync(r))
             {
-                var job = store.AddJob("AssetTreeBatch", result.ToJsonString());
+                var job = store.AddJob("AssetTreeBatch", updates.ToJsonString());
                 return Json(new JsonObject { ["jobInfo"] = JobInfo(job) });
             }
             return Json(result);

@@ -1,3 +1,4 @@
+using System;
 using Opc;
 using Opc.Hda;
 
@@ -7,9 +8,8 @@ namespace Telneria.Link.Connector.HDA.Wrapper.GalneLin.Hda
     /// Property setters only configure the trend; AddItem, ReadAttributes and ReadRaw reach the
     /// server.
     /// </summary>
-    public interface Trend
+    public interface Trend : IDisposable
     {
-        void Dispose();
         Opc.Hda.Item AddItem(ItemIdentifier itemID);
         Opc.Hda.Time StartTime { get; set;}
         Opc.Hda.Time EndTime { get; set; }

@@ -12,7 +12,7 @@ namespace Telneria.Link.Connector.HDA.Wrapper.Sim.Hda
     /// Replays a recorded ServerInstance. Items are matched by name and path on add and by client
     /// handle afterward.
     /// </summary>
-    public class Trend : SqOpc.Hda.Trend
+    public class Trend : GalneLin.Hda.Trend
     {
         private readonly Server server;
         private readonly ItemCollection items = new ItemCollection();
@@ -166,7 +166,7 @@ namespace Telneria.Link.Connector.HDA.Wrapper.Sim.Hda
 
                         if (type == typeof(float) || type == typeof(double) || type == typeof(decimal))
                         {
-                            itemValue.Value = Convert.ToDouble(itemValueInstance.Value);
+                            itemValue.Value = System.Convert.ToDouble(itemValueInstance.Value);
                         }
                         else if (type == typeof(bool) || type == typeof(byte) || type == typeof(DateTime) ||
                                  type == typeof(short) || type == typeof(int) || type == typeof(long) ||
@@ -174,11 +174,11 @@ namespace Telneria.Link.Connector.HDA.Wrapper.Sim.Hda
                         {
                             // DateTime and bool also go through ToInt64, so they come back as
                             // longs.
-                            itemValue.Value = Convert.ToInt64(itemValueInstance.Value);
+                            itemValue.Value = System.Convert.ToInt64(itemValueInstance.Value);
                         }
                         else
                         {
-                            itemValue.Value = Convert.ToString(itemValueInstance.Value);
+                            itemValue.Value = System.Convert.ToString(itemValueInstance.Value);
                         }
                     }
 

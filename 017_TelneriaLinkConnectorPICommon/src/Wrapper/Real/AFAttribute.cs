@@ -106,21 +106,21 @@ namespace Telneria.Link.Connector.PI.Common.Wrapper.Real
         public int DisplayDigits => piVersioningUtilities.DisplayDigits(this);
 
 
-        public AFValue GetValue()
+        public OSIsoft.AF.Asset.AFValue GetValue()
         {
             return this.real.GetValue();
 
         } // method GetValue
 
 
-        public AFValue GetValue(AFTime time)
+        public OSIsoft.AF.Asset.AFValue GetValue(AFTime time)
         {
             return this.real.GetValue(time);
 
         } // method GetValue
 
 
-        public AFValue GetValue(AFTimeRange timeRange)
+        public OSIsoft.AF.Asset.AFValue GetValue(AFTimeRange timeRange)
         {
             return this.real.GetValue(timeRange);
 
@@ -130,7 +130,7 @@ namespace Telneria.Link.Connector.PI.Common.Wrapper.Real
         /// <summary>
         /// Passes null as the desired unit, so values keep their native unit.
         /// </summary>
-        public AFValues GetValues(AFTimeRange timeRange, int numberOfValues)
+        public OSIsoft.AF.Asset.AFValues GetValues(AFTimeRange timeRange, int numberOfValues)
         {
             return this.real.GetValues(timeRange, numberOfValues, null);
 
@@ -140,7 +140,7 @@ namespace Telneria.Link.Connector.PI.Common.Wrapper.Real
         /// <summary>
         /// Gets the recorded value at the given time, or the last one before it.
         /// </summary>
-        public AFValue RecordedValue(AFTime time)
+        public OSIsoft.AF.Asset.AFValue RecordedValue(AFTime time)
         {
             return this.real.Data.RecordedValue(time, AFRetrievalMode.AtOrBefore, null);
 

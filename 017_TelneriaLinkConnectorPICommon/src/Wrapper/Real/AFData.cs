@@ -23,7 +23,7 @@ namespace Telneria.Link.Connector.PI.Common.Wrapper.Real
         /// Passes null as the desired unit in the real call, so values come back in their native
         /// unit.
         /// </summary>
-        public AFValues RecordedValues(AFTimeRange timeRange, AFBoundaryType boundaryType, string filterExpression, bool includeFilteredValues, int maxCount)
+        public OSIsoft.AF.Asset.AFValues RecordedValues(AFTimeRange timeRange, AFBoundaryType boundaryType, string filterExpression, bool includeFilteredValues, int maxCount)
         {
             return this.real.RecordedValues(timeRange, boundaryType, null, filterExpression, includeFilteredValues, maxCount);
 

@@ -22,7 +22,7 @@ namespace Telneria.Link.Connector.AF.ConnectorBase
         protected readonly IPISystem PiSystem;
         public IDatasourceConnectionServiceV2 ConnectionService;
         protected readonly string datasourceClass;
-        protected internal ServerDisconnect ServerDisconnect = new ServerDisconnect();
+        protected internal ServerDisconnect ServerDisconnect = new ServerDisconnect(false);
         /// <summary>
         /// Not started here, so its elapsed time stays zero until something starts it.
         /// </summary>
@@ -75,9 +75,9 @@ namespace Telneria.Link.Connector.AF.ConnectorBase
             {
                 Log.ErrorFormat("AF exception encountered: {0}", e);
                 LastException = e;
-                ConnectionService.ConnectionStatusMessage = "Error connecting to AF - " + e.ToExceptionMessage();
-                ConnectionService.ConnectionState = ConnectionState.Failed;
-                // On failure the config is not updated and the state stays Failed until Monitor
+                ConnectionService.ConnectionStatusMessage = "Error connecting to AF - " + ExceptionHelper.ToExceptionMessage(e);
+                ConnectionService.ConnectionState = ConnectionState.Disconnected;
+                // On failure the config is not updated and the state stays Disconnected until Monitor
                 // sees a live connection.
                 return;
             }
@@ -144,7 +144,7 @@ namespace Telneria.Link.Connector.AF.ConnectorBase
         public virtual void Disconnect()
         {
             PiSystem.Disconnect();
-            ConnectionService.ConnectionState = ConnectionState.Failed;
+            ConnectionService.ConnectionState = ConnectionState.Disconnected;
         }
 
         /// <summary>
@@ -160,7 +160,7 @@ namespace Telneria.Link.Connector.AF.ConnectorBase
             }
             catch (Exception e)
             {
-                ConnectionService.ConnectionStatusMessage = "Exception calling PISystem.GetRpcMetrics() - " + e.ToExceptionMessage();
+                ConnectionService.ConnectionStatusMessage = "Exception calling PISystem.GetRpcMetrics() - " + ExceptionHelper.ToExceptionMessage(e);
                 Log.Error("Exception calling PISystem.GetRpcMetrics() for the purposes of assessing connection liveliness", e);
                 return false;
             }

@@ -1,0 +1,173 @@
+using System;
+using System.Linq;
+using Opc;
+using Telneria.Link.Connector.HDA;
+using Telneria.Link.Connector.HDA.Config;
+using Telneria.Link.SDK.Interfaces;
+using Xunit;
+
+namespace HDA.Tests
+{
+    [Collection("OPC data file")]
+    public class ConnectionTests
+    {
+        [Fact]
+        public void ConnectsAndMonitorsARealServer()
+        {
+            using (StandIn.Data())
+            {
+                var connection = Hda.Start(Hda.Config("opchda://localhost/Test.HDA.1"), out var service);
+                Assert.True(service.Enabled);
+
+                connection.Connect();
+                Assert.Equal(ConnectionState.Connected, service.ConnectionState);
+                Assert.True(connection.Monitor());
+
+                connection.Disconnect();
+                Assert.False(connection.Monitor());
+            }
+        }
+
+        [Fact]
+        public void ConnectAndMonitorReportServerProblems()
+        {
+            using (StandIn.Data())
+            {
+                var unknown = Hda.Start(Hda.Config("opchda://localhost/Nobody.HDA.1"), out var service);
+                unknown.Connect();
+                Assert.Equal(ConnectionState.Disconnected, service.ConnectionState);
+                Assert.Contains("not registered", service.ConnectionStatusMessage);
+                Assert.False(unknown.Monitor());
+
+                var stopped = Hda.Start(Hda.Config("opchda://localhost/Test.Stopped.1"), out service);
+                stopped.Connect();
+                Assert.Equal(ConnectionState.Connected, service.ConnectionState);
+                Assert.False(stopped.Monitor());
+                Assert.Equal("Opc.Hda.ServerState is Suspended", service.ConnectionStatusMessage);
+
+                var config = Hda.Config("opchda://localhost/Test.Secure.1");
+                var secure = Hda.Start(config, out service);
+                secure.Connect();
+                Assert.Equal(ConnectionState.Disconnected, service.ConnectionState);
+                config.Username = "operator";
+                config.Password = "s3cret";
+                secure.Connect();
+                Assert.Equal(ConnectionState.Connected, service.ConnectionState);
+            }
+        }
+
+        [Fact]
+        public void MonitorRecyclesTheConnectionWhenDue()
+        {
+            using (StandIn.Data())
+            {
+                var config = Hda.Config("opchda://localhost/Test.HDA.1");
+                config.RecycleConnectionEvery = "0s";
+                var made = 0;
+                var connection = new HDAConnection(new HDAConnector(), config, () =>
+                {
+                    made++;
+                    return new Telneria.Link.Connector.HDA.Wrapper.Real.Hda.Server(new OpcCom.Factory(), new URL(config.URL), 1);
+                });
+                var service = new FakeConnectionService();
+                connection.Initialize(service);
+                connection.Connect();
+
+                Assert.True(connection.Monitor());
+                Assert.Equal(2, made);
+                Assert.Equal(ConnectionState.Connected, service.ConnectionState);
+            }
+        }
+
+        [Fact]
+        public void IndexSendsSignalsAssetsAndTree()
+        {
+            using (StandIn.Data())
+            {
+                var config = Hda.Config("opchda://localhost/Test.HDA.1");
+                var connection = Hda.Start(config, out var service);
+                connection.Connect();
+
+                connection.Index(SyncMode.Full);
+
+                Assert.Equal(new[] { "Top.OSI", "Top.Slash", "Unit1.Sub.Deep", "Unit1.Switch", "Unit1.Temp" },
+                    service.Signals.Select(s => s.DataId).Distinct().OrderBy(d => d, StringComparer.Ordinal));
+                var temp = service.Signals.Single(s => s.DataId == "Unit1.Temp");
+                Assert.Equal("Temp", temp.Name);
+                Assert.Equal("Unit temperature", temp.Description);
+                Assert.Equal("degC", temp.ValueUnitOfMeasure);
+                Assert.Equal("linear", temp.InterpolationMethod);
+                Assert.Equal(HDAConnection.HDADatasourceClass, temp.DatasourceClass);
+                Assert.Equal("north wall", temp.AdditionalProperties.Single(p => p.Name == "LOCATION").Value);
+                var sw = service.Signals.Single(s => s.DataId == "Unit1.Switch");
+                Assert.Equal("step", sw.InterpolationMethod);
+                Assert.Null(sw.ValueUnitOfMeasure);
+                Assert.Equal("string", service.Signals.First(s => s.DataId == "Top.OSI").ValueUnitOfMeasure);
+
+                Assert.Equal(config.Id, service.RootAssets.Single().DataId);
+                Assert.Equal(new[] { "Unit1", "Unit1.Sub" }, service.Assets.Select(a => a.DataId));
+                var tree = service.Relationships.Select(r => r.ParentDataId + " > " + r.ChildDataId).ToList();
+                Assert.Contains(config.Id + " > Top.Slash", tree);
+                Assert.Contains("Unit1 > Unit1.Temp", tree);
+                Assert.Contains("Unit1.Sub > Unit1.Sub.Deep", tree);
+                Assert.False(service.ArchivingSkipped);
+            }
+        }
+
+        [Fact]
+        public void IndexPagesThroughSmallBatchesAndAppliesFilters()
+        {
+            using (StandIn.Data())
+            {
+                var config = Hda.Config("opchda://localhost/Test.HDA.1");
+                config.BuildTree = false;
+                config.ArchivingEnabled = false;
+                config.Filters.Add(new Filter("**/%osi", FilterType.Exclude, true));
+                config.Filters.Add(new Filter("unit1/sub", FilterType.Exclude, true));
+                var service = new FakeConnectionService();
+                service.Agent.BatchSize = 1;
+                var connection = new HDAConnection(new HDAConnector(), config);
+                connection.Initialize(service);
+                connection.Connect();
+
+                connection.Index(SyncMode.Full);
+
+                Assert.Equal(new[] { "Top.Slash", "Unit1.Temp", "Unit1.Switch" }, service.Signals.Select(s => s.DataId));
+                Assert.Empty(service.Assets);
+                Assert.True(service.ArchivingSkipped);
+            }
+        }
+
+        [Fact]
+        public void GetSamplesReadsARangeAcrossPages()
+        {
+            using (StandIn.Data())
+            {
+                var connection = Hda.Start(Hda.Config("opchda://localhost/Test.HDA.1"), out var service);
+                connection.Connect();
+
+                var samples = Hda.Read(connection, Hda.Request("Unit1.Temp", Hda.March1.AddMinutes(5), Hda.March1.AddMinutes(85)));
+
+                Assert.Equal(new double[] { 0, 10, 20, 30, 40, 50, 70, 80, 90 }, samples.Select(s => s.Item1));
+                Assert.Equal(new object[] { 10.0, 11.0, 12.0, 13.0, null, 15.0, 17.0, 18.0, 19.0 }, samples.Select(s => s.Item2));
+            }
+        }
+
+        [Fact]
+        public void GetSamplesFailsForAnUnknownItemAndSkipsFilteredPages()
+        {
+            using (StandIn.Data())
+            {
+                var config = Hda.Config("opchda://localhost/Test.HDA.1");
+                config.HistorianQualityFilter = "Raw";
+                var connection = Hda.Start(config, out var service);
+                connection.Connect();
+
+                var unknown = Assert.Throws<ResultIDException>(() => Hda.Read(connection, Hda.Request("Unit1.Nothing", Hda.March1, Hda.March1.AddHours(1))));
+                Assert.Equal(ResultID.Da.E_UNKNOWN_ITEM_NAME, unknown.Result);
+
+                Assert.Empty(Hda.Read(connection, Hda.Request("Unit1.Temp", Hda.March1, Hda.March1.AddHours(2))));
+            }
+        }
+    }
+}
