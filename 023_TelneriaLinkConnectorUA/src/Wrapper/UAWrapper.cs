@@ -597,7 +597,7 @@ namespace Telneria.Link.Connector.UA.Wrapper
                 // To get around this, seeing if this server supports the OPC Server State defined in the OPC UA documentation (https://reference.opcfoundation.org/Core/Part5/v104/5.5/#5.5.2, "The server object has a property called state that contains the current state of the server."
                 // If this succeeds, we know that the server supports the base OPC-UA spec. (https://reference.opcfoundation.org/Core/Part5/v104/5.5/#5.5.2.1)
 
-                NodeId serverState = getNodeChild(serverUrl, "State", serverStatusNodeId, ReferenceTypeIds.Organizes);
+                NodeId serverState = getNodeChild(serverUrl, "State", serverStatusNodeId ?? getServerNode(serverUrl), ReferenceTypeIds.Organizes);
                 DataValue dataValue = getNodeDataValue(serverUrl, serverState);
                 log.DebugFormat("Found state {0}", dataValue.Value);
 

@@ -315,7 +315,9 @@ namespace TelneriaServer
                     .SetSignalId(signal.DataId)
                     .SetStartTime(startNanos)
                     .SetEndTime(endNanos)
-                    .SetSampleLimit(limit - samples.Count)));
+                    .SetSampleLimit(limit - samples.Count)
+                    .SetMaxInterpolation(MaxInterpolationNanos((string) signal.Input["maximumInterpolation"]))
+                    .SetValueUnitOfMeasure((string) signal.Input["valueUnitOfMeasure"] ?? "")));
                 var signalResponse = response.SignalResponse;
                 if (signalResponse.HasErrorInfo)
                 {
@@ -335,6 +337,22 @@ namespace TelneriaServer
                 startNanos = last + 1;
             }
             return samples;
+        }
+
+        /// <summary>
+        /// The signal's maximum interpolation ("2h", "30 min", "1d" ...) in nanoseconds; one day where the signal gives none,
+        /// as the server's default.
+        /// </summary>
+        static long MaxInterpolationNanos(string text)
+        {
+            var m = System.Text.RegularExpressions.Regex.Match(text ?? "", @"^\s*([\d.]+)\s*(ns|ms|s|sec|min|h|hr|d|day|days|w|week|weeks)?\s*$");
+            if (!m.Success) return TimeSpan.FromDays(1).Ticks * 100;
+            double seconds = m.Groups[2].Value switch
+            {
+                "ns" => 1e-9, "ms" => 1e-3, "min" => 60, "h" or "hr" => 3600, "d" or "day" or "days" => 86400,
+                "w" or "week" or "weeks" => 604800, _ => 1,
+            };
+            return (long) (double.Parse(m.Groups[1].Value, System.Globalization.CultureInfo.InvariantCulture) * seconds * 1e9);
         }
 
         /// <summary>
