@@ -53,8 +53,8 @@ namespace Telneria.Link.Connector.WITSML.Clients
             // Handlers must be registered before Open so the session can advertise these protocols
             // when it is negotiated.
             this.etpClient.Register<IChannelStreamingConsumer, ChannelStreamingConsumerHandler>();
-            this.etpClient.Register<Store.IStoreCustomer, Store.StoreCustomerHandler>();
-            this.etpClient.Register<Discovery.IDiscoveryCustomer, Discovery.DiscoveryCustomerHandler>();
+            this.etpClient.Register<Energistics.Protocol.Store.IStoreCustomer, Energistics.Protocol.Store.StoreCustomerHandler>();
+            this.etpClient.Register<Energistics.Protocol.Discovery.IDiscoveryCustomer, Energistics.Protocol.Discovery.DiscoveryCustomerHandler>();
 
             cancellationTokenSource = new CancellationTokenSource();
         }

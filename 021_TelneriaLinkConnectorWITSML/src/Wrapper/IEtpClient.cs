@@ -23,6 +23,6 @@ namespace Telneria.Link.Connector.WITSML.Wrapper
         THandler Handler<THandler>() where THandler : IProtocolHandler;
         IList<int> GetSupportedProtocols();
         TResult XmlToObject<TResult>(string xml);
-        EtpClient Real { get; }
+        Energistics.EtpClient Real { get; }
     }
 }

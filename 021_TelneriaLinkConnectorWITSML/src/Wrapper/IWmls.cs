@@ -12,7 +12,7 @@ namespace Telneria.Link.Connector.WITSML.Wrapper
 
         ICredentials Credentials { get; }
 
-        WMLS.WMLS Real { get; }
+        Energistics.DataAccess.WITSML141.WMLS.WMLS Real { get; }
 
         string WMLS_GetVersion();
 
