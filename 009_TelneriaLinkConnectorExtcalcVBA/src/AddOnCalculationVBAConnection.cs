@@ -30,7 +30,7 @@ namespace Telneria.Link.Connector.ExtcalcVBA
         public AddOnCalcSignalDataType OutputType { get; }
         public string DatasourceClass { get; } = AddOnCalculationVBAConnector.DATASOURCE_CLASS;
 
-        public DatasourceService[] DatasourceServices { get; } = new[] { DatasourceService.Calculation };
+        public DatasourceService[] DatasourceServices { get; } = new[] { DatasourceService.EXTERNAL_CALC };
 
         public AddOnCalculationVBAConnection(string filePath, string fileName, string moduleSuffix,
             AddOnCalcSignalDataType outputType, Checksum checksum, IExcelVBAExecutor excelVBAExecutor)
@@ -54,8 +54,8 @@ namespace Telneria.Link.Connector.ExtcalcVBA
         {
             // Any state change resets validation, so the platform revalidates before the next use.
             ValidationNeeded = true;
-            connectionService.ConnectionState = ConnectionState.Connecting;
-            connectionService.ConnectionState = ConnectionState.Connected;
+            connectionService.ConnectionState = SDK.Interfaces.ConnectionState.Connecting;
+            connectionService.ConnectionState = SDK.Interfaces.ConnectionState.Connected;
             log.InfoFormat("Connection {0} for file {1} -> CONNECTED", DatasourceId, FileName);
         }
 

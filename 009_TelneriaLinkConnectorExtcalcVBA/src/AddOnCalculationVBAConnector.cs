@@ -42,7 +42,7 @@ namespace Telneria.Link.Connector.ExtcalcVBA
             // Only Excel instances launched for COM automation (command line with both
             // "automation" and "embedding") are killed, so Excel windows a user opened by hand
             // survive a service restart.
-            Process.GetProcesses().Where(pr => pr.ProcessName.ToLower().Contains("excel") && isMyExcel(pr)).ToList()
+            Process.GetProcesses().Where(pr => isNamedExcel(pr) && isMyExcel(pr)).ToList()
                 .ForEach(excel => KillProcessAndWait(excel));
 
             this.connectorService = connectorService;
@@ -105,8 +105,24 @@ namespace Telneria.Link.Connector.ExtcalcVBA
         }
 
         /// <summary>
+        /// Mono reads the name of a process only when asked, so a process that has exited since
+        /// the list was taken has none and is passed over.
+        /// </summary>
+        static bool isNamedExcel(Process process)
+        {
+            try
+            {
+                return process.ProcessName.ToLower().Contains("excel");
+            }
+            catch (InvalidOperationException)
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
         /// True only when WMI reports a command line for the process; processes whose command line
-        /// cannot be read return false and are left running.
+        /// cannot be read (also where WMI is not available) return false and are left running.
         /// </summary>
         bool isMyExcel(Process process)
         {
@@ -114,12 +130,20 @@ namespace Telneria.Link.Connector.ExtcalcVBA
 
             // A process id matches at most one Win32_Process row, so SingleOrDefault yields null
             // when the process has already exited.
-            using (var searcher = new ManagementObjectSearcher(
-                "SELECT CommandLine FROM Win32_Process WHERE ProcessId = " + process.Id))
-            using (var objects = searcher.Get())
+            try
             {
-                var managementObject = objects.Cast<ManagementBaseObject>().SingleOrDefault();
-                callLine = managementObject?["CommandLine"]?.ToString();
+                using (var searcher = new ManagementObjectSearcher(
+                    "SELECT CommandLine FROM Win32_Process WHERE ProcessId = " + process.Id))
+                using (var objects = searcher.Get())
+                {
+                    var managementObject = objects.Cast<ManagementBaseObject>().SingleOrDefault();
+                    callLine = managementObject?["CommandLine"]?.ToString();
+                }
+            }
+            catch (Exception ex)
+            {
+                Log.WarnFormat("Cannot read the command line of process {0}: {1}", process.Id, ex.Message);
+                return false;
             }
 
             if (callLine == null)

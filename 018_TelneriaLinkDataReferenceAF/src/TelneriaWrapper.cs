@@ -34,8 +34,8 @@ namespace Telneria.Link.DataReference.AF
 
         private static ApiClient _apiClient;
 
-        [System.Runtime.InteropServices.DllImport("kernel32", EntryPoint = "GetTickCount64")]
-        private static extern ulong GetTickCount64();
+        // Milliseconds of a monotonic clock; kernel32's GetTickCount64 is there only on Windows.
+        private static ulong GetTickCount64() => (ulong) (Stopwatch.GetTimestamp() / (Stopwatch.Frequency / 1000));
 
         public static TelneriaWrapper Instance
         {

@@ -47,12 +47,12 @@ namespace Telneria.Link.Connector.ValveLink
             if (Config.ValveLinkProxyConnectionConfigV1.ExecIsAvailableAt(ValveLinkConfiguration.VlQueryServerExecutable))
             {
                 ConnectionService.ConnectionState = ConnectionState.Connected;
-                ConnectionService.Log.Error($"ValveLink Executable found at {ValveLinkConfiguration.VlQueryServerExecutable}");
+                ConnectionService.Log.Info($"ValveLink Executable found at {ValveLinkConfiguration.VlQueryServerExecutable}");
             }
             else
             {
                 var errorMessage = $"No ValveLink Executable found at {ValveLinkConfiguration.VlQueryServerExecutable}";
-                ConnectionService.ConnectionState = ConnectionState.Disconnecting;
+                ConnectionService.ConnectionState = ConnectionState.Error;
                 ConnectionService.ConnectionStatusMessage = errorMessage;
                 ConnectionService.Log.Error(errorMessage);
             }
@@ -269,11 +269,17 @@ namespace Telneria.Link.Connector.ValveLink
 
                             // The next query starts at the last point's time, rounded down to 100
                             // ns ticks; the start is inclusive, so that point comes back and is
-                            // overwritten again.
+                            // overwritten again. A full batch that does not move the horizon ends
+                            // the paging, as the same query would come back unchanged.
                             if (chunkOfPoints.Length == batchSize)
-                                searchHorizon =
+                            {
+                                var nextHorizon =
                                     TimeInstant.TimestampToDateTimeRoundDownTo100ns(
                                         chunkOfPoints[chunkOfPoints.Length - 1].nsSinceEpoch);
+                                if (nextHorizon <= searchHorizon)
+                                    break;
+                                searchHorizon = nextHorizon;
+                            }
                         }
                         
                     } while (chunkOfPoints != null && chunkOfPoints.Length == batchSize);
@@ -449,7 +455,7 @@ namespace Telneria.Link.Connector.ValveLink
                 }
 
                 // Offset advances by the rows actually returned, and a short page ends the loop.
-                offset += signals.Count();
+                offset += signals?.Count() ?? 0;
 
             } while (signals != null && signals.Any() && signals.Count() == queryLimit);
         }
@@ -478,12 +484,12 @@ namespace Telneria.Link.Connector.ValveLink
             {
                 // The count of registered assets doubles as the paging offset.
                 assets = client.QueryIndex("assets", assetsRegistered, queryLimit).assets;
-                ConnectionService.Log.TraceFormat("Registering {0}/{1} assets (metadata only)", assetsRegistered + assets.Count(), assetCount);
+                ConnectionService.Log.TraceFormat("Registering {0}/{1} assets (metadata only)", assetsRegistered + (assets?.Count() ?? 0), assetCount);
 
                 if (assets != null && assets.Any())
                     pushAssets(assets);
 
-                assetsRegistered += assets.Count();
+                assetsRegistered += assets?.Count() ?? 0;
 
             } while (assets != null && assets.Any() && assets.Count() == queryLimit);
             
@@ -495,11 +501,11 @@ namespace Telneria.Link.Connector.ValveLink
                 // registering signals.
                 relationships =
                     client.QueryIndex("relationships_assets_only", treeRelationshipsPushed, queryLimit).relationships;
-                ConnectionService.Log.TraceFormat("Generating tree structure for {0}/{1} assets (metadata only)", treeRelationshipsPushed + relationships.Count(), relationshipCount);
+                ConnectionService.Log.TraceFormat("Generating tree structure for {0}/{1} assets (metadata only)", treeRelationshipsPushed + (relationships?.Count() ?? 0), relationshipCount);
                 if (relationships != null && relationships.Any())
                     pushRelationships(relationships);
 
-                treeRelationshipsPushed += relationships.Count();
+                treeRelationshipsPushed += relationships?.Count() ?? 0;
             } while (relationships != null && relationships.Any() && relationships.Count() == queryLimit);
         }
 
@@ -516,7 +522,7 @@ namespace Telneria.Link.Connector.ValveLink
                 assets = client.QueryIndex("roots", offset, int.Parse(Properties.Resources.DEFAULT_METADATA_QUERY_LIMIT)).roots;
                 if (assets != null && assets.Any())
                     pushRoots(assets);
-                offset += assets.Count();
+                offset += assets?.Count() ?? 0;
             } while (assets != null && assets.Any() && assets.Count() == queryLimit);
         }
     }

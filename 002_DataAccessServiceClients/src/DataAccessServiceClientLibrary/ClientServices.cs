@@ -77,7 +77,7 @@ namespace DataAccessServiceClientLibrary
                     // values built above.
                     return
                         appconfig != null
-                        ? new ConfigurationChannelFactory<IDataAccessServiceLocatorChannel>(MasterEndpointName
+                        ? ConfigFactory.Create<IDataAccessServiceLocatorChannel>(MasterEndpointName
                         , appconfig, endpointAddress)
                         : new ChannelFactory<IDataAccessServiceLocatorChannel>(MasterEndpointName, endpointAddress);
                 }
@@ -95,19 +95,18 @@ namespace DataAccessServiceClientLibrary
         /// <param name="url"></param>
         private void DisposeClients(string url)
         {
-            // The cache is matched against the path part of the URL, which drops the scheme, host
-            // and port. The comparison ignores case.
+            // The cache is matched against the whole URL. The comparison ignores case.
             var cachePath = new Uri(url);
             lock (clientCache)
             {
                 for (int index = 0; index < clientCache.Count; index++)
                 {
-                    if (clientCache[index].RemoteAddress.Uri.OriginalString.Equals(cachePath.AbsolutePath, StringComparison.OrdinalIgnoreCase))
+                    if (clientCache[index].RemoteAddress.Uri.AbsoluteUri.Equals(cachePath.AbsoluteUri, StringComparison.OrdinalIgnoreCase))
                     {
                         disposeTimeSeriesClient(clientCache[index]);
-                        // After RemoveAt the next item moves into the current index, and the loop
-                        // then advances past it.
-                        clientCache.RemoveAt(index);
+                        // After RemoveAt the next item moves into the current index, so the index
+                        // steps back to look at it.
+                        clientCache.RemoveAt(index--);
                     }
                 }
             }
@@ -127,7 +126,7 @@ namespace DataAccessServiceClientLibrary
             {
                 for (int index = 0; index < clientCache.Count; index++)
                 {
-                    if (clientCache[index].RemoteAddress.Uri.OriginalString.Equals(cachePath.AbsolutePath, StringComparison.OrdinalIgnoreCase))
+                    if (clientCache[index].RemoteAddress.Uri.AbsoluteUri.Equals(cachePath.AbsoluteUri, StringComparison.OrdinalIgnoreCase))
                     {
                         var client = clientCache[index];
                         clientCache.RemoveAt(index);
@@ -151,7 +150,7 @@ namespace DataAccessServiceClientLibrary
                 // two steps must stay together.
                 channelFactoryIWCFTimeSeriesChannel =
                     appconfig != null
-                    ? new ConfigurationChannelFactory<IWCFTimeSeriesChannel>(WCFTimeSeriesEndpointName
+                    ? ConfigFactory.Create<IWCFTimeSeriesChannel>(WCFTimeSeriesEndpointName
                     , appconfig, endpointAddress)
                     : new ChannelFactory<IWCFTimeSeriesChannel>(WCFTimeSeriesEndpointName
                     , endpointAddress);
@@ -1128,7 +1127,7 @@ namespace DataAccessServiceClientLibrary
                         // A tag counts for this service when its registered URL equals either the
                         // internal or the external URL. ServiceUrl holds ExternalUrl when HTTP is
                         // selected.
-                        if (service.Url.Equals(tagInfo.ServiceUrl) || service.ExternalUrl.Equals(tagInfo.ServiceUrl))
+                        if (service.Url.Equals(tagInfo.ServiceUrl) || string.Equals(service.ExternalUrl, tagInfo.ServiceUrl))
                         {
                             tagsToQuery.Add(itemKey);
                         }
@@ -1385,7 +1384,6 @@ namespace DataAccessServiceClientLibrary
                 //for performance reasons dont query locator on every call
                 if (DateTime.UtcNow > expireServiceCache)
                 {
-                    expireServiceCache = DateTime.UtcNow.Add(ServiceCacheRetention);
 
                     // services
                     var services = new List<DataAccessServiceClients.MasterDataAccessService.DataAccessService>();
@@ -1415,7 +1413,7 @@ namespace DataAccessServiceClientLibrary
                     {
                         // There is one retry on a fresh channel for communication failures. If it
                         // also fails, response stays null and the method returns before the cache
-                        // is replaced.
+                        // is replaced, or the failure is thrown when nothing is cached yet.
                         DisposeChannelClient(getServicesClient);
                         getServicesClient = LocatorChannel.CreateChannel();
 
@@ -1426,6 +1424,11 @@ namespace DataAccessServiceClientLibrary
                         catch (CommunicationException)
                         {
                             DisposeChannelClient(getServicesClient);
+                            // With nothing cached yet there is no older answer to fall back on.
+                            if (this.tagSources == null)
+                            {
+                                throw;
+                            }
                         }
                     }
                     if (response == null || response.DataAccessServiceInfo == null)
@@ -1518,7 +1521,8 @@ namespace DataAccessServiceClientLibrary
                     }
 
 
-                    // Update cache
+                    // Update cache; the locator is asked again once the retention has passed.
+                    expireServiceCache = DateTime.UtcNow.Add(ServiceCacheRetention);
                     this.services = services;
                     this.tagSources = tagSources;
                     this.entitySetList = entitySetList;
@@ -3383,14 +3387,13 @@ namespace DataAccessServiceClientLibrary
                                 }
                                 if (CurrentQuery.OrderBy != null && CurrentQuery.OrderBy.Count > 0)
                                 {
-                                    // The direction text is used only as the join separator
-                                    // between columns. With OrderBy ["A","B.C"] and OrderDesc set,
-                                    // the result is "A desc, B/C", so "desc" appears only between
-                                    // columns and not after the last one.
-                                    string orderDir = CurrentQuery.OrderDesc ? "desc, " : ", ";
+                                    // The direction follows every column. With OrderBy ["A","B.C"]
+                                    // and OrderDesc set, the result is "A desc, B/C desc".
+                                    string orderDir = CurrentQuery.OrderDesc ? " desc, " : ", ";
                                     // Dotted property paths such as "Customer.Name" become the
                                     // OData path form "Customer/Name".
-                                    string orderBy = string.Join(orderDir, CurrentQuery.OrderBy.Select(e => e.Replace(".", "/")));
+                                    string orderBy = string.Join(orderDir, CurrentQuery.OrderBy.Select(e => e.Replace(".", "/")))
+                                        + (CurrentQuery.OrderDesc ? " desc" : "");
                                     urlBuilder.AppendFormat("{0}$orderby={1}", sep, orderBy);
                                     sep = "&";
                                 }

@@ -94,6 +94,55 @@ namespace Telneria.Link.Connector.ExtcalcVBA.Util
         }
 
         /// <summary>
+        /// Lists the standard modules of the workbook whose names start with the module prefix,
+        /// each with the names of its functions and subs (property procedures are left out).
+        /// </summary>
+        public List<ExcelVBAModule> FindFilteredVBAModules()
+        {
+            InitializeRunner();
+
+            var modules = new List<ExcelVBAModule>();
+            lock (runExcelFunctionLock)
+            {
+                try
+                {
+                    foreach (VBComponent component in workbook.VBProject.VBComponents)
+                    {
+                        if (component.Type != vbext_ComponentType.vbext_ct_StdModule || !component.Name.StartsWith(ModulePrefix))
+                        {
+                            continue;
+                        }
+
+                        var codeModule = component.CodeModule;
+                        var functions = new List<string>();
+                        // Procedures start after the declaration lines; every line of a procedure
+                        // reports the same name, so only distinct names are kept.
+                        for (var line = codeModule.CountOfDeclarationLines + 1; line <= codeModule.CountOfLines; line++)
+                        {
+                            vbext_ProcKind procKind;
+                            var procName = codeModule.get_ProcOfLine(line, out procKind);
+                            if (procKind == vbext_ProcKind.vbext_pk_Proc && procName != null && !functions.Contains(procName))
+                            {
+                                functions.Add(procName);
+                            }
+                        }
+
+                        Log.DebugFormat("Found module {0} with functions {1}", component.Name, string.Join(", ", functions));
+                        modules.Add(new ExcelVBAModule { Name = component.Name, Functions = functions });
+                    }
+                }
+                catch (Exception ex)
+                {
+                    Log.Error("Error reading VBA modules.", ex);
+                    DestroyExcel();
+                    throw;
+                }
+            }
+
+            return modules;
+        }
+
+        /// <summary>
         /// Releases the Excel COM object
         /// </summary>
         public void Destroy()
@@ -285,7 +334,9 @@ namespace Telneria.Link.Connector.ExtcalcVBA.Util
             {
                 // Only windowless processes are considered, so a user's visible Excel session is
                 // never picked. The first process that matches the time window wins.
-                if (process.MainWindowHandle == IntPtr.Zero && process.MainWindowTitle == "")
+                // Mono reports the title of a windowless process as "null".
+                if (process.MainWindowHandle == IntPtr.Zero &&
+                    (string.IsNullOrEmpty(process.MainWindowTitle) || process.MainWindowTitle == "null"))
                 {
                     if (process.StartTime >= beginTimeRange && process.StartTime <= endTimeRange)
                     {
@@ -294,8 +345,10 @@ namespace Telneria.Link.Connector.ExtcalcVBA.Util
                 }
             }
 
-            throw new Exception(String.Format("Could not find any {0} process created in time interval [{1}, {2}]",
-                processName, beginTimeRange, endTimeRange));
+            // Without a process of its own (an in-process Excel) there is nothing to kill later.
+            Log.WarnFormat("Could not find any {0} process created in time interval [{1}, {2}]",
+                processName, beginTimeRange, endTimeRange);
+            return 0;
         }
 
         /// <summary>
@@ -364,13 +417,13 @@ namespace Telneria.Link.Connector.ExtcalcVBA.Util
             {
                 // The match is by substring on the upper-cased name. If several references match,
                 // only the last one is removed.
-                if (reference.Name.ToUpper().Contains("SEEQFRAMEWORK"))
+                if (reference.Name.ToUpper().Contains("TELNERIAFRAMEWORK"))
                 {
                     telneriaFrameworkReferenceToRemove = reference;
                 }
             }
 
-            // Remove the seeqframework reference (if it's already there) in order to refresh it.
+            // Remove the TelneriaFramework reference (if it's already there) in order to refresh it.
             if (telneriaFrameworkReferenceToRemove != null)
             {
                 Log.DebugFormat("Removing reference {0}", telneriaFrameworkReferenceToRemove.FullPath);

@@ -299,13 +299,14 @@ namespace Telneria.Link.Connector.DAS.DataStore
             dasPipe.ItemKeys = new string[] { request.DataId };
             dasPipe.IncludesBounds = true;
 
-            // The end is held ten seconds behind the local clock. The start is then clamped to
-            // that end, so a range entirely in the future asks for nothing.
-            var rightNow = DateTime.Now.Add(TimeSpan.FromSeconds(-10));
+            // The end is held ten seconds behind the clock (UTC, as the range is). The start is then
+            // clamped to that end, so a range entirely in the future asks for nothing.
+            var rightNow = DateTime.UtcNow.Add(TimeSpan.FromSeconds(-10));
             dasPipe.EndTime = end.CompareTo(rightNow) < 0 ? end : rightNow;
             var chunkBegin = begin.CompareTo((DateTime)dasPipe.EndTime) < 0 ? begin : (DateTime)dasPipe.EndTime;
             var returnSet = new SortedSet<DataPoint>();
             int foundLast = 0;
+            int receivedLast = 0;
 
             int remainingToRetrieve = 0;
             var badSamples = 0;
@@ -315,6 +316,7 @@ namespace Telneria.Link.Connector.DAS.DataStore
                 do
                 {
                     foundLast = 0;
+                    receivedLast = 0;
                     if (chunkBegin.CompareTo((DateTime)dasPipe.EndTime) < 0)
                     {
                         remainingToRetrieve = Math.Max(0, request.SampleLimit - samplesRetrieved);
@@ -337,8 +339,8 @@ namespace Telneria.Link.Connector.DAS.DataStore
                                     foreach (var sample in result.Values)
                                     {
                                         // if meta quality is all Uncertain or better, retrieve samples
-                                        if ((myConnection.serverConfig.IncludeBadData && sample.Quality == ClientServices.Quality.BAD) ||
-                                            (myConnection.serverConfig.IncludeUncertainData && sample.Quality == ClientServices.Quality.UNCERTAIN || sample.Quality == ClientServices.Quality.GOOD))
+                                        if ((myConnection.serverConfig.IncludeBadData && sample.Quality == ClientServices.Quality.Bad) ||
+                                            (myConnection.serverConfig.IncludeUncertainData && sample.Quality == ClientServices.Quality.Uncertain || sample.Quality == ClientServices.Quality.Good))
                                         {
                                             DataPoint dataPoint = DataPoint.CreateInstanceFrom(request.DataId, sample, expectedType);
                                             // .Add will skip duplicates
@@ -349,11 +351,11 @@ namespace Telneria.Link.Connector.DAS.DataStore
                                         }
                                         else
                                         {
-                                            if (sample.Quality == ClientServices.Quality.BAD)
+                                            if (sample.Quality == ClientServices.Quality.Bad)
                                             {
                                                 badSamples++;
                                             }
-                                            else if (sample.Quality == ClientServices.Quality.UNCERTAIN)
+                                            else if (sample.Quality == ClientServices.Quality.Uncertain)
                                             {
                                                 uncertainSamples++;
                                             }
@@ -363,6 +365,7 @@ namespace Telneria.Link.Connector.DAS.DataStore
                                         // including rejected samples. The overlap this causes is
                                         // removed by the set.
                                         chunkBegin = sample.Timestamp;
+                                        receivedLast++;
                                     }
                                 }
                             }
@@ -383,7 +386,9 @@ namespace Telneria.Link.Connector.DAS.DataStore
                     }
                     samplesRetrieved += foundLast;
                 }
-                while (foundLast >= 1998 && (remainingToRetrieve > 0 && chunkBegin <= (DateTime)dasPipe.EndTime));
+                // A batch that came back full (less the two samples it repeats) asks for the next
+                // one, whether or not its samples were kept.
+                while (receivedLast >= 1998 && (remainingToRetrieve > 0 && chunkBegin <= (DateTime)dasPipe.EndTime));
 
 
                 log.Debug("Returning for " + dasPipe.ItemKeys[0] +" " + returnSet.Count.ToString() + " points. Also found " + badSamples.ToString() + " bad and " + uncertainSamples.ToString() + " uncertain.");

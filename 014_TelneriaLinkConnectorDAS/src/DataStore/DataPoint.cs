@@ -34,7 +34,6 @@ namespace Telneria.Link.Connector.DAS.DataStore
         {
             Int64 timeStamp = TimeInstant.DateTimeToTimestamp(point.Timestamp);
             DataStatus quality = DataPoint.ConvertDasToTelneriaStatus(point.Quality);
-            point.Value.GetType();
             switch (targetTelneriaType)
             {
                 case TypeCode.Single:
@@ -121,13 +120,13 @@ namespace Telneria.Link.Connector.DAS.DataStore
         {
             switch (dasQuality)
             {
-                case ClientServices.Quality.BAD:
+                case ClientServices.Quality.Bad:
                     return DataStatus.STATUS_BAD;
-                case ClientServices.Quality.GOOD:
+                case ClientServices.Quality.Good:
                     return DataStatus.STATUS_GOOD;
                 // Uncertain and any unknown quality both map to bad status, so uncertain samples
                 // that are let in are still marked bad.
-                case ClientServices.Quality.UNCERTAIN:
+                case ClientServices.Quality.Uncertain:
                 default:
                     return DataStatus.STATUS_BAD;
             }

@@ -17,7 +17,7 @@ namespace OSIsoft.AF.Asset
     [Flags]
     public enum AFDataReferenceMethod { None = 0, GetValue = 1, GetValues = 2, SetValue = 4 }
 
-    public class AFAttribute : AFObject
+    public partial class AFAttribute : AFObject
     {
         internal AFAttribute(string name, AFBaseElement element, AFAttribute parent)
         {
@@ -74,6 +74,8 @@ namespace OSIsoft.AF.Asset
 
         public AFValue GetValue(AFTime time)
         {
+            if (PlugInReference != null)
+                return Stamp(PlugInReference.GetValue(Element, time, null, null));
             if (PIPoint != null)
                 return Stamp(PIPoint.ValueAt(time));
             return new AFValue(this, StaticValue, StaticTime, DefaultUOM, AFValueStatus.Good);
@@ -84,6 +86,8 @@ namespace OSIsoft.AF.Asset
         /// <summary>Values evenly spread over the range (numberOfValues &lt;= 0: the recorded values).</summary>
         public AFValues GetValues(AFTimeRange timeRange, int numberOfValues, UOM desiredUOM)
         {
+            if (PlugInReference != null)
+                return PlugInReference.GetValues(Element, timeRange, numberOfValues, null, null);
             if (PIPoint == null)
                 return new AFValues { GetValue(timeRange.StartTime) };
             if (numberOfValues <= 0)
@@ -175,7 +179,7 @@ namespace OSIsoft.AF.Asset
     }
 
     /// <summary>How an attribute gets its data; the stand-in knows the "PI Point" kind.</summary>
-    public abstract class AFDataReference
+    public abstract partial class AFDataReference
     {
         protected AFDataReference()
         {

@@ -35,7 +35,7 @@ namespace OSIsoft.AF.Asset
         public override string ToString() => ModifyDate.ToString();
     }
 
-    public class AFElementTemplate : AFBaseElement
+    public partial class AFElementTemplate : AFBaseElement
     {
         internal AFElementTemplate()
         {
@@ -66,7 +66,7 @@ namespace OSIsoft.AF.Asset
     }
 
     /// <summary>An element of a database tree, with attributes, children and (for references) extra parents.</summary>
-    public class AFElement : AFBaseElement
+    public partial class AFElement : AFBaseElement
     {
         public AFElement(string name)
         {
@@ -82,7 +82,7 @@ namespace OSIsoft.AF.Asset
         internal readonly List<Data.AFAnnotation> Annotations = new List<Data.AFAnnotation>();
 
         public string UniqueID => ID.ToString();
-        public string Description { get; internal set; }
+        public string Description { get; set; }
         public string CategoriesString { get; internal set; } = "";
         public bool IsRoot => Parent == null;
         public bool IsDeleted { get; internal set; }
@@ -105,7 +105,7 @@ namespace OSIsoft.AF.Asset
         public string GetPath(AFEncodeType encodeType, AFObject relativeTo)
         {
             if (encodeType == AFEncodeType.ID)
-                return "\\\\" + System?.ID + "\\" + Database?.ID + PathTail(this, e => e.ID.ToString());
+                return (relativeTo is AFDatabase ? "" : "\\\\" + System?.ID + "\\" + Database?.ID) + PathTail(this, e => e.ID.ToString());
             return GetPath();
         }
 

@@ -91,7 +91,8 @@ namespace OSIsoft.AF.Asset
             return new AFValue(null, new AFEnumerationValue(code.ToString(), (int)code), timestamp, null, AFValueStatus.Bad);
         }
 
-        public override string ToString() => Timestamp + " " + Value;
+        /// <summary>The value as text (callers compare it with filter values).</summary>
+        public override string ToString() => Value?.ToString() ?? "";
     }
 
     public class AFValues : List<AFValue>

@@ -54,6 +54,8 @@ namespace OSIsoft.AF.Data
         public AFValues RecordedValues(AFTimeRange timeRange, AFBoundaryType boundaryType, UOM desiredUOM, string filterExpression,
             bool includeFilteredValues, int maxCount)
         {
+            if (attribute.PlugInReference != null)
+                return attribute.PlugInReference.RecordedValues(timeRange, boundaryType, filterExpression, includeFilteredValues, null, null, null, maxCount);
             if (attribute.PIPoint != null)
                 return new AFValues(attribute.PIPoint.RecordedValues(timeRange, boundaryType, filterExpression, includeFilteredValues, maxCount)
                     .Select(v => attribute.Stamp(v)));

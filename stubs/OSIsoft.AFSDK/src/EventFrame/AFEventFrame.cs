@@ -36,7 +36,8 @@ namespace OSIsoft.AF.EventFrame
             var names = new List<string>();
             for (var e = this; e != null; e = e.Parent)
                 names.Insert(0, e.Name);
-            return "\\\\" + System?.Name + "\\" + Database?.Name + "\\EventFrames[" + string.Join("\\", names) + "]";
+            // The root frame in brackets, then the names of the frames below it: "\\sys\db\EventFrames[Root]\Child".
+            return "\\\\" + System?.Name + "\\" + Database?.Name + "\\EventFrames[" + names[0] + "]" + string.Concat(names.Skip(1).Select(n => "\\" + n));
         }
 
         internal bool InWindow(AFSearchMode mode, AFTime start, AFTime end)

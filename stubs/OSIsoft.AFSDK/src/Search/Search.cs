@@ -259,8 +259,8 @@ namespace OSIsoft.AF.Search
                         case AFSearchFilter.EventFrameCategoryName:
                             return frame.CategoriesString.Split(';').Any(c => AFWildcard.IsMatch(filter.Value, c));
                         case AFSearchFilter.RootPath:
-                            return frame.PrimaryReferencedElement != null &&
-                                   frame.PrimaryReferencedElement.GetPath().IndexOf(filter.Value.TrimEnd('\\'), StringComparison.OrdinalIgnoreCase) >= 0;
+                            // Frames below the event frame at that path.
+                            return frame.GetPath().StartsWith(filter.Value.TrimEnd('\\') + "\\", StringComparison.OrdinalIgnoreCase);
                         default: return true;
                     }
             }

@@ -21,7 +21,7 @@ using OSIsoft.AF.UnitsOfMeasure;
 
 namespace OSIsoft.AF.Support
 {
-    internal static class StandInStore
+    internal static partial class StandInStore
     {
         public const string DataPathVariable = "AFSDK_STANDIN_DATA";
 
@@ -264,6 +264,7 @@ namespace OSIsoft.AF.Support
                     });
                 foreach (JObject e in (JArray)d["elements"] ?? new JArray())
                     database.Elements.Add(LoadElement(e, database));
+                LoadDatabaseExtras(d, database);
             }
             return system;
         }
@@ -284,6 +285,7 @@ namespace OSIsoft.AF.Support
                 LoadAttribute(a, element.Attributes);
             foreach (JObject c in (JArray)data["elements"] ?? new JArray())
                 element.Elements.Add(LoadElement(c, database));
+            LoadElementExtras(data, element);
             return element;
         }
 
@@ -304,6 +306,7 @@ namespace OSIsoft.AF.Support
             }
             foreach (JObject c in (JArray)data["attributes"] ?? new JArray())
                 LoadAttribute(c, attribute.Attributes);
+            LoadAttributeExtras(data, attribute);
         }
     }
 }

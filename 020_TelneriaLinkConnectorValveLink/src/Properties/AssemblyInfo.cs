@@ -1,0 +1,5 @@
+using System.Reflection;
+using System.Runtime.CompilerServices;
+
+[assembly: AssemblyTitle("Telneria.Link.Connector.ValveLink")]
+[assembly: InternalsVisibleTo("ValveLink.Tests")]

@@ -1,0 +1,86 @@
+// Stand-in for the plant Data Access Service: hosts the locator and the time-series service (basicHttpBinding, and
+// netTcpBinding with security None when a TCP port is given) and the OData service, all on localhost.
+using System;
+using System.ServiceModel;
+using DataAccessServiceClients.MasterDataAccessService;
+using DataAccessServiceClients.WCFTimeSeries;
+
+namespace DasServer
+{
+    public class DasHost : IDisposable
+    {
+        private ServiceHost locatorHost;
+        private ServiceHost timeSeriesHost;
+        private ODataService odata;
+
+        public DasData Data { get; private set; }
+        public TimeSeriesService TimeSeries { get; private set; }
+        public string LocatorHttpUrl { get; private set; }
+        public string LocatorTcpUrl { get; private set; }
+        public string ODataUrl { get; private set; }
+
+        /// <summary>
+        /// HTTP: locator at http://localhost:{httpPort}/das/locator, time series at .../das/timeseries. TCP (when
+        /// tcpPort > 0): locator at net.tcp://localhost:{tcpPort}/das/locator, time series on tcpPort + 1 (Mono
+        /// cannot share one net.tcp port between two hosts). OData at http://localhost:{httpPort}/das/odata.svc: a
+        /// client moves an OData service that is not on its own machine to the host and port it reached the locator
+        /// at, so the OData service shares the locator's HTTP port.
+        /// </summary>
+        public static DasHost Start(string dataFile, int httpPort, int tcpPort)
+        {
+            var host = new DasHost();
+            host.Data = DasData.Load(dataFile);
+            var httpBase = "http://localhost:" + httpPort + "/das/";
+            host.LocatorHttpUrl = httpBase + "locator";
+            var timeSeriesHttp = httpBase + "timeseries";
+            string timeSeriesTcp = null;
+            if (tcpPort > 0)
+            {
+                host.LocatorTcpUrl = "net.tcp://localhost:" + tcpPort + "/das/locator";
+                timeSeriesTcp = "net.tcp://localhost:" + (tcpPort + 1) + "/das/timeseries";
+            }
+            host.ODataUrl = httpBase + "odata.svc";
+
+            host.TimeSeries = new TimeSeriesService(host.Data);
+            host.timeSeriesHost = new ServiceHost(host.TimeSeries);
+            host.timeSeriesHost.AddServiceEndpoint(typeof(IWCFTimeSeries), new BasicHttpBinding(), timeSeriesHttp);
+            if (timeSeriesTcp != null)
+            {
+                host.timeSeriesHost.AddServiceEndpoint(typeof(IWCFTimeSeries), new NetTcpBinding(SecurityMode.None), timeSeriesTcp);
+            }
+            host.timeSeriesHost.Open();
+
+            var locator = new LocatorService(host.Data, timeSeriesTcp ?? timeSeriesHttp, timeSeriesHttp, host.ODataUrl);
+            host.locatorHost = new ServiceHost(locator);
+            host.locatorHost.AddServiceEndpoint(typeof(IDataAccessServiceLocator), new BasicHttpBinding(), host.LocatorHttpUrl);
+            if (host.LocatorTcpUrl != null)
+            {
+                host.locatorHost.AddServiceEndpoint(typeof(IDataAccessServiceLocator), new NetTcpBinding(SecurityMode.None), host.LocatorTcpUrl);
+            }
+            host.locatorHost.Open();
+
+            if (host.ODataUrl != null)
+            {
+                host.odata = new ODataService(host.Data, host.ODataUrl);
+                host.odata.Start();
+            }
+            return host;
+        }
+
+        public void Dispose()
+        {
+            odata?.Stop();
+            foreach (var h in new[] { locatorHost, timeSeriesHost })
+            {
+                try
+                {
+                    h?.Close();
+                }
+                catch (Exception)
+                {
+                    h?.Abort();
+                }
+            }
+        }
+    }
+}
