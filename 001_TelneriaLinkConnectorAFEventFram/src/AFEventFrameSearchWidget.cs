@@ -30,7 +30,7 @@ namespace Telneria.Link.Connector.AFEventFrames
 
         private static readonly ILog log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
 
-        public static readonly AFSDKVersion MinimumVersionWithQueryParsing = AFSDKVersion.V2_10;
+        public static readonly AFSDKVersion MinimumVersionWithQueryParsing = AFSDKVersion.V_2_10_0;
 
 
         private PIVersioningUtilities piVersioningUtilities = new PIVersioningUtilities();
@@ -201,11 +201,11 @@ namespace Telneria.Link.Connector.AFEventFrames
         
         private bool isLegacyAFSDKVersion()
         {
-            return !piSystemsVersion.IsAtLeast(AFSDKVersion.V2_5);
+            return !piSystemsVersion.IsAtLeast(AFSDKVersion.V_2_5_0);
         }
         private bool isMiddleVintageAFSDKVersion()
         {
-            return piSystemsVersion.IsAtLeast(AFSDKVersion.V2_5) && !piSystemsVersion.IsAtLeast(AFSDKVersion.V2_10);            
+            return piSystemsVersion.IsAtLeast(AFSDKVersion.V_2_5_0) && !piSystemsVersion.IsAtLeast(AFSDKVersion.V_2_10_0);            
         }
 
         public bool SupportsQueryParsing()
@@ -220,7 +220,7 @@ namespace Telneria.Link.Connector.AFEventFrames
         private bool hasParentFilteringForSearch()
         {
             // Filtering for PISystem-supplied search is possible from 2.8 on
-            return piSystem.ServerVersion.FromVersionString().IsAtLeast(AFSDKVersion.V2_8) && piSystemsVersion.IsAtLeast(AFSDKVersion.V2_8);
+            return piSystem.ServerVersion.FromVersionString().IsAtLeast(AFSDKVersion.V_2_8_0) && piSystemsVersion.IsAtLeast(AFSDKVersion.V_2_8_0);
         }
 
         /// <summary>

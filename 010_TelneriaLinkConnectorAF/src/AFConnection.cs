@@ -16,6 +16,7 @@ using Telneria.Link.Connector.PI.Common.AFConnectorBase;
 using Telneria.Link.Connector.PI.Common.Interfaces;
 using Telneria.Link.Connector.PI.Common.Utilities;
 using Telneria.Link.Connector.PI.Common.Wrapper;
+using ClassFactory = Telneria.Link.Connector.PI.Common.Wrapper.ClassFactory;
 using Telneria.Link.SDK;
 using Telneria.Link.SDK.Interfaces;
 using Telneria.Link.SDK.Utilities;
@@ -145,10 +146,10 @@ namespace Telneria.Link.Connector.AF
         /// for members they lack.
         /// </summary>
         private static readonly AFSDKVersion afsdkVersion = new PISystems().Version.FromVersionString();
-        private static readonly bool supportsAnalyses = afsdkVersion.IsAtLeast(AFSDKVersion.v29);
-        private static readonly bool supportsNotifications = afsdkVersion.IsAtLeast(AFSDKVersion.v29);
-        private static readonly bool supportsHiddenAndExcludedAttributes = afsdkVersion.IsAtLeast(AFSDKVersion.v216);
-        private static readonly bool supportsAnnotations = afsdkVersion.IsAtLeast(AFSDKVersion.v217);
+        private static readonly bool supportsAnalyses = afsdkVersion.IsAtLeast(AFSDKVersion.V_2_9_0);
+        private static readonly bool supportsNotifications = afsdkVersion.IsAtLeast(AFSDKVersion.V_2_9_0);
+        private static readonly bool supportsHiddenAndExcludedAttributes = afsdkVersion.IsAtLeast(AFSDKVersion.V_2_8_0);
+        private static readonly bool supportsAnnotations = afsdkVersion.IsAtLeast(AFSDKVersion.V_2_9_0);
 
         #endregion Initialization
 
@@ -916,9 +917,9 @@ namespace Telneria.Link.Connector.AF
                 do
                 {
                     // The page is advanced by the number of instances returned. totalCount is
-                    // updated by the call through ref, and an empty page ends the loop even if
+                    // updated by the call through out, and an empty page ends the loop even if
                     // totalCount says more remain.
-                    var instances = template.FindInstantiatedElements(true, AFSortField.ID, AFSortOrder.Ascending, pageIndex, ElementTemplateInstancesPageSize, ref totalCount);
+                    var instances = template.FindInstantiatedElements(true, AFSortField.ID, AFSortOrder.Ascending, pageIndex, ElementTemplateInstancesPageSize, out totalCount);
                     if (instances == null || instances.Count == 0)
                         break;
 
@@ -1344,7 +1345,7 @@ namespace Telneria.Link.Connector.AF
                         for (var i = 0; i < resultCount;)
                         {
                             var parents =
-                                afElement.GetAllParents(i, MaxNumberOfParentsToFetch, ref resultCount);
+                                afElement.GetAllParents(i, MaxNumberOfParentsToFetch, out resultCount);
                             if (parents.Count == 0 && i < resultCount)
                             {
                                 Log.WarnFormat("{0}: {1}: While indexing the parents of AF Element {2} the AF SDK reported the existence of {3} parents but only returned {4} of them, so the remaining ones will be ignored. This might be caused by a lack of permissions to access the parents.",
@@ -1822,7 +1823,7 @@ namespace Telneria.Link.Connector.AF
                 // There is no "non-deprecated" way to access the parents. Additionally, we need to use 
                 // this function to be able to index even when the user has the `See Only` permission.
                 var novelParents =
-                    afElement.GetAllParents(index, MaxNumberOfParentsToFetch, ref resultCount);
+                    afElement.GetAllParents(index, MaxNumberOfParentsToFetch, out resultCount);
 
                 if (novelParents.Count == 0 && index < resultCount)
                 {

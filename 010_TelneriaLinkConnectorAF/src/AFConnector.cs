@@ -6,6 +6,7 @@ using System.Reflection;
 using Telneria.Link.SDK;
 using System.Net;
 using Telneria.Link.Connector.PI.Common.Wrapper;
+using ClassFactory = Telneria.Link.Connector.PI.Common.Wrapper.ClassFactory;
 using Telneria.Link.Connector.AF.Config;
 using Telneria.Link.Connector.PI.Common;
 using Telneria.Sdk.Model;

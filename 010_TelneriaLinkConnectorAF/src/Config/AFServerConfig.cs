@@ -162,7 +162,7 @@ namespace Telneria.Link.Connector.AF.Config
             // Security synchronization depends on the installed AF client, so the version reported
             // by a fresh PISystems object is checked rather than anything in the config.
             bool securitySupported = AFSDKVersionExtensions.FromVersionString(new OSIsoft.AF.PISystems().Version)
-                .IsAtLeast(AFSDKVersion.AF2015);
+                .IsAtLeast(AFSDKVersion.V_2_7_0);
 
             // The version error is added once if any of the three security flags is set, and never
             // when all are false.

@@ -4,7 +4,7 @@ using Telneria.Link.Connector.PI.Common.Interfaces;
 namespace Telneria.Link.Connector.PI.Common.Wrapper.Real
 {
     /// <summary>
-    /// List view over SDK change records. Reading by index, Count, Contains and enumeration work;
+    /// List view over SDK change records. Reading by index, Count, Contains, CopyTo and enumeration work;
     /// every mutating member throws NotSupportedException.
     /// </summary>
     public class List_AFChangeInfo : IList<IAFChangeInfo>
@@ -53,9 +53,13 @@ namespace Telneria.Link.Connector.PI.Common.Wrapper.Real
             return real.Contains(item.Real);
         }
 
+        /// <summary>
+        /// A read like enumeration (Mono's LINQ copies through it, e.g. Concat(...).ToList()).
+        /// </summary>
         public void CopyTo(IAFChangeInfo[] array, int arrayIndex)
         {
-            throw new System.NotSupportedException();
+            for (var i = 0; i < Count; i++)
+                array[arrayIndex + i] = this[i];
         }
 
         /// <summary>

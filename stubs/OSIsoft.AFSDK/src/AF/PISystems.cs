@@ -194,6 +194,7 @@ namespace OSIsoft.AF
         public IList<AFChangeInfo> FindChangedItems(AFIdentity identity, bool searchSandbox, int maxCount, object cookie, out object nextCookie)
         {
             PISystem.CheckReachable();
+            StandInStore.RefreshFromFile();
             var since = cookie is AFTime t ? t : AFTime.Now;
             IEnumerable<(Guid id, AFTime modified)> changed;
             if (identity == AFIdentity.ElementTemplate)

@@ -15,6 +15,9 @@ namespace OSIsoft.AF.Asset
 
     public partial class AFElementTemplate
     {
+        /// <summary>The change time the data file gave, to see an edit of it.</summary>
+        internal AFTime LastLoadedModifyDate = AFTime.MinValue;
+
         /// <summary>Saves the edits made to this template: its change time becomes now.</summary>
         public void CheckIn()
         {

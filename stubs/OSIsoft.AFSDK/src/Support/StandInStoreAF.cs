@@ -11,6 +11,9 @@
 // "generateEventFrames": [{"template", "element", "name" (prefix), "start", "every" (TimeSpan), "duration" (TimeSpan),
 // "count", "attributes": {name: value}}].
 // Ids missing from the data are derived from the paths, so they stay the same from run to run.
+// Edits to the data file while the program runs are read back when changes are searched for (FindChangedItems): an
+// element whose own entry changed takes the new description, categories and static attribute values, a template whose
+// "modified" changed counts as changed, and both count as changed now.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -32,6 +35,9 @@ namespace OSIsoft.AF.Support
         static partial void LoadDatabaseExtras(JObject data, AFDatabase database);
 
         private static readonly Dictionary<AFElement, JObject> elementData = new Dictionary<AFElement, JObject>();
+
+        private static string loadedFile;
+        private static DateTime loadedFileTime;
 
         static partial void LoadElementExtras(JObject data, AFElement element)
         {
@@ -64,7 +70,16 @@ namespace OSIsoft.AF.Support
 
         static partial void LoadDatabaseExtras(JObject data, AFDatabase database)
         {
+            if (loadedFile == null)
+            {
+                loadedFile = Environment.GetEnvironmentVariable(DataPathVariable);
+                if (string.IsNullOrEmpty(loadedFile))
+                    loadedFile = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(typeof(StandInStore).Assembly.Location) ?? ".", "data", "afsdk.json");
+                loadedFileTime = System.IO.File.GetLastWriteTimeUtc(loadedFile);
+            }
             LoadSecurity(data, database.Security, database.PISystem);
+            foreach (var template in database.ElementTemplates)
+                template.LastLoadedModifyDate = template.ModifyDate;
             foreach (var c in (JArray)data["categories"] ?? new JArray())
                 database.ElementCategories.Add(new AFCategory((string)c));
 
@@ -204,6 +219,69 @@ namespace OSIsoft.AF.Support
                 SetAttributeIds(frame.Attributes, frame.ID.ToString());
                 database.EventFrames.Add(frame);
             }
+        }
+    
+        /// <summary>Reads the data file again if it was written since it was loaded, and applies the AF edits.</summary>
+        internal static void RefreshFromFile()
+        {
+            lock (elementData)
+            {
+                if (loadedFile == null || !System.IO.File.Exists(loadedFile)) return;
+                var time = System.IO.File.GetLastWriteTimeUtc(loadedFile);
+                if (time == loadedFileTime) return;
+                loadedFileTime = time;
+                var root = JObject.Parse(System.IO.File.ReadAllText(loadedFile));
+                foreach (JObject s in (JArray)root["piSystems"] ?? new JArray())
+                {
+                    var system = PISystems.FirstOrDefault(x => x.Name == (string)s["name"]);
+                    foreach (JObject d in (JArray)s["databases"] ?? new JArray())
+                    {
+                        var database = system?.Databases[(string)d["name"]];
+                        if (database == null) continue;
+                        foreach (JObject t in (JArray)d["templates"] ?? new JArray())
+                        {
+                            var template = database.ElementTemplates.FirstOrDefault(x => x.Name == (string)t["name"]);
+                            var modified = t["modified"] != null ? new AFTime(ParseTime(t["modified"])) : AFTime.MinValue;
+                            if (template != null && template.LastLoadedModifyDate != modified)
+                            {
+                                template.LastLoadedModifyDate = modified;
+                                template.ModifyDate = AFTime.Now;
+                            }
+                        }
+                        foreach (JObject e in (JArray)d["elements"] ?? new JArray())
+                            RefreshElement(e, database, "");
+                    }
+                }
+            }
+        }
+
+        private static void RefreshElement(JObject data, AFDatabase database, string parentPath)
+        {
+            var path = parentPath + (string)data["name"];
+            var element = FindByPath(database, path);
+            if (element != null && elementData.TryGetValue(element, out var old) && !JToken.DeepEquals(Own(old), Own(data)))
+            {
+                elementData[element] = data;
+                element.Description = (string)data["description"] ?? "";
+                element.CategoriesString = (string)data["categories"] ?? "";
+                foreach (JObject a in (JArray)data["attributes"] ?? new JArray())
+                {
+                    var attribute = element.Attributes[(string)a["name"]];
+                    if (attribute != null && a["value"] != null && attribute.DataReference == null)
+                        attribute.StaticValue = Plain(a["value"]);
+                }
+                element.Version.ModifyDate = AFTime.Now;
+            }
+            foreach (JObject c in (JArray)data["elements"] ?? new JArray())
+                RefreshElement(c, database, path + "\\");
+        }
+
+        /// <summary>An element's entry without its children.</summary>
+        private static JObject Own(JObject data)
+        {
+            var own = (JObject)data.DeepClone();
+            own.Remove("elements");
+            return own;
         }
     }
 }
