@@ -45,6 +45,39 @@ namespace Telneria.Link.SDK.Tests
             }
         }
 
+        /// <summary>
+        /// A connection that sets its own state to Disabled is not connected again by the monitor loop, until it is
+        /// enabled again.
+        /// </summary>
+        [Fact]
+        public void AConnectionThatDisabledItselfStaysDisabledUntilEnabled()
+        {
+            using (var agent = new FakeAgentService())
+            {
+                var host = new ConnectorV2Host(new TestConnector());
+                host.Initialize(agent);
+                try
+                {
+                    var connection = (DatasourceConnectionV2Host)host.Connections.Single();
+                    connection.Disable();
+                    connection.MonitorPeriod = connection.MinReconnectDelay = TimeSpan.FromMilliseconds(20);
+                    connection.Enable();
+                    Assert.True(ExpectTo.Eventually(() => connection.State == ConnectionState.Connected));
+
+                    connection.ConnectionState = ConnectionState.Disabled;
+                    System.Threading.Thread.Sleep(300);
+                    Assert.Equal(ConnectionState.Disabled, connection.State);
+
+                    connection.Enable();
+                    Assert.True(ExpectTo.Eventually(() => connection.State == ConnectionState.Connected));
+                }
+                finally
+                {
+                    host.Destroy();
+                }
+            }
+        }
+
         [Fact]
         public void MetadataSyncPutsTransformedSignalsWithTheSyncTokenThenCleansUp()
         {

@@ -159,7 +159,8 @@ namespace ValveLink.Tests
                     var present = host.Connections.Single(c => c.DatasourceId == "vl-1");
                     var missing = host.Connections.Single(c => c.DatasourceId == "vl-2");
                     Assert.True(ExpectTo.Eventually(() => present.State == ConnectionState.Connected));
-                    Assert.True(ExpectTo.Eventually(() => missing.State == ConnectionState.Error));
+                    // Connect sets the state to Error first and the message just after: wait for both.
+                    Assert.True(ExpectTo.Eventually(() => missing.State == ConnectionState.Error && missing.ConnectionMessage != ""));
                     Assert.StartsWith("No ValveLink Executable found at", missing.ConnectionMessage);
                 });
         }

@@ -1,8 +1,8 @@
 // Stands in for the central Telneria server's agent link: the websocket /agent-link that agents open (a pool of sockets
 // per agent, told apart by the x-sq-pool-id header and admitted by the x-sq-auth token), carrying one protobuf
 // AgentMessage per binary frame. It records what each agent reports (AgentInfo, streamed log events), answers with
-// ServerInfo, and sends requests to a connection (sample and capsule reads, index requests), matching the answers by
-// request id.
+// ServerInfo, and sends requests to a connection (sample and capsule reads, index and add-on calculation requests),
+// matching the answers by request id.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -16,6 +16,8 @@ using System.Threading.Tasks;
 using com.telneria.link.messages.agent;
 using com.telneria.link.messages.connector.command;
 using com.telneria.link.messages.connector.condition;
+using com.telneria.link.messages.connector.extcalc;
+using CalcStatus = com.telneria.link.messages.connector.extcalc.DataStatus;
 using com.telneria.link.messages.connector.request;
 using com.telneria.link.messages.connector.signal;
 
@@ -47,6 +49,7 @@ namespace TelneriaServer
             public List<ConnectionInfo> Connections = new List<ConnectionInfo>();
             public string Summary;
             public int NextMember;
+            public long LastInfoMessageId;
         }
 
         static readonly TimeSpan RequestTimeout = TimeSpan.FromSeconds(60);
@@ -162,7 +165,7 @@ namespace TelneriaServer
         {
             if (message.HasAgentInfo)
             {
-                UpdateAgentInfo(pool, message.AgentInfo);
+                UpdateAgentInfo(pool, message.AgentInfo, message.HasMessageId ? message.MessageId : 0);
                 await Send(member, AgentMessage.CreateBuilder().SetServerInfo(ServerInfo.CreateBuilder().SetVersion("stand-in")));
             }
             if (message.LogEventsCount > 0)
@@ -199,7 +202,11 @@ namespace TelneriaServer
             }
         }
 
-        void UpdateAgentInfo(Pool pool, AgentInfo info)
+        /// <summary>
+        /// Keeps the connections an agent reports. Reports come over several sockets and can arrive out of order: one
+        /// numbered before the last one kept is dropped.
+        /// </summary>
+        void UpdateAgentInfo(Pool pool, AgentInfo info, long messageId)
         {
             var connections = info.ConnectionList.Select(c => new ConnectionInfo
             {
@@ -215,6 +222,8 @@ namespace TelneriaServer
             bool changed;
             lock (pool)
             {
+                if (messageId != 0 && messageId < pool.LastInfoMessageId) return;
+                pool.LastInfoMessageId = messageId;
                 pool.Connections = connections;
                 changed = pool.Summary != summary;
                 pool.Summary = summary;
@@ -301,14 +310,13 @@ namespace TelneriaServer
         /// <summary>
         /// Reads the samples of an indexed signal from the connection of its datasource: requests go out until the
         /// agent reports no more samples or the limit is reached, each one starting after the last sample received.
+        /// Keys are nanoseconds since 1970.
         /// </summary>
-        public async Task<JsonArray> ReadSamples(Item signal, DateTimeOffset start, DateTimeOffset end, int limit)
+        public async Task<List<(long Key, JsonNode Value)>> ReadSampleData(Item signal, long startNanos, long endNanos, int limit)
         {
             var (pool, connection) = FindConnection(c => c.DatasourceClass == signal.DatasourceClass && c.DatasourceId == signal.DatasourceId,
                 "datasource '" + signal.DatasourceClass + "/" + signal.DatasourceId + "'");
-            var samples = new JsonArray();
-            long startNanos = ToNanos(start);
-            long endNanos = ToNanos(end);
+            var samples = new List<(long Key, JsonNode Value)>();
             while (samples.Count < limit)
             {
                 var response = await Request(pool, connection, r => r.SetSignalRequest(SignalRequestMessage.CreateBuilder()
@@ -327,7 +335,7 @@ namespace TelneriaServer
                 foreach (var sample in signalResponse.SampleList)
                 {
                     if (sample.Timestamp <= last || (samples.Count > 0 && sample.Timestamp < startNanos)) continue;
-                    samples.Add(new JsonObject { ["key"] = FromNanos(sample.Timestamp), ["value"] = SampleValue(sample) });
+                    samples.Add((sample.Timestamp, SampleValue(sample)));
                     last = sample.Timestamp;
                 }
                 if (!signalResponse.HasMoreSamples || last == long.MinValue || last >= endNanos)
@@ -343,7 +351,7 @@ namespace TelneriaServer
         /// The signal's maximum interpolation ("2h", "30 min", "1d" ...) in nanoseconds; one day where the signal gives none,
         /// as the server's default.
         /// </summary>
-        static long MaxInterpolationNanos(string text)
+        public static long MaxInterpolationNanos(string text)
         {
             var m = System.Text.RegularExpressions.Regex.Match(text ?? "", @"^\s*([\d.]+)\s*(ns|ms|s|sec|min|h|hr|d|day|days|w|week|weeks)?\s*$");
             if (!m.Success) return TimeSpan.FromDays(1).Ticks * 100;
@@ -360,11 +368,22 @@ namespace TelneriaServer
         /// </summary>
         public async Task<JsonArray> ReadCapsules(Item condition, DateTimeOffset start, DateTimeOffset end, int limit)
         {
+            var data = await ReadCapsuleData(condition, ToNanos(start), ToNanos(end), limit);
+            return new JsonArray(data.Select(c => (JsonNode) new JsonObject
+            {
+                ["start"] = FromNanos(c.Start), ["end"] = c.End.HasValue ? FromNanos(c.End.Value) : null, ["properties"] = c.Properties,
+            }).ToArray());
+        }
+
+        /// <summary>
+        /// The capsules of an indexed condition as the connection of its datasource answers them: start and end (null
+        /// while open) in nanoseconds since 1970, with their properties.
+        /// </summary>
+        public async Task<List<(long Start, long? End, JsonArray Properties)>> ReadCapsuleData(Item condition, long startNanos, long endNanos, int limit)
+        {
             var (pool, connection) = FindConnection(c => c.DatasourceClass == condition.DatasourceClass && c.DatasourceId == condition.DatasourceId,
                 "datasource '" + condition.DatasourceClass + "/" + condition.DatasourceId + "'");
-            var capsules = new JsonArray();
-            long startNanos = ToNanos(start);
-            long endNanos = ToNanos(end);
+            var capsules = new List<(long Start, long? End, JsonArray Properties)>();
             var seen = new HashSet<(long, long)>();
             while (capsules.Count < limit)
             {
@@ -387,10 +406,7 @@ namespace TelneriaServer
                     {
                         ["name"] = p.Name, ["value"] = p.Value, ["unitOfMeasure"] = p.HasUnits ? p.Units : null,
                     }).ToArray());
-                    capsules.Add(new JsonObject
-                    {
-                        ["start"] = FromNanos(capsule.Start), ["end"] = capsule.HasEnd ? FromNanos(capsule.End) : null, ["properties"] = properties,
-                    });
+                    capsules.Add((capsule.Start, capsule.HasEnd ? capsule.End : (long?) null, properties));
                 }
                 if (!conditionResponse.HasMoreCapsules || lastStart == long.MinValue || lastStart + 1 <= startNanos)
                 {
@@ -410,9 +426,9 @@ namespace TelneriaServer
             return null;
         }
 
-        static long ToNanos(DateTimeOffset time) => (time.UtcTicks - DateTimeOffset.UnixEpoch.UtcTicks) * 100L;
+        public static long ToNanos(DateTimeOffset time) => (time.UtcTicks - DateTimeOffset.UnixEpoch.UtcTicks) * 100L;
 
-        static string FromNanos(long nanos) => DateTimeOffset.UnixEpoch.AddTicks(nanos / 100L).ToString("yyyy-MM-dd'T'HH:mm:ss.fffffff'Z'");
+        public static string FromNanos(long nanos) => DateTimeOffset.UnixEpoch.AddTicks(nanos / 100L).ToString("yyyy-MM-dd'T'HH:mm:ss.fffffff'Z'");
 
         /// <summary>
         /// Sends a connection (given by its connection id, or a part of its id or name) an index request.
@@ -434,6 +450,62 @@ namespace TelneriaServer
             {
                 ["connectionId"] = connection.ConnectionId,
                 ["message"] = answer.Message,
+                ["error"] = answer.HasErrorInfo ? answer.ErrorInfo.Message : null,
+            };
+        }
+
+        /// <summary>
+        /// Sends a connection (given by a part of its connection id, name or datasource id) an add-on calculation
+        /// request built from a JSON body: "samples", a list of {"key": ISO time or nanoseconds, "values": [one value per
+        /// input signal: a number, a string, or null for a bad value]}, "signalDataTypes" (NUMERIC or STRING per input
+        /// signal; NUMERIC for all when absent), "script" (the connection's datasource id when absent) and
+        /// "inputWindowSize" (sent only when given). Answers the calculated samples with ISO keys, or the error.
+        /// </summary>
+        public async Task<JsonNode> RequestCalculation(string connectionQuery, JsonObject body)
+        {
+            if (string.IsNullOrEmpty(connectionQuery)) throw new HttpError(400, "Give connection=<connection id or name>");
+            if (body?["samples"] is not JsonArray samples) throw new HttpError(400, "Give a JSON body with \"samples\": [{\"key\": ..., \"values\": [...]}]");
+            var (pool, connection) = FindConnection(c => c.ConnectionId == connectionQuery
+                                                         || c.ConnectionId.IndexOf(connectionQuery, StringComparison.OrdinalIgnoreCase) >= 0
+                                                         || (c.DatasourceName ?? "").IndexOf(connectionQuery, StringComparison.OrdinalIgnoreCase) >= 0
+                                                         || (c.DatasourceId ?? "").IndexOf(connectionQuery, StringComparison.OrdinalIgnoreCase) >= 0,
+                "'" + connectionQuery + "'");
+            var calculation = ExternalCalculationRequestMessage.CreateBuilder().SetScript((string) body["script"] ?? connection.DatasourceId);
+            int signals = 0;
+            foreach (var sample in samples.OfType<JsonObject>())
+            {
+                var values = sample["values"] as JsonArray ?? new JsonArray();
+                signals = Math.Max(signals, values.Count);
+                var data = SampleMultivaluedData.CreateBuilder().SetTimestamp(RestApi.ParseNanos(sample["key"]?.ToString()));
+                foreach (var value in values)
+                {
+                    var v = ValueData.CreateBuilder();
+                    if (value == null) v.SetDataStatus(CalcStatus.BAD);
+                    else if (value.GetValueKind() == System.Text.Json.JsonValueKind.Number) v.SetDoubleValue(value.GetValue<double>()).SetDataStatus(CalcStatus.GOOD);
+                    else v.SetStringValue(value.ToString()).SetDataStatus(CalcStatus.GOOD);
+                    data.AddValue(v);
+                }
+                calculation.AddSample(data);
+            }
+            var types = (body["signalDataTypes"] as JsonArray)?.Select(t => Enum.Parse<SignalDataType>(t.ToString(), true)).ToList()
+                        ?? Enumerable.Repeat(SignalDataType.NUMERIC, signals).ToList();
+            calculation.SetSignalsCount(types.Count).AddRangeSignalDataType(types);
+            if (body["inputWindowSize"] != null) calculation.SetInputWindowSize(body["inputWindowSize"].GetValue<long>());
+
+            Log.Info("Sending '{0}' an add-on calculation request: {1} sample(s) of {2} signal(s)", connection.ConnectionId, calculation.SampleCount, types.Count);
+            var response = await Request(pool, connection, r => r.SetExternalCalculationRequest(calculation));
+            var answer = response.ExternalCalculationResponse;
+            Log.Info("'{0}' answered the calculation request: {1}", connection.DatasourceName,
+                answer.HasErrorInfo ? answer.ErrorInfo.Message : answer.SampleCount + " sample(s)");
+            return new JsonObject
+            {
+                ["connectionId"] = connection.ConnectionId,
+                ["samples"] = new JsonArray(answer.SampleList.Select(s => (JsonNode) new JsonObject
+                {
+                    ["key"] = FromNanos(s.Timestamp),
+                    ["value"] = !s.HasValue || (s.Value.HasDataStatus && s.Value.DataStatus == CalcStatus.BAD) ? null
+                        : s.Value.HasDoubleValue ? s.Value.DoubleValue : s.Value.HasStringValue ? s.Value.StringValue : null,
+                }).ToArray()),
                 ["error"] = answer.HasErrorInfo ? answer.ErrorInfo.Message : null,
             };
         }

@@ -1,7 +1,7 @@
 // Stands in for the central Telneria server that Link agents log in to: a console program serving the REST API under
 // /api and the websocket /agent-link on http://localhost:34216, with a few control calls under /_standin (status, logs,
-// items, expiring the tokens, changing the websocket pool size, sending a connection an index request). It writes the
-// agent key into the agent's data folder, as a local server does.
+// items, expiring the tokens, changing the websocket pool size, sending a connection an index or an add-on calculation
+// request). It writes the agent key into the agent's data folder, as a local server does.
 using System;
 using System.IO;
 using System.Linq;
@@ -175,7 +175,8 @@ namespace TelneriaServer
 
         /// <summary>
         /// Calls for whoever runs the stand-in: what the agents reported, their streamed logs, the stored items, expiring
-        /// every token (the agents get 401 and log in again), and sending a connection an index request.
+        /// every token (the agents get 401 and log in again), and sending a connection an index request or an add-on
+        /// calculation request (the JSON body described at AgentLinks.RequestCalculation).
         /// </summary>
         async Task Control(HttpListenerContext context, string what)
         {
@@ -207,8 +208,24 @@ namespace TelneriaServer
                     var answer = await Links.RequestIndex(q["connection"], q["mode"] ?? "FULL");
                     await RestApi.Reply(context, 200, answer);
                     break;
+                case "calculate":
+                    JsonNode body;
+                    using (var reader = new StreamReader(context.Request.InputStream, Encoding.UTF8))
+                    {
+                        var text = await reader.ReadToEndAsync();
+                        body = string.IsNullOrWhiteSpace(text) ? null : JsonNode.Parse(text);
+                    }
+                    try
+                    {
+                        await RestApi.Reply(context, 200, await Links.RequestCalculation(q["connection"], body as JsonObject));
+                    }
+                    catch (HttpError e)
+                    {
+                        await RestApi.Reply(context, e.Status, new JsonObject { ["statusMessage"] = e.Message });
+                    }
+                    break;
                 default:
-                    await RestApi.Reply(context, 404, new JsonObject { ["statusMessage"] = "Control calls: status, logs?after=N, items, expire-tokens, pool-size?size=N, index?connection=X&mode=FULL|INCREMENTAL" });
+                    await RestApi.Reply(context, 404, new JsonObject { ["statusMessage"] = "Control calls: status, logs?after=N, items, expire-tokens, pool-size?size=N, index?connection=X&mode=FULL|INCREMENTAL, calculate?connection=X (JSON body)" });
                     break;
             }
         }

@@ -1,7 +1,8 @@
 // Stands in for the central Telneria server's REST API under /api: login and tokens, ping, server status (with the
 // websocket pool size), the licence answer (always refusing), the agents' remote configuration, the indexing calls of
 // the Link SDK hosts (datasources, items and properties, signals, conditions, scalars, assets, trees, user groups,
-// clean-up, jobs, requests), item reads, and sample reads forwarded to the agent that indexed the signal.
+// clean-up, jobs, requests), item reads, dependencies and swaps, sample reads forwarded to the agent that indexed the
+// signal, samples stored in the server (PUT/GET by datasource class, id and data id), and the few formulas clients run.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -76,6 +77,9 @@ namespace TelneriaServer
             Route("GET", "/datasources/(?<id>[^/]+)", r => Json(DatasourceJson(Datasource(r["id"]))));
             Route("POST", "/datasources/(?<id>[^/]+)/cleanup", CleanUp);
             Route("GET", "/items/(?<id>[^/]+)", r => Json(Item(r["id"]).ToJson(true)));
+            Route("GET", "/items/(?<id>[^/]+)/dependencies", Dependencies);
+            Route("POST", "/items/(?<id>[^/]+)/swap", Swap);
+            Route("GET", "/workbooks/(?<id>[^/]+)", r => throw new HttpError(404, "No workbook " + r["id"] + ": the stand-in keeps no workbooks (nothing creates them)"));
             Route("POST", "/items/(?<id>[^/]+)/properties", SetProperties);
             Route("POST", "/items/(?<id>[^/]+)/properties/(?<name>[^/]+)", SetProperty);
             Route("DELETE", "/items/(?<id>[^/]+)/properties/(?<name>[^/]+)", DeleteProperty);
@@ -97,6 +101,10 @@ namespace TelneriaServer
             // Data reads
             Route("GET", "/signals/(?<id>[^/]+)", r => Json(Item(r["id"]).ToJson(true)));
             Route("GET", "/signals/(?<id>[^/]+)/samples", GetSamples);
+            Route("GET", "/signals/(?<id>[^/]+)/sample/(?<key>[^/]+)", GetSample);
+            Route("GET", "/signals/(?<class>[^/]+)/(?<dsid>[^/]+)/(?<dataId>[^/]+)/samples", GetStoredSamples);
+            Route("PUT", "/signals/(?<class>[^/]+)/(?<dsid>[^/]+)/(?<dataId>[^/]+)/samples", PutStoredSamples);
+            Route("GET", "/formulas/run", RunFormula);
             Route("GET", "/conditions/(?<id>[^/]+)", r => Json(Item(r["id"]).ToJson(true)));
             Route("GET", "/conditions/(?<id>[^/]+)/capsules", GetCapsules);
         }
@@ -479,9 +487,224 @@ namespace TelneriaServer
             var start = ParseTime(r.Query("start"), DateTimeOffset.UtcNow.AddDays(-1));
             var end = ParseTime(r.Query("end"), DateTimeOffset.UtcNow);
             int limit = int.TryParse(r.Query("limit"), out var l) ? l : 1000;
-            var samples = await links.ReadSamples(signal, start, end, limit);
-            Log.Info("Samples of '{0}' read through the agent: {1}", signal.Name, samples.Count);
+            var data = await ReadSeries(signal, AgentLinks.ToNanos(start), AgentLinks.ToNanos(end), limit);
+            var samples = new JsonArray(data.Select(s => (JsonNode) new JsonObject { ["key"] = AgentLinks.FromNanos(s.Key), ["value"] = s.Value }).ToArray());
+            Log.Info("Samples of '{0}' read: {1}", signal.Name, samples.Count);
             return new JsonObject { ["samples"] = samples, ["id"] = signal.Id, ["name"] = signal.Name };
+        }
+
+        /// <summary>
+        /// The samples of a signal from start to end, oldest first: the ones stored in the server when any were stored
+        /// for it (PUT .../samples), else read through the agent connection that serves its datasource.
+        /// </summary>
+        async Task<List<(long Key, JsonNode Value)>> ReadSeries(Item signal, long start, long end, int limit)
+        {
+            var stored = store.StoredSamples(signal.DatasourceClass, signal.DatasourceId, signal.DataId, start, end);
+            return stored != null ? stored.Take(limit).ToList() : await links.ReadSampleData(signal, start, end, limit);
+        }
+
+        /// <summary>
+        /// One sample of a signal: the one at or before the key (lookup Interpolate and AtOrBefore alike), looked for
+        /// within the signal's maximum interpolation before the key; no sample when there is none.
+        /// </summary>
+        async Task<JsonNode> GetSample(Request r)
+        {
+            var signal = Item(r["id"]);
+            long key = ParseNanos(r["key"]);
+            long lookBack = AgentLinks.MaxInterpolationNanos((string) signal.Input["maximumInterpolation"]);
+            var data = await ReadSeries(signal, key - lookBack, key, 100000);
+            var found = data.Where(s => s.Key <= key).Select(s => ((long, JsonNode)?) s).LastOrDefault();
+            Log.Info("Sample of '{0}' at or before {1}: {2}", signal.Name, AgentLinks.FromNanos(key), found == null ? "none" : AgentLinks.FromNanos(found.Value.Item1));
+            return found == null
+                ? new JsonObject()
+                : new JsonObject { ["sample"] = new JsonObject { ["key"] = AgentLinks.FromNanos(found.Value.Item1), ["value"] = found.Value.Item2 } };
+        }
+
+        /// <summary>
+        /// The samples stored in the server for a signal given by datasource class, datasource id and data id, with keys
+        /// from start to end (both included), paged by offset and limit; keys as ISO-8601 text.
+        /// </summary>
+        Task<JsonNode> GetStoredSamples(Request r)
+        {
+            long start = ParseNanos(r.Query("start") ?? throw new HttpError(400, "start is required"));
+            long end = ParseNanos(r.Query("end") ?? throw new HttpError(400, "end is required"));
+            int offset = int.TryParse(r.Query("offset"), out var o) ? o : 0;
+            int limit = int.TryParse(r.Query("limit"), out var l) ? l : 1000;
+            var all = store.StoredSamples(r["class"], r["dsid"], r["dataId"], start, end) ?? new List<(long Key, JsonNode Value)>();
+            var page = all.Skip(offset).Take(limit).ToList();
+            Log.Info("Stored samples of '{0}' read: {1}", r["dataId"], page.Count);
+            return Json(new JsonObject
+            {
+                ["samples"] = new JsonArray(page.Select(s => (JsonNode) new JsonObject { ["key"] = AgentLinks.FromNanos(s.Key), ["value"] = s.Value }).ToArray()),
+                ["next"] = offset + limit < all.Count ? r.Context.Request.Url.AbsolutePath + "?offset=" + (offset + limit) : null,
+            });
+        }
+
+        /// <summary>
+        /// Stores samples in the server for a signal given by datasource class, datasource id and data id, replacing the
+        /// stored ones between the first and last key given. Keys are nanoseconds since 1970 or ISO-8601 text.
+        /// </summary>
+        Task<JsonNode> PutStoredSamples(Request r)
+        {
+            var samples = (Obj(r.Body)["samples"] as JsonArray ?? throw new HttpError(400, "A samples list is required"))
+                .OfType<JsonObject>().Select(s => (ParseNanos(s["key"]?.ToString()), s["value"])).ToList();
+            store.OverwriteSamples(r["class"], r["dsid"], r["dataId"], samples);
+            Log.Info("PUT samples of '{0}': {1} stored", r["dataId"], samples.Count);
+            return Json(new JsonObject());
+        }
+
+        /// <summary>
+        /// The dependencies of an item: the item itself, with the assets above it in the tree (root first).
+        /// </summary>
+        Task<JsonNode> Dependencies(Request r)
+        {
+            var item = Item(r["id"]);
+            var ancestors = new JsonArray(store.Ancestors(item).Select(a => (JsonNode) new JsonObject { ["id"] = a.Id, ["name"] = a.Name, ["type"] = a.Type }).ToArray());
+            return Json(new JsonObject
+            {
+                ["id"] = item.Id, ["name"] = item.Name,
+                ["dependencies"] = new JsonArray(new JsonObject { ["id"] = item.Id, ["name"] = item.Name, ["type"] = item.Type, ["ancestors"] = ancestors }),
+            });
+        }
+
+        /// <summary>
+        /// Swaps an item for its counterpart: for each pair whose swap-out asset lies above the item, the item found under
+        /// the swap-in asset by the same names (from below the swap-out asset down to the item). 404 when the swap-in asset
+        /// holds no such item.
+        /// </summary>
+        Task<JsonNode> Swap(Request r)
+        {
+            var item = Item(r["id"]);
+            foreach (var pair in (r.Body as JsonArray ?? throw new HttpError(400, "A JSON array of swaps is required")).OfType<JsonObject>())
+            {
+                var path = store.Ancestors(item).Append(item).ToList();
+                int below = path.FindIndex(a => a.Id == (string) pair["swapOut"]);
+                if (below < 0) continue;
+                var swapped = Item((string) pair["swapIn"]);
+                foreach (var step in path.Skip(below + 1))
+                {
+                    swapped = store.AllChildren(swapped.Id).FirstOrDefault(c => c.Name == step.Name)
+                              ?? throw new HttpError(404, "No item '" + step.Name + "' under '" + swapped.Name + "' to swap '" + item.Name + "' for");
+                }
+                item = swapped;
+            }
+            return Json(new JsonObject { ["id"] = item.Id, ["name"] = item.Name, ["type"] = item.Type });
+        }
+
+        /// <summary>
+        /// Runs the formulas its clients send, on one item named by a parameter ("a=&lt;id&gt;"): "$a" (a signal's samples
+        /// or a condition's capsules), "$a.merge(0,true)" (a condition's capsules, overlapping or touching ones merged)
+        /// and "$a.spikecatcher(&lt;n&gt;ns)" (of each n-nanosecond period from start, the lowest and highest samples).
+        /// Samples and capsules are read as the samples reads do, paged by offset and limit; keys in nanoseconds.
+        /// Any other formula is answered 400.
+        /// </summary>
+        async Task<JsonNode> RunFormula(Request r)
+        {
+            string formula = (r.Query("formula") ?? "").Trim();
+            var parameters = (r.Context.Request.QueryString.GetValues("parameters") ?? new string[0])
+                .Select(p => p.Split('=', 2)).Where(p => p.Length == 2).ToDictionary(p => p[0].Trim(), p => p[1].Trim());
+            var m = Regex.Match(formula, @"^\$(?<var>\w+)(?<op>\.merge\(\s*0\s*,\s*true\s*\)|\.spikecatcher\(\s*(?<period>\d+)\s*ns\s*\))?$");
+            if (!m.Success)
+            {
+                throw new HttpError(400, "The stand-in evaluates only $x, $x.merge(0,true) and $x.spikecatcher(<n>ns), not '" + formula + "'");
+            }
+            if (!parameters.TryGetValue(m.Groups["var"].Value, out var id))
+            {
+                throw new HttpError(400, "No parameter gives $" + m.Groups["var"].Value);
+            }
+            var item = Item(id);
+            long start = ParseNanos(r.Query("start") ?? throw new HttpError(400, "start is required"));
+            long end = ParseNanos(r.Query("end") ?? throw new HttpError(400, "end is required"));
+            int offset = int.TryParse(r.Query("offset"), out var o) ? o : 0;
+            int limit = int.TryParse(r.Query("limit"), out var l) ? l : 1000;
+            string op = m.Groups["op"].Value;
+            bool isCondition = item.Type == "StoredCondition";
+            if ((isCondition && op.StartsWith(".spikecatcher")) || (!isCondition && op.StartsWith(".merge")))
+            {
+                throw new HttpError(400, "'" + formula + "' does not apply to the " + item.Type + " '" + item.Name + "'");
+            }
+
+            if (isCondition)
+            {
+                var capsules = await links.ReadCapsuleData(item, start, end, offset + limit + 1);
+                if (op.StartsWith(".merge")) capsules = Merge(capsules);
+                var page = capsules.Skip(offset).Take(limit).Select(c => (JsonNode) new JsonObject
+                {
+                    ["start"] = c.Start, ["end"] = c.End, ["properties"] = c.Properties.DeepClone(),
+                }).ToArray();
+                Log.Info("Formula '{0}' on '{1}': {2} capsule(s)", formula, item.Name, page.Length);
+                return new JsonObject
+                {
+                    ["capsules"] = new JsonObject { ["capsules"] = new JsonArray(page), ["next"] = capsules.Count > offset + limit ? "offset=" + (offset + limit) : null },
+                };
+            }
+
+            // One more than the page tells whether a next page exists; one more again for the sample before start that a
+            // connection may send.
+            var samples = await ReadSeries(item, start, end, op == "" ? offset + limit + 2 : 1000000);
+            samples = samples.Where(s => s.Key >= start && s.Key <= end).ToList();
+            if (op != "") samples = SpikeCatcher(samples, start, long.Parse(m.Groups["period"].Value));
+            var sampleList = samples.Skip(offset).Take(limit).Select(s => (JsonNode) new JsonObject { ["key"] = s.Key, ["value"] = s.Value?.DeepClone() }).ToArray();
+            Log.Info("Formula '{0}' on '{1}': {2} sample(s)", formula, item.Name, sampleList.Length);
+            string interpolation = (string) item.Input["interpolationMethod"] ?? "linear";
+            return new JsonObject
+            {
+                ["samples"] = new JsonObject { ["samples"] = new JsonArray(sampleList), ["next"] = samples.Count > offset + limit ? "offset=" + (offset + limit) : null },
+                ["metadata"] = new JsonObject
+                {
+                    ["Value Unit Of Measure"] = (string) item.Input["valueUnitOfMeasure"] ?? "",
+                    ["Interpolation Method"] = char.ToUpperInvariant(interpolation[0]) + interpolation.Substring(1).ToLowerInvariant(),
+                },
+            };
+        }
+
+        /// <summary>
+        /// Capsules that overlap or touch, merged into one (an open capsule swallows every later one).
+        /// </summary>
+        static List<(long Start, long? End, JsonArray Properties)> Merge(List<(long Start, long? End, JsonArray Properties)> capsules)
+        {
+            var merged = new List<(long Start, long? End, JsonArray Properties)>();
+            foreach (var c in capsules.OrderBy(c => c.Start))
+            {
+                if (merged.Count > 0 && (merged[^1].End == null || c.Start <= merged[^1].End))
+                {
+                    var last = merged[^1];
+                    merged[^1] = (last.Start, last.End == null || c.End == null ? null : Math.Max(last.End.Value, c.End.Value), new JsonArray());
+                }
+                else
+                {
+                    merged.Add((c.Start, c.End, new JsonArray()));
+                }
+            }
+            return merged;
+        }
+
+        /// <summary>
+        /// Of each period from start on, the lowest and the highest numeric sample, in time order (one when they are the
+        /// same sample); samples without a number are kept as they are.
+        /// </summary>
+        static List<(long Key, JsonNode Value)> SpikeCatcher(List<(long Key, JsonNode Value)> samples, long start, long period)
+        {
+            if (period <= 0) throw new HttpError(400, "The spikecatcher period must be positive");
+            var kept = new List<(long Key, JsonNode Value)>();
+            foreach (var bucket in samples.GroupBy(s => (s.Key - start) / period))
+            {
+                var numeric = bucket.Where(s => s.Value is JsonValue v && v.TryGetValue<double>(out _)).ToList();
+                var extremes = numeric.Count == 0 ? new List<(long Key, JsonNode Value)>()
+                    : new[] { numeric.OrderBy(s => s.Value.GetValue<double>()).First(), numeric.OrderBy(s => s.Value.GetValue<double>()).Last() }.Distinct().ToList();
+                kept.AddRange(bucket.Where(s => extremes.Contains(s) || !numeric.Contains(s)));
+            }
+            return kept;
+        }
+
+        /// <summary>
+        /// A time as the clients send it: nanoseconds since 1970 (a plain number or "&lt;n&gt; ns") or ISO-8601 text.
+        /// </summary>
+        public static long ParseNanos(string text)
+        {
+            var m = Regex.Match(text ?? "", @"^\s*(-?\d+)\s*(ns)?\s*$");
+            if (m.Success) return long.Parse(m.Groups[1].Value);
+            return AgentLinks.ToNanos(ParseTime(text, default));
         }
 
         /// <summary>

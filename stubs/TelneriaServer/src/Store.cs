@@ -1,5 +1,6 @@
 // Stands in for the central Telneria server's item store: datasources, signals, conditions, scalars, assets and user
-// groups indexed by agents, with their properties, asset tree links, archive flags and asynchronous jobs, kept in memory.
+// groups indexed by agents, with their properties, asset tree links, archive flags and asynchronous jobs, and the samples
+// stored in the server for signals, kept in memory.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -61,6 +62,7 @@ namespace TelneriaServer
         readonly Dictionary<(string, string, string), Item> itemsByKey = new Dictionary<(string, string, string), Item>();
         readonly Dictionary<(string, string), Job> jobs = new Dictionary<(string, string), Job>();
         readonly Dictionary<string, JsonNode> remoteConfig = new Dictionary<string, JsonNode>();
+        readonly Dictionary<(string, string, string), SortedDictionary<long, JsonNode>> storedSamples = new Dictionary<(string, string, string), SortedDictionary<long, JsonNode>>();
 
         static string NewId() => Guid.NewGuid().ToString().ToUpperInvariant();
 
@@ -91,31 +93,34 @@ namespace TelneriaServer
             }
         }
 
+        /// <summary>
+        /// Creates a datasource, or updates the one of the same class and id (as the server does: there is one datasource
+        /// per class and id, however often an agent asks to create it).
+        /// </summary>
         public Item CreateDatasource(JsonObject input)
         {
-            var item = new Item
-            {
-                Id = NewId(),
-                Type = "Datasource",
-                Name = (string) input["name"],
-                DatasourceClass = (string) input["datasourceClass"],
-                DatasourceId = (string) input["datasourceId"],
-                DataId = (string) input["datasourceId"],
-                Input = input,
-            };
-            if (input["additionalProperties"] is JsonArray props)
-            {
-                foreach (var p in props.OfType<JsonObject>())
-                {
-                    item.Properties[(string) p["name"]] = (p["value"]?.ToString(), (string) p["unitOfMeasure"]);
-                }
-            }
+            string datasourceClass = (string) input["datasourceClass"];
+            string datasourceId = (string) input["datasourceId"];
             lock (sync)
             {
-                itemsById[item.Id] = item;
-                itemsByKey[("Datasource", item.DatasourceClass, item.DatasourceId)] = item;
+                if (!itemsByKey.TryGetValue(("Datasource", datasourceClass, datasourceId), out var item))
+                {
+                    item = new Item { Id = NewId(), Type = "Datasource", DatasourceClass = datasourceClass, DatasourceId = datasourceId, DataId = datasourceId };
+                    itemsById[item.Id] = item;
+                    itemsByKey[("Datasource", datasourceClass, datasourceId)] = item;
+                }
+                item.Name = (string) input["name"];
+                item.Input = input;
+                item.IsArchived = false;
+                if (input["additionalProperties"] is JsonArray props)
+                {
+                    foreach (var p in props.OfType<JsonObject>())
+                    {
+                        item.Properties[(string) p["name"]] = (p["value"]?.ToString(), (string) p["unitOfMeasure"]);
+                    }
+                }
+                return item;
             }
-            return item;
         }
 
         /// <summary>
@@ -192,6 +197,71 @@ namespace TelneriaServer
             lock (sync)
             {
                 return itemsById.Values.Where(i => i.Type == "Asset" && i.ParentId == parentId && !i.IsArchived).ToList();
+            }
+        }
+
+        /// <summary>
+        /// The items of any type directly under an asset in the tree.
+        /// </summary>
+        public List<Item> AllChildren(string parentId)
+        {
+            lock (sync)
+            {
+                return itemsById.Values.Where(i => i.ParentId == parentId && !i.IsArchived).ToList();
+            }
+        }
+
+        /// <summary>
+        /// The assets above an item in the tree, from the root down to its parent.
+        /// </summary>
+        public List<Item> Ancestors(Item item)
+        {
+            var ancestors = new List<Item>();
+            lock (sync)
+            {
+                for (var id = item.ParentId; id != null && itemsById.TryGetValue(id, out var parent) && !ancestors.Contains(parent); id = parent.ParentId)
+                {
+                    ancestors.Insert(0, parent);
+                }
+            }
+            return ancestors;
+        }
+
+        /// <summary>
+        /// Stores samples of a signal (by datasource class, datasource id and data id), keyed by nanoseconds since 1970:
+        /// the samples stored before between the first and the last key given are replaced by the ones given.
+        /// </summary>
+        public void OverwriteSamples(string datasourceClass, string datasourceId, string dataId, List<(long Key, JsonNode Value)> given)
+        {
+            if (given.Count == 0) return;
+            long first = given.Min(s => s.Key), last = given.Max(s => s.Key);
+            lock (sync)
+            {
+                if (!storedSamples.TryGetValue((datasourceClass, datasourceId, dataId), out var samples))
+                {
+                    storedSamples[(datasourceClass, datasourceId, dataId)] = samples = new SortedDictionary<long, JsonNode>();
+                }
+                foreach (var key in samples.Keys.Where(k => k >= first && k <= last).ToList())
+                {
+                    samples.Remove(key);
+                }
+                foreach (var sample in given)
+                {
+                    samples[sample.Key] = sample.Value?.DeepClone();
+                }
+            }
+        }
+
+        /// <summary>
+        /// The stored samples of a signal with keys from start to end (both included), oldest first; null when nothing
+        /// was ever stored for the signal.
+        /// </summary>
+        public List<(long Key, JsonNode Value)> StoredSamples(string datasourceClass, string datasourceId, string dataId, long start, long end)
+        {
+            lock (sync)
+            {
+                if (!storedSamples.TryGetValue((datasourceClass, datasourceId, dataId), out var samples)) return null;
+                return samples.Where(s => s.Key >= start && s.Key <= end).Select(s => (s.Key, s.Value?.DeepClone())).ToList();
             }
         }
 

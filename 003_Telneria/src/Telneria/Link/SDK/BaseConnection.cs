@@ -9,10 +9,10 @@ namespace Telneria.Link.SDK
 {
     /// <summary>
     /// A connection that keeps itself connected. Enable starts a monitor thread: while the state
-    /// is not Connected it calls Connect, waiting between tries a delay that doubles from
-    /// MinReconnectDelay up to MaxReconnectDelay; once Connected it calls Monitor every
-    /// MonitorPeriod. Disable stops the thread, calls Disconnect, sets the state to Disabled and
-    /// shuts down the background threads.
+    /// is not Connected (nor Disabled by the connection itself) it calls Connect, waiting between
+    /// tries a delay that doubles from MinReconnectDelay up to MaxReconnectDelay; once Connected
+    /// it calls Monitor every MonitorPeriod. Disable stops the thread, calls Disconnect, sets the
+    /// state to Disabled and shuts down the background threads.
     /// </summary>
     public abstract class BaseConnection : IConnection
     {
@@ -60,6 +60,11 @@ namespace Telneria.Link.SDK
             {
                 if (monitorThread != null)
                 {
+                    // A connection that disabled itself is taken up again by its running monitor thread.
+                    if (State == ConnectionState.Disabled)
+                    {
+                        SetState(ConnectionState.Connecting, ConnectionMessage);
+                    }
                     return;
                 }
 
@@ -150,7 +155,12 @@ namespace Telneria.Link.SDK
             while (!stopMonitor.WaitOne(0))
             {
                 TimeSpan wait;
-                if (State != ConnectionState.Connected)
+                if (State == ConnectionState.Disabled)
+                {
+                    // The connection disabled itself: it is not connected again until it is enabled again.
+                    wait = MonitorPeriod;
+                }
+                else if (State != ConnectionState.Connected)
                 {
                     try
                     {
