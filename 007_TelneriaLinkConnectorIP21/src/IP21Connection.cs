@@ -77,15 +77,15 @@ namespace Telneria.Link.Connector.IP21
 
             var queryTimeout = TimeSpan.FromSeconds(connector.ConnectorConfig.QueryTimeoutInSeconds);
 
-            // create query method and connect; the sqlplusx method throws already when its
-            // install is missing
+            // create query method
+            if (connector.ConnectorConfig.QueryMethod == Config.IP21QueryMethod.ado)
+                this.queryMethod = new IP21QueryMethodAdoNet(connectionConfig.HostName, connectionConfig.Port, connectionConfig.Username, connectionConfig.ResolvePassword(), this.connectionService, queryTimeout);
+            else
+                this.queryMethod = new IP21QueryMethodSqlPlusX(connectionConfig.HostName, connectionConfig.Port.ToString(), this.connectionService, queryTimeout);
+
+            // connect
             try
             {
-                if (connector.ConnectorConfig.QueryMethod == Config.IP21QueryMethod.ado)
-                    this.queryMethod = new IP21QueryMethodAdoNet(connectionConfig.HostName, connectionConfig.Port, connectionConfig.Username, connectionConfig.ResolvePassword(), this.connectionService, queryTimeout);
-                else
-                    this.queryMethod = new IP21QueryMethodSqlPlusX(connectionConfig.HostName, connectionConfig.Port.ToString(), this.connectionService, queryTimeout);
-
                 this.queryMethod.Connect();
             }
             catch (Exception ex)

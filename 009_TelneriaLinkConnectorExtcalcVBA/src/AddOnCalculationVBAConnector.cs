@@ -122,7 +122,7 @@ namespace Telneria.Link.Connector.ExtcalcVBA
 
         /// <summary>
         /// True only when WMI reports a command line for the process; processes whose command line
-        /// cannot be read (also where WMI is not available) return false and are left running.
+        /// cannot be read return false and are left running.
         /// </summary>
         bool isMyExcel(Process process)
         {
@@ -130,20 +130,12 @@ namespace Telneria.Link.Connector.ExtcalcVBA
 
             // A process id matches at most one Win32_Process row, so SingleOrDefault yields null
             // when the process has already exited.
-            try
+            using (var searcher = new ManagementObjectSearcher(
+                "SELECT CommandLine FROM Win32_Process WHERE ProcessId = " + process.Id))
+            using (var objects = searcher.Get())
             {
-                using (var searcher = new ManagementObjectSearcher(
-                    "SELECT CommandLine FROM Win32_Process WHERE ProcessId = " + process.Id))
-                using (var objects = searcher.Get())
-                {
-                    var managementObject = objects.Cast<ManagementBaseObject>().SingleOrDefault();
-                    callLine = managementObject?["CommandLine"]?.ToString();
-                }
-            }
-            catch (Exception ex)
-            {
-                Log.WarnFormat("Cannot read the command line of process {0}: {1}", process.Id, ex.Message);
-                return false;
+                var managementObject = objects.Cast<ManagementBaseObject>().SingleOrDefault();
+                callLine = managementObject?["CommandLine"]?.ToString();
             }
 
             if (callLine == null)

@@ -291,9 +291,9 @@ namespace Telneria.Link.Connector.HDA
 
             // Log the connection attempt
             if (networkCredential != null)
-                log.Info(string.Format(HDAConnectorStrings.ConnectingWithSpecificCredentials, serverConfig.Username));
+                string.Format(HDAConnectorStrings.ConnectingWithSpecificCredentials, serverConfig.URL, serverConfig.Username);
             else
-                log.Info(string.Format(HDAConnectorStrings.ConnectingWithDefaultCredentials, serverConfig.URL));
+                string.Format(HDAConnectorStrings.ConnectingWithDefaultCredentials, serverConfig.URL);
 
             // A recycle reconnects while the state is still Connected. Skipping the Connecting
             // state in that case keeps a planned recycle from showing up as a state change.

@@ -158,7 +158,7 @@ namespace Telneria.Link.Connector.HDA
 
                     // Zero is the constructor default. A value written here is saved, so the
                     // choice between the DeltaV and general limit is made only once per entry.
-                    if ((connectionConfig.MaxConcurrentRequests ?? 0) <= 0)
+                    if (connectionConfig.MaxConcurrentRequests <= 0)
                     {
                         // The 0 tells it to use the special-case values in the constructor
                         if (connectionConfig.Name.Contains("DeltaV"))

@@ -129,7 +129,7 @@ namespace Telneria.Link.Connector.CygNet
                 // Clears any clients that were partly built, so IsConnected reports failure and
                 // not a half-open state.
                 this.Reset();
-                throw;
+                throw ex;
             }
         }
 
@@ -374,8 +374,8 @@ namespace Telneria.Link.Connector.CygNet
             }
 
             var ptRec = ReadPointRecord(cygPt);
-            // Missing and inactive points are never indexed.
-            if (ptRec == null || ptRec.IsActive == false)
+            // Inactive points are never indexed.
+            if (ptRec.IsActive == false)
             {
                 return;
             }
@@ -678,9 +678,9 @@ namespace Telneria.Link.Connector.CygNet
                 }
             };
 
-            // Uses the attribute definitions loaded in Index, if any. Only attributes in use and
+            // Assumes the attribute definitions were loaded in Index. Only attributes in use and
             // with non-blank values are added.
-            foreach (var attr in this.attrDefinitions ?? Enumerable.Empty<AttributeDefinition>())
+            foreach (var attr in this.attrDefinitions)
             {
                 if (attr.InUse == true)
                 {

@@ -62,7 +62,7 @@ namespace Telneria.Link.Connector.CygNet
                 connectionService.ConnectionState = ConnectionState.Disconnected;
                 // State and message are set before rethrowing, so the failure shows even though
                 // the caller gets the exception.
-                throw;
+                throw ex;
             }
         }
 

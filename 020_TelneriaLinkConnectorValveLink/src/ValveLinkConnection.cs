@@ -47,12 +47,12 @@ namespace Telneria.Link.Connector.ValveLink
             if (Config.ValveLinkProxyConnectionConfigV1.ExecIsAvailableAt(ValveLinkConfiguration.VlQueryServerExecutable))
             {
                 ConnectionService.ConnectionState = ConnectionState.Connected;
-                ConnectionService.Log.Info($"ValveLink Executable found at {ValveLinkConfiguration.VlQueryServerExecutable}");
+                ConnectionService.Log.Error($"ValveLink Executable found at {ValveLinkConfiguration.VlQueryServerExecutable}");
             }
             else
             {
                 var errorMessage = $"No ValveLink Executable found at {ValveLinkConfiguration.VlQueryServerExecutable}";
-                ConnectionService.ConnectionState = ConnectionState.Error;
+                ConnectionService.ConnectionState = ConnectionState.Disconnecting;
                 ConnectionService.ConnectionStatusMessage = errorMessage;
                 ConnectionService.Log.Error(errorMessage);
             }
@@ -455,7 +455,7 @@ namespace Telneria.Link.Connector.ValveLink
                 }
 
                 // Offset advances by the rows actually returned, and a short page ends the loop.
-                offset += signals?.Count() ?? 0;
+                offset += signals.Count();
 
             } while (signals != null && signals.Any() && signals.Count() == queryLimit);
         }
@@ -484,12 +484,12 @@ namespace Telneria.Link.Connector.ValveLink
             {
                 // The count of registered assets doubles as the paging offset.
                 assets = client.QueryIndex("assets", assetsRegistered, queryLimit).assets;
-                ConnectionService.Log.TraceFormat("Registering {0}/{1} assets (metadata only)", assetsRegistered + (assets?.Count() ?? 0), assetCount);
+                ConnectionService.Log.TraceFormat("Registering {0}/{1} assets (metadata only)", assetsRegistered + assets.Count(), assetCount);
 
                 if (assets != null && assets.Any())
                     pushAssets(assets);
 
-                assetsRegistered += assets?.Count() ?? 0;
+                assetsRegistered += assets.Count();
 
             } while (assets != null && assets.Any() && assets.Count() == queryLimit);
             
@@ -501,11 +501,11 @@ namespace Telneria.Link.Connector.ValveLink
                 // registering signals.
                 relationships =
                     client.QueryIndex("relationships_assets_only", treeRelationshipsPushed, queryLimit).relationships;
-                ConnectionService.Log.TraceFormat("Generating tree structure for {0}/{1} assets (metadata only)", treeRelationshipsPushed + (relationships?.Count() ?? 0), relationshipCount);
+                ConnectionService.Log.TraceFormat("Generating tree structure for {0}/{1} assets (metadata only)", treeRelationshipsPushed + relationships.Count(), relationshipCount);
                 if (relationships != null && relationships.Any())
                     pushRelationships(relationships);
 
-                treeRelationshipsPushed += relationships?.Count() ?? 0;
+                treeRelationshipsPushed += relationships.Count();
             } while (relationships != null && relationships.Any() && relationships.Count() == queryLimit);
         }
 
@@ -522,7 +522,7 @@ namespace Telneria.Link.Connector.ValveLink
                 assets = client.QueryIndex("roots", offset, int.Parse(Properties.Resources.DEFAULT_METADATA_QUERY_LIMIT)).roots;
                 if (assets != null && assets.Any())
                     pushRoots(assets);
-                offset += assets?.Count() ?? 0;
+                offset += assets.Count();
             } while (assets != null && assets.Any() && assets.Count() == queryLimit);
         }
     }

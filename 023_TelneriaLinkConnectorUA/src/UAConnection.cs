@@ -176,7 +176,7 @@ namespace Telneria.Link.Connector.UA
                         {
                             throw;
                         }
-                        log.WarnFormat("Exception from OpcHistoryRead for signal {0}. Retrying {1} of {2} times... {3}", parameters.DataId, retryCount, 1, ex);
+                        log.WarnFormat("Exception from OpcHistoryRead for signal {0}. Retrying {1} of {2} times...", parameters.DataId, retryCount, 1, ex);
                         continue;
                     }
                     throw;

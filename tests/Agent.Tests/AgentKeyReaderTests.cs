@@ -1,6 +1,7 @@
 using System.IO;
 using System.Text;
 using Xunit;
+using Telneria.Tests.Shared;
 
 namespace Telneria.Link.Agent.Tests
 {

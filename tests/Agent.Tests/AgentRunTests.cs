@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using Newtonsoft.Json.Linq;
 using Xunit;
+using Telneria.Tests.Shared;
 
 namespace Telneria.Link.Agent.Tests
 {

@@ -9,6 +9,7 @@ using Telneria.Link.SDK.Utilities;
 using Telneria.Utilities;
 using com.telneria.link.messages.agent;
 using Xunit;
+using Telneria.Tests.Shared;
 
 namespace Telneria.Link.Agent.Tests
 {

@@ -5,6 +5,7 @@ using System.Linq;
 using Telneria.Link.Agent.Interfaces;
 using Telneria.Link.SDK.Interfaces;
 using Xunit;
+using Telneria.Tests.Shared;
 
 namespace Telneria.Link.Agent.Tests
 {

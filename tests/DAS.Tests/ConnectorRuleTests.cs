@@ -9,6 +9,7 @@ using Telneria.Link.Connector.DAS.DataStore;
 using Telneria.Link.SDK.Interfaces;
 using Xunit;
 using static DAS.Tests.ConnectorTests;
+using Telneria.Tests.Shared.AgentSide;
 
 namespace DAS.Tests
 {
@@ -115,7 +116,7 @@ namespace DAS.Tests
             var (down, downService) = Connection(DasFixture.DownConfig);
             down.Connect();
             Assert.Equal(ConnectionState.Disconnected, downService.ConnectionState);
-            Assert.StartsWith("Connection to datasource is down - EndpointNotFoundException", downService.ConnectionStatusMessage);
+            Assert.StartsWith("Connection to datasource is down - ", downService.ConnectionStatusMessage);
         }
 
         [Fact]

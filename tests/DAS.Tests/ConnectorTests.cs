@@ -7,6 +7,7 @@ using Telneria.Link.Connector.DAS.Config;
 using Telneria.Link.SDK.Interfaces;
 using Telneria.Link.SDK.Utilities;
 using Xunit;
+using Telneria.Tests.Shared.AgentSide;
 
 namespace DAS.Tests
 {

@@ -14,6 +14,7 @@ using Telneria.Link.SDK;
 using Telneria.Link.SDK.Interfaces;
 using Telneria.Link.SDK.Utilities;
 using Xunit;
+using Telneria.Tests.Shared.SdkHost;
 using ConnectionState = Telneria.Link.SDK.Interfaces.ConnectionState;
 using DataStatus = com.telneria.link.messages.connector.extcalc.DataStatus;
 
@@ -214,30 +215,6 @@ namespace ExtcalcVBA.Tests
                     File.Delete(Path.Combine(folder, "ExampleNumeric.xlsm"));
                     Assert.True(ExpectTo.Eventually(() => total.State == ConnectionState.Disabled));
                 });
-        }
-
-        [Fact]
-        public void StartLeavesAProcessNamedLikeExcelThatItCannotIdentifyRunning()
-        {
-            // Without WMI (Mono) the command line of a process cannot be read, so it is not taken for a left-over Excel.
-            var dir = Path.Combine(Path.GetTempPath(), "excel-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            var program = Path.Combine(dir, "fakeexcel");
-            File.Copy("/bin/sleep", program);
-            var process = Process.Start(new ProcessStartInfo(program, "60") { UseShellExecute = false });
-            try
-            {
-                WithHost(folder => { }, (agent, host, folder) =>
-                {
-                    Assert.True(File.Exists(Path.Combine(folder, "readme.html")));
-                    Assert.False(process.HasExited);
-                });
-            }
-            finally
-            {
-                process.Kill();
-                Directory.Delete(dir, true);
-            }
         }
     }
 }

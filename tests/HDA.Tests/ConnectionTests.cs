@@ -5,6 +5,7 @@ using Telneria.Link.Connector.HDA;
 using Telneria.Link.Connector.HDA.Config;
 using Telneria.Link.SDK.Interfaces;
 using Xunit;
+using Telneria.Tests.Shared.AgentSide;
 
 namespace HDA.Tests
 {

@@ -3,6 +3,7 @@ using System.Linq;
 using Telneria.Link.Connector.HDA;
 using Telneria.Link.Connector.HDA.Config;
 using Xunit;
+using Telneria.Tests.Shared.AgentSide;
 
 namespace HDA.Tests
 {
@@ -39,7 +40,7 @@ namespace HDA.Tests
         {
             var config = new HDAConnectorConfigV4();
             config.Connections.Add(new HDAServerConfigV3 { Name = "PHD", Id = "1", URL = "opchda://phdhost/PHDServerHDA.1" });
-            config.Connections.Add(new HDAServerConfigV3 { Name = "PI", Id = "2", URL = "opchda://localhost/OSI.HDA.1", MaxConcurrentRequests = null });
+            config.Connections.Add(new HDAServerConfigV3 { Name = "PI", Id = "2", URL = "opchda://localhost/OSI.HDA.1" });
             config.Connections.Add(new HDAServerConfigV3 { Name = "Plant DeltaV", Id = "3", URL = "opchda://dv/DeltaV.OPCHDAsvr" });
             config.Connections.Add(new HDAServerConfigV3 { Name = "No URL", Id = "4" });
             var service = new FakeConnectorService { Loaded = config };

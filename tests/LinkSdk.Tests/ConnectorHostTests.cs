@@ -10,6 +10,7 @@ using Telneria.Link.SDK.Utilities;
 using Telneria.Sdk.Client;
 using Telneria.Sdk.Model;
 using Xunit;
+using Telneria.Tests.Shared.SdkHost;
 
 namespace Telneria.Link.SDK.Tests
 {

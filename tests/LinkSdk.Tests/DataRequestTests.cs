@@ -7,6 +7,7 @@ using com.telneria.link.messages.connector.request;
 using com.telneria.link.messages.connector.signal;
 using Telneria.Link.SDK.Utilities;
 using Xunit;
+using Telneria.Tests.Shared.SdkHost;
 using ConnectionState = Telneria.Link.SDK.Interfaces.ConnectionState;
 
 namespace Telneria.Link.SDK.Tests

@@ -5,6 +5,7 @@ using Telneria.Link.Connector.CygNet;
 using Telneria.Link.SDK.Interfaces;
 using Xunit;
 using static SqlConnectors.Tests.Params;
+using Telneria.Tests.Shared.OfflineHost;
 
 namespace SqlConnectors.Tests
 {

@@ -9,6 +9,7 @@ using IP21QueryMethod = Telneria.Link.Connector.IP21.Config.IP21QueryMethod;
 using Telneria.Link.SDK.Interfaces;
 using Xunit;
 using static SqlConnectors.Tests.Params;
+using Telneria.Tests.Shared.OfflineHost;
 
 namespace SqlConnectors.Tests
 {
@@ -37,20 +38,17 @@ namespace SqlConnectors.Tests
         }
 
         /// <summary>Installs the sqlplusx stand-in where the registry says SQLplus lives.</summary>
-        private static void InstallSqlPlusX(bool withProgram = true)
+        private static void InstallSqlPlusX()
         {
             var root = Path.Combine(Path.GetTempPath(), "aspenroot-" + Guid.NewGuid().ToString("N"));
             var code = Path.Combine(root, "InfoPlus.21", "db21", "code");
             Directory.CreateDirectory(code);
-            if (withProgram)
+            var bin = AppDomain.CurrentDomain.BaseDirectory;
+            foreach (var file in new[] { "sqlplusx.exe", "AspenTech.SQLplus.dll", "Newtonsoft.Json.dll" })
             {
-                var bin = AppDomain.CurrentDomain.BaseDirectory;
-                foreach (var file in new[] { "sqlplusx.exe", "AspenTech.SQLplus.dll", "Newtonsoft.Json.dll" })
-                {
-                    File.Copy(Path.Combine(bin, file), Path.Combine(code, file));
-                }
-                File.Copy(Path.Combine(bin, "sqlplusx.exe"), Path.Combine(code, "sqlplus.exe"));
+                File.Copy(Path.Combine(bin, file), Path.Combine(code, file));
             }
+            File.Copy(Path.Combine(bin, "sqlplusx.exe"), Path.Combine(code, "sqlplus.exe"));
             using (var key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\AspenTech\Setup"))
             {
                 key.SetValue("ASPENROOT", root);
@@ -154,11 +152,6 @@ namespace SqlConnectors.Tests
         [Fact]
         public void SqlPlusXMethodIndexesAndReadsLikeAdo()
         {
-            InstallSqlPlusX(withProgram: false);
-            var (missing, missingService, _) = Connected(IP21QueryMethod.sqlplusx);
-            Assert.Equal(ConnectionState.Disconnected, missingService.ConnectionState);
-            Assert.Contains("sqlplusx.exe", missingService.ConnectionStatusMessage);
-
             InstallSqlPlusX();
             var (connection, service, _) = Connected(IP21QueryMethod.sqlplusx);
             Assert.Equal(ConnectionState.Connected, service.ConnectionState);

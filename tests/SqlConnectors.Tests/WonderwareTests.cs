@@ -6,6 +6,7 @@ using Telneria.Link.Connector.Wonderware.Config;
 using Telneria.Link.SDK.Interfaces;
 using Xunit;
 using static SqlConnectors.Tests.Params;
+using Telneria.Tests.Shared.OfflineHost;
 
 namespace SqlConnectors.Tests
 {

@@ -5,6 +5,7 @@ using Newtonsoft.Json.Linq;
 using Telneria.Link.Agent;
 using Telneria.Link.Connector.UA;
 using Xunit;
+using Telneria.Tests.Shared;
 
 namespace UA.Tests
 {

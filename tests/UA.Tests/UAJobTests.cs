@@ -8,6 +8,7 @@ using Telneria.Link.SDK.Interfaces;
 using Telneria.Link.SDK.Utilities;
 using Xunit;
 using static UA.Tests.Params;
+using Telneria.Tests.Shared.OfflineHost;
 
 namespace UA.Tests
 {

@@ -6,6 +6,7 @@ using Telneria.Link.Connector.UA.Config;
 using Telneria.Link.SDK.Interfaces;
 using Xunit;
 using static UA.Tests.Params;
+using Telneria.Tests.Shared.OfflineHost;
 
 namespace UA.Tests
 {

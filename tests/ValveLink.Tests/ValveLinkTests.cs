@@ -13,6 +13,7 @@ using Telneria.Link.SDK.Utilities;
 using Telneria.Sdk.Client;
 using Telneria.Sdk.Model;
 using Xunit;
+using Telneria.Tests.Shared.SdkHost;
 
 namespace ValveLink.Tests
 {
@@ -159,8 +160,8 @@ namespace ValveLink.Tests
                     var present = host.Connections.Single(c => c.DatasourceId == "vl-1");
                     var missing = host.Connections.Single(c => c.DatasourceId == "vl-2");
                     Assert.True(ExpectTo.Eventually(() => present.State == ConnectionState.Connected));
-                    // Connect sets the state to Error first and the message just after: wait for both.
-                    Assert.True(ExpectTo.Eventually(() => missing.State == ConnectionState.Error && missing.ConnectionMessage != ""));
+                    // Connect sets the state to Disconnecting first and the message just after: wait for both.
+                    Assert.True(ExpectTo.Eventually(() => missing.State == ConnectionState.Disconnecting && missing.ConnectionMessage != ""));
                     Assert.StartsWith("No ValveLink Executable found at", missing.ConnectionMessage);
                 });
         }

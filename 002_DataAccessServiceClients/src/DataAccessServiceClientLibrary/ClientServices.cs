@@ -95,18 +95,19 @@ namespace DataAccessServiceClientLibrary
         /// <param name="url"></param>
         private void DisposeClients(string url)
         {
-            // The cache is matched against the whole URL. The comparison ignores case.
+            // The cache is matched against the path part of the URL, which drops the scheme, host
+            // and port. The comparison ignores case.
             var cachePath = new Uri(url);
             lock (clientCache)
             {
                 for (int index = 0; index < clientCache.Count; index++)
                 {
-                    if (clientCache[index].RemoteAddress.Uri.AbsoluteUri.Equals(cachePath.AbsoluteUri, StringComparison.OrdinalIgnoreCase))
+                    if (clientCache[index].RemoteAddress.Uri.OriginalString.Equals(cachePath.AbsolutePath, StringComparison.OrdinalIgnoreCase))
                     {
                         disposeTimeSeriesClient(clientCache[index]);
-                        // After RemoveAt the next item moves into the current index, so the index
-                        // steps back to look at it.
-                        clientCache.RemoveAt(index--);
+                        // After RemoveAt the next item moves into the current index, and the loop
+                        // then advances past it.
+                        clientCache.RemoveAt(index);
                     }
                 }
             }
@@ -126,7 +127,7 @@ namespace DataAccessServiceClientLibrary
             {
                 for (int index = 0; index < clientCache.Count; index++)
                 {
-                    if (clientCache[index].RemoteAddress.Uri.AbsoluteUri.Equals(cachePath.AbsoluteUri, StringComparison.OrdinalIgnoreCase))
+                    if (clientCache[index].RemoteAddress.Uri.OriginalString.Equals(cachePath.AbsolutePath, StringComparison.OrdinalIgnoreCase))
                     {
                         var client = clientCache[index];
                         clientCache.RemoveAt(index);
@@ -1127,7 +1128,7 @@ namespace DataAccessServiceClientLibrary
                         // A tag counts for this service when its registered URL equals either the
                         // internal or the external URL. ServiceUrl holds ExternalUrl when HTTP is
                         // selected.
-                        if (service.Url.Equals(tagInfo.ServiceUrl) || string.Equals(service.ExternalUrl, tagInfo.ServiceUrl))
+                        if (service.Url.Equals(tagInfo.ServiceUrl) || service.ExternalUrl.Equals(tagInfo.ServiceUrl))
                         {
                             tagsToQuery.Add(itemKey);
                         }
@@ -1384,6 +1385,7 @@ namespace DataAccessServiceClientLibrary
                 //for performance reasons dont query locator on every call
                 if (DateTime.UtcNow > expireServiceCache)
                 {
+                    expireServiceCache = DateTime.UtcNow.Add(ServiceCacheRetention);
 
                     // services
                     var services = new List<DataAccessServiceClients.MasterDataAccessService.DataAccessService>();
@@ -1413,7 +1415,7 @@ namespace DataAccessServiceClientLibrary
                     {
                         // There is one retry on a fresh channel for communication failures. If it
                         // also fails, response stays null and the method returns before the cache
-                        // is replaced, or the failure is thrown when nothing is cached yet.
+                        // is replaced.
                         DisposeChannelClient(getServicesClient);
                         getServicesClient = LocatorChannel.CreateChannel();
 
@@ -1424,11 +1426,6 @@ namespace DataAccessServiceClientLibrary
                         catch (CommunicationException)
                         {
                             DisposeChannelClient(getServicesClient);
-                            // With nothing cached yet there is no older answer to fall back on.
-                            if (this.tagSources == null)
-                            {
-                                throw;
-                            }
                         }
                     }
                     if (response == null || response.DataAccessServiceInfo == null)
@@ -1521,8 +1518,7 @@ namespace DataAccessServiceClientLibrary
                     }
 
 
-                    // Update cache; the locator is asked again once the retention has passed.
-                    expireServiceCache = DateTime.UtcNow.Add(ServiceCacheRetention);
+                    // Update cache
                     this.services = services;
                     this.tagSources = tagSources;
                     this.entitySetList = entitySetList;

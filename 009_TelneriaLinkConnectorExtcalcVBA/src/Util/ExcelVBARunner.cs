@@ -334,9 +334,7 @@ namespace Telneria.Link.Connector.ExtcalcVBA.Util
             {
                 // Only windowless processes are considered, so a user's visible Excel session is
                 // never picked. The first process that matches the time window wins.
-                // Mono reports the title of a windowless process as "null".
-                if (process.MainWindowHandle == IntPtr.Zero &&
-                    (string.IsNullOrEmpty(process.MainWindowTitle) || process.MainWindowTitle == "null"))
+                if (process.MainWindowHandle == IntPtr.Zero && process.MainWindowTitle == "")
                 {
                     if (process.StartTime >= beginTimeRange && process.StartTime <= endTimeRange)
                     {

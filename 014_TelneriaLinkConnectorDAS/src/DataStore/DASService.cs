@@ -299,9 +299,9 @@ namespace Telneria.Link.Connector.DAS.DataStore
             dasPipe.ItemKeys = new string[] { request.DataId };
             dasPipe.IncludesBounds = true;
 
-            // The end is held ten seconds behind the clock (UTC, as the range is). The start is then
-            // clamped to that end, so a range entirely in the future asks for nothing.
-            var rightNow = DateTime.UtcNow.Add(TimeSpan.FromSeconds(-10));
+            // The end is held ten seconds behind the local clock. The start is then clamped to
+            // that end, so a range entirely in the future asks for nothing.
+            var rightNow = DateTime.Now.Add(TimeSpan.FromSeconds(-10));
             dasPipe.EndTime = end.CompareTo(rightNow) < 0 ? end : rightNow;
             var chunkBegin = begin.CompareTo((DateTime)dasPipe.EndTime) < 0 ? begin : (DateTime)dasPipe.EndTime;
             var returnSet = new SortedSet<DataPoint>();

@@ -75,7 +75,7 @@ namespace Telneria.Link.Connector.AF.ConnectorBase
             {
                 Log.ErrorFormat("AF exception encountered: {0}", e);
                 LastException = e;
-                ConnectionService.ConnectionStatusMessage = "Error connecting to AF - " + ExceptionHelper.ToExceptionMessage(e);
+                ConnectionService.ConnectionStatusMessage = "Error connecting to AF - " + e.ToExceptionMessage();
                 ConnectionService.ConnectionState = ConnectionState.Disconnected;
                 // On failure the config is not updated and the state stays Disconnected until Monitor
                 // sees a live connection.
@@ -160,7 +160,7 @@ namespace Telneria.Link.Connector.AF.ConnectorBase
             }
             catch (Exception e)
             {
-                ConnectionService.ConnectionStatusMessage = "Exception calling PISystem.GetRpcMetrics() - " + ExceptionHelper.ToExceptionMessage(e);
+                ConnectionService.ConnectionStatusMessage = "Exception calling PISystem.GetRpcMetrics() - " + e.ToExceptionMessage();
                 Log.Error("Exception calling PISystem.GetRpcMetrics() for the purposes of assessing connection liveliness", e);
                 return false;
             }

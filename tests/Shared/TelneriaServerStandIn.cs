@@ -1,3 +1,5 @@
+// Runs the central server stand-in for a test; shared by the Agent, UA and DataReference tests (each compiles this
+// file as a linked item).
 using System;
 using System.Diagnostics;
 using System.IO;
@@ -8,25 +10,26 @@ using System.Text;
 using System.Threading;
 using Newtonsoft.Json.Linq;
 
-namespace UA.Tests
+namespace Telneria.Tests.Shared
 {
     /// <summary>
-    /// (As in Agent.Tests.) Runs stubs/TelneriaServer (built beside this project) as a process on a free localhost port, with its own agent
-    /// data folder holding the agent key it wrote.
+    /// Runs stubs/TelneriaServer (built beside the test project) as a process on a free localhost port, with its own agent
+    /// data folder holding the agent key it wrote; the folder goes when it is disposed.
     /// </summary>
     public sealed class StandIn : IDisposable
     {
         private readonly Process process;
         private readonly StringBuilder output = new StringBuilder();
 
-        public StandIn()
+        /// <param name="options">Further command line options of the stand-in.</param>
+        public StandIn(string options = "--poolSize=2")
         {
             DataFolder = TempFolder();
             Port = FreePort();
             Url = "http://localhost:" + Port;
             process = new Process
             {
-                StartInfo = new ProcessStartInfo("dotnet", $"\"{ServerDll()}\" --url={Url}/ --data=\"{DataFolder}\" --poolSize=2")
+                StartInfo = new ProcessStartInfo("dotnet", $"\"{ServerDll()}\" --url={Url}/ --data=\"{DataFolder}\"" + (options.Length > 0 ? " " + options : ""))
                 {
                     UseShellExecute = false,
                     RedirectStandardOutput = true,
@@ -139,7 +142,7 @@ namespace UA.Tests
 
         public static string TempFolder()
         {
-            var path = Path.Combine(Path.GetTempPath(), "ua-agent-tests-" + Guid.NewGuid().ToString("N"));
+            var path = Path.Combine(Path.GetTempPath(), typeof(StandIn).Assembly.GetName().Name + "-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(path);
             return path;
         }

@@ -1,4 +1,5 @@
-// Fakes of the agent and the REST APIs, as in tests/LinkSdk.Tests.
+// Fakes of the agent and the REST APIs as the SDK's connector host sees them; shared by the LinkSdk, ExtcalcVBA and
+// ValveLink tests (each compiles this file as a linked item).
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -15,7 +16,7 @@ using Telneria.Sdk.Api;
 using Telneria.Sdk.Model;
 using Xunit;
 
-namespace ValveLink.Tests
+namespace Telneria.Tests.Shared.SdkHost
 {
     /// <summary>
     /// An in-process stand-in for one of the REST API interfaces: each call is recorded, and is
@@ -117,7 +118,7 @@ namespace ValveLink.Tests
     {
         public FakeAgentService()
         {
-            DataFolder = Path.Combine(Path.GetTempPath(), "ValveLinkTests-" + Guid.NewGuid().ToString("N"));
+            DataFolder = Path.Combine(Path.GetTempPath(), typeof(FakeAgentService).Assembly.GetName().Name + "-" + Guid.NewGuid().ToString("N"));
             ConfigFolder = Path.Combine(DataFolder, "configuration", "link");
             var factory = new ClassFactory();
             var fileProvider = factory.CreateFileConfigObjectProvider();

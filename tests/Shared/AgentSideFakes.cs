@@ -1,4 +1,5 @@
-// Fakes of the agent side that the DAS connector talks to (copied from tests/HDA.Tests/Fakes.cs).
+// Fakes of the agent side that a connector talks to; shared by the HDA and DAS tests (each compiles this file as a
+// linked item).
 using System;
 using System.Collections.Generic;
 using DataDocument = com.telneria.link.messages.agent.DataDocument;
@@ -11,7 +12,7 @@ using Telneria.Link.SDK.Utilities;
 using Telneria.Sdk.Api;
 using Telneria.Sdk.Model;
 
-namespace DAS.Tests
+namespace Telneria.Tests.Shared.AgentSide
 {
     /// <summary>The agent's side of a connector and its connections, keeping what the connector hands it.</summary>
     public class FakeAgentService : IAgentService
