@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using Opc;
 using Telneria.Link.Connector.HDA;
 using Telneria.Link.Connector.HDA.Wrapper.Instrumentation;
@@ -54,7 +55,10 @@ namespace HDA.Tests
             using (StandIn.Data())
             {
                 var real = new Telneria.Link.Connector.HDA.Wrapper.Real.Hda.Server(new OpcCom.Factory(), new URL("opchda://localhost/Test.HDA.1"), 1);
-                Instrument.WriteToXmlFile(Instrument.InstrumentServer(real, capture()), file);
+                var settings = capture();
+                // Test.HDA.1 hands 4 values a read, so the recording of Unit1.Temp stops at 00:30 with more data.
+                settings.ValueCaptureEndTime = "2024-03-01T02:00:00Z";
+                Instrument.WriteToXmlFile(Instrument.InstrumentServer(real, settings), file);
             }
 
             var config = Hda.Config("opchda://elsewhere/Unused");
@@ -63,7 +67,12 @@ namespace HDA.Tests
             connection.Connect();
             Assert.True(connection.Monitor());
             connection.Index(SyncMode.Full);
-            var samples = Hda.Read(connection, Hda.Request("Unit1.Temp", Hda.March1.AddMinutes(5), Hda.March1.AddMinutes(25)));
+            var reads = Task.Run(() => new[] {
+                Hda.Read(connection, Hda.Request("Unit1.Temp", Hda.March1.AddMinutes(5), Hda.March1.AddMinutes(25))),
+                Hda.Read(connection, Hda.Request("Unit1.Temp", Hda.March1.AddMinutes(20), Hda.March1.AddHours(2))),
+                Hda.Read(connection, Hda.Request("Unit1.Switch", Hda.March1, Hda.March1.AddHours(2))) });
+            Assert.True(reads.Wait(TimeSpan.FromSeconds(10)), "a read past the recording never ends");
+            var samples = reads.Result[0];
             connection.Disconnect();
             File.Delete(file);
 
@@ -72,6 +81,8 @@ namespace HDA.Tests
             Assert.Equal("degC", service.Signals.First(s => s.DataId == "Unit1.Temp").ValueUnitOfMeasure);
             Assert.Equal(new double[] { 0, 10, 20, 30 }, samples.Select(s => s.Item1));
             Assert.Equal(new object[] { 10.0, 11.0, 12.0, 13.0 }, samples.Select(s => s.Item2));
+            Assert.Equal(new object[] { 12.0, 13.0 }, reads.Result[1].Select(s => s.Item2));
+            Assert.Equal(new object[] { 1L, 0L }, reads.Result[2].Select(s => s.Item2));
         }
     }
 }

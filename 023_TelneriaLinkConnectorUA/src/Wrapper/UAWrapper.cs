@@ -4,6 +4,7 @@ using Opc.Ua;
 using Opc.Ua.Client;
 using Opc.Ua.Configuration;
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Security.Cryptography.X509Certificates;
@@ -19,7 +20,7 @@ namespace Telneria.Link.Connector.UA.Wrapper
     {
         private ApplicationInstance opcClient;
         private ApplicationConfiguration opcConfig;
-        private Dictionary<string, Session> opcSessions = new Dictionary<string, Session>();
+        private ConcurrentDictionary<string, Session> opcSessions = new ConcurrentDictionary<string, Session>();
 
         private readonly static ILog log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
 
@@ -672,7 +673,7 @@ namespace Telneria.Link.Connector.UA.Wrapper
                 Session session = opcSessions[serverUrl];
                 session?.Close();
                 session?.Dispose();
-                opcSessions.Remove(serverUrl);
+                opcSessions.TryRemove(serverUrl, out _);
             }
         }
 
@@ -683,7 +684,7 @@ namespace Telneria.Link.Connector.UA.Wrapper
             {
                 Session session = opcSessions[key];
                 session?.Dispose();
-                opcSessions.Remove(key);
+                opcSessions.TryRemove(key, out _);
             }
         }
 

@@ -143,7 +143,10 @@ namespace Telneria.Link.Connector.HDA.Wrapper.Sim.Hda
                 }
 
                 var resultIDInstance = instance.ReadRawCall.Value.ResultIDInstance;
-                if (resultIDInstance != null)
+                var recordedEnd = instance.ReadRawCall.Value.ItemValueInstances.Select(v => v.Timestamp.ToUniversalTime()).LastOrDefault();
+                // The recorded result (such as S_MOREDATA) tells of values past the last recorded one, which a
+                // replay never has: it stands only for a range from before that value to past it.
+                if (resultIDInstance != null && recordedEnd > startTimeDateTime && recordedEnd < endTimeDateTime)
                     itemValueCollection.ResultID = new ResultID(new ResultID(resultIDInstance.Name), resultIDInstance.Code);
                 else
                     itemValueCollection.ResultID = ResultID.S_OK;
@@ -172,9 +175,9 @@ namespace Telneria.Link.Connector.HDA.Wrapper.Sim.Hda
                                  type == typeof(short) || type == typeof(int) || type == typeof(long) ||
                                  type == typeof(ushort) || type == typeof(uint) || type == typeof(ulong))
                         {
-                            // DateTime and bool also go through ToInt64, so they come back as
-                            // longs.
-                            itemValue.Value = System.Convert.ToInt64(itemValueInstance.Value);
+                            // Read back as the recorded type first, so a bool (recorded as "True")
+                            // also comes back as a long.
+                            itemValue.Value = System.Convert.ToInt64(System.Convert.ChangeType(itemValueInstance.Value, type));
                         }
                         else
                         {
