@@ -6,6 +6,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -600,6 +601,8 @@ namespace TelneriaServer
         /// </summary>
         async Task<JsonNode> RunFormula(Request r)
         {
+            var run = Stopwatch.StartNew();
+            var gcBefore = GC.GetTotalPauseDuration();
             string formula = (r.Query("formula") ?? "").Trim();
             var parameters = (r.Context.Request.QueryString.GetValues("parameters") ?? new string[0])
                 .Select(p => p.Split('=', 2)).Where(p => p.Length == 2).ToDictionary(p => p[0].Trim(), p => p[1].Trim());
@@ -613,6 +616,7 @@ namespace TelneriaServer
                 throw new HttpError(400, "No parameter gives $" + m.Groups["var"].Value);
             }
             var item = Item(id);
+            var database = run.Elapsed;
             long start = ParseNanos(r.Query("start") ?? throw new HttpError(400, "start is required"));
             long end = ParseNanos(r.Query("end") ?? throw new HttpError(400, "end is required"));
             int offset = int.TryParse(r.Query("offset"), out var o) ? o : 0;
@@ -627,12 +631,15 @@ namespace TelneriaServer
             if (isCondition)
             {
                 var capsules = await links.ReadCapsuleData(item, start, end, offset + limit + 1);
+                var capsulesRead = run.Elapsed - database;
+                int capsuleCount = capsules.Count;
                 if (op.StartsWith(".merge")) capsules = Merge(capsules);
                 var page = capsules.Skip(offset).Take(limit).Select(c => (JsonNode) new JsonObject
                 {
                     ["start"] = c.Start, ["end"] = c.End, ["properties"] = c.Properties.DeepClone(),
                 }).ToArray();
                 Log.Info("Formula '{0}' on '{1}': {2} capsule(s)", formula, item.Name, page.Length);
+                SetMeters(r, run, gcBefore, database, capsulesRead, 0, capsuleCount);
                 return new JsonObject
                 {
                     ["capsules"] = new JsonObject { ["capsules"] = new JsonArray(page), ["next"] = capsules.Count > offset + limit ? "offset=" + (offset + limit) : null },
@@ -642,10 +649,13 @@ namespace TelneriaServer
             // One more than the page tells whether a next page exists; one more again for the sample before start that a
             // connection may send.
             var samples = await ReadSeries(item, start, end, op == "" ? offset + limit + 2 : 1000000);
+            var samplesRead = run.Elapsed - database;
+            int sampleCount = samples.Count;
             samples = samples.Where(s => s.Key >= start && s.Key <= end).ToList();
             if (op != "") samples = SpikeCatcher(samples, start, long.Parse(m.Groups["period"].Value));
             var sampleList = samples.Skip(offset).Take(limit).Select(s => (JsonNode) new JsonObject { ["key"] = s.Key, ["value"] = s.Value?.DeepClone() }).ToArray();
             Log.Info("Formula '{0}' on '{1}': {2} sample(s)", formula, item.Name, sampleList.Length);
+            SetMeters(r, run, gcBefore, database, samplesRead, sampleCount, 0);
             string interpolation = (string) item.Input["interpolationMethod"] ?? "linear";
             return new JsonObject
             {
@@ -656,6 +666,25 @@ namespace TelneriaServer
                     ["Interpolation Method"] = char.ToUpperInvariant(interpolation[0]) + interpolation.Substring(1).ToLowerInvariant(),
                 },
             };
+        }
+
+        /// <summary>
+        /// The Server-Timing and Server-Meters headers of a formula answer, from the stand-in's own run: the item's lookup
+        /// (one item read from its database), the read of the samples or capsules (from the server's store or through
+        /// the agent: the item's datasource), the rest of the run (processing) and the garbage collection pauses during
+        /// it. The stand-in has no cache and no queues: they read nothing and take no time.
+        /// </summary>
+        static void SetMeters(Request r, Stopwatch run, TimeSpan gcBefore, TimeSpan database, TimeSpan read, int samples, int capsules)
+        {
+            static string Meter(string desc, double dur) => FormattableString.Invariant($"{desc.Replace(" ", "")};dur={dur:0.###};desc=\"{desc}\"");
+            var timing = new[] { Meter("Telneria Database", database.TotalMilliseconds), Meter("Datasource", read.TotalMilliseconds),
+                Meter("Processing", (run.Elapsed - database - read).TotalMilliseconds), Meter("GC", (GC.GetTotalPauseDuration() - gcBefore).TotalMilliseconds),
+                Meter("Cache", 0), Meter("Calc Engine Queue", 0), Meter("Request Queue", 0) };
+            var meters = new[] { Meter("Database Items Read", 1), Meter("Database Relationships Read", 0), Meter("Datasource Samples Read", samples),
+                Meter("Datasource Capsules Read", capsules), Meter("Cache Samples Read", 0), Meter("Cache Capsules Read", 0),
+                Meter("Cache In-Memory Samples Read", 0), Meter("Cache In-Memory Capsules Read", 0) };
+            r.Context.Response.Headers["Server-Timing"] = string.Join(",", timing);
+            r.Context.Response.Headers["Server-Meters"] = string.Join(",", meters);
         }
 
         /// <summary>
