@@ -9,7 +9,7 @@ using Telneria.Link.Connector.DAS.DataStore;
 using Telneria.Link.SDK.Interfaces;
 using Xunit;
 using static DAS.Tests.ConnectorTests;
-using Telneria.Tests.Shared.AgentSide;
+using Telneria.Tests.Shared.SdkHost;
 
 namespace DAS.Tests
 {
@@ -124,14 +124,14 @@ namespace DAS.Tests
         {
             var fresh = new FakeConnectorService();
             new DASConnector().Initialize(fresh);
-            var created = (DASConnectorConfigV1)fresh.Saved;
+            var created = (DASConnectorConfigV1)fresh.Config;
             Assert.False(created.Connections.Single().Enabled);
             Assert.Single(fresh.Connections);
 
             var config = new DASConnectorConfigV1();
             config.Connections.Add(new DASConnectionConfigV1 { Id = "a", Name = "one" });
             config.Connections.Add(new DASConnectionConfigV1 { Id = "a", Name = "two" });
-            var repeated = new FakeConnectorService { Loaded = config };
+            var repeated = new FakeConnectorService(config);
             new DASConnector().Initialize(repeated);
             Assert.Equal(new[] { "one" }, repeated.Connections.Select(c => ((DASConnection)c).DatasourceName));
         }

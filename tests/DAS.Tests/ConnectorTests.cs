@@ -7,12 +7,13 @@ using Telneria.Link.Connector.DAS.Config;
 using Telneria.Link.SDK.Interfaces;
 using Telneria.Link.SDK.Utilities;
 using Xunit;
-using Telneria.Tests.Shared.AgentSide;
+using Telneria.Tests.Shared.SdkHost;
+using Telneria.Sdk.Model;
 
 namespace DAS.Tests
 {
     /// <summary>
-    /// The DAS connector's jobs (014) against the DAS stand-in: connect and monitor, index, samples for a range.
+    /// The DAS connector's job (014) against the DAS stand-in: index and samples for a range, through the host.
     /// </summary>
     [Collection("das")]
     public class ConnectorTests
@@ -30,7 +31,7 @@ namespace DAS.Tests
             var connectionConfig = new DASConnectionConfigV1 { Id = Guid.NewGuid().ToString(), Name = "Plant DAS", Enabled = true, ConfigurationFilePath = configFile };
             configure?.Invoke(connectionConfig);
             config.Connections.Add(connectionConfig);
-            var connectorService = new FakeConnectorService { Loaded = config };
+            var connectorService = new FakeConnectorService(config);
             new DASConnector().Initialize(connectorService);
             var connection = (DASConnection)connectorService.Connections.Single();
             var service = new FakeConnectionService();
@@ -48,52 +49,41 @@ namespace DAS.Tests
 
         private static DateTime At(int minute) => new DateTime(2024, 3, 1, 0, 0, 0, DateTimeKind.Utc).AddMinutes(minute);
 
+        /// <summary>
+        /// The connector hosted as the agent hosts it: its connection finds the service through the locator, indexes
+        /// the tags as signals under their asset paths and answers a sample read.
+        /// </summary>
         [Fact]
-        public void ConnectsAndMonitorsThroughTheLocator()
+        public void TheHostedConnectorIndexesTheTagsAndAnswersASampleRead()
         {
-            var (connection, service) = Connection(DasFixture.HttpConfig);
-            Assert.True(service.Enabled);
-
-            connection.Connect();
-
-            Assert.Equal(ConnectionState.Connected, service.ConnectionState);
-            Assert.True(connection.Monitor());
-        }
-
-        [Fact]
-        public void IndexPutsTheTagsAsSignalsUnderTheirAssetPaths()
-        {
-            var (connection, service) = Connection(DasFixture.TcpConfig);
-            connection.Connect();
-
-            connection.Index(SyncMode.Full);
-
-            // Double (and single) tags of the allow-listed source only; running status and string tags are left out.
-            Assert.Equal(new[] { "ASSET_MANAGER:P101.Flow", "ASSET_MANAGER:P101.Pressure", "ASSET_MANAGER:P102.Speed", "ASSET_MANAGER:T201.Level" },
-                service.Signals.Select(s => s.DataId).OrderBy(d => d));
-            Assert.Equal(new[] { "/ASSET_MANAGER" }, service.RootAssets.Select(a => a.DataId));
-            Assert.Equal(new[]
+            using (var agent = new FakeAgentService())
             {
-                "/ASSET_MANAGER/(unassigned)", "/ASSET_MANAGER/North", "/ASSET_MANAGER/North/Pumps", "/ASSET_MANAGER/North/Pumps/P101",
-                "/ASSET_MANAGER/South", "/ASSET_MANAGER/South/Pumps", "/ASSET_MANAGER/South/Pumps/P102"
-            }, service.Assets.Select(a => a.DataId).OrderBy(d => d, StringComparer.Ordinal));
-            var flow = service.Signals.Single(s => s.DataId == "ASSET_MANAGER:P101.Flow");
-            Assert.Equal("Flow", flow.Name);
-            Assert.Equal("m3/h", flow.ValueUnitOfMeasure);
-            Assert.Equal("/ASSET_MANAGER/North/Pumps/P101", service.Relationships.Single(r => r.ChildDataId == flow.DataId).ParentDataId);
-            Assert.Equal("/ASSET_MANAGER/North", service.Relationships.Single(r => r.ChildDataId == "/ASSET_MANAGER/North/Pumps").ParentDataId);
-        }
+                var config = new DASConnectorConfigV1();
+                config.Connections.Add(new DASConnectionConfigV1 { Id = Guid.NewGuid().ToString(), Name = "Plant DAS", Enabled = true, ConfigurationFilePath = DasFixture.TcpConfig });
+                agent.Host(new DASConnector(), config);
+                var connection = agent.Connected();
 
-        [Fact]
-        public void SamplesForARangeAreTheGoodValuesInIt()
-        {
-            var (connection, service) = Connection(DasFixture.HttpConfig);
-            connection.Connect();
+                Assert.Equal(SyncResult.Success, FakeAgentService.Index(connection));
 
-            var samples = connection.GetSamples(Range("ASSET_MANAGER:P101.Flow", At(0), At(5), 100)).ToList();
+                // Double (and single) tags of the allow-listed source only; running status and string tags are left out.
+                var signals = agent.Api.Sent<SignalWithIdInputV1>();
+                Assert.Equal(new[] { "ASSET_MANAGER:P101.Flow", "ASSET_MANAGER:P101.Pressure", "ASSET_MANAGER:P102.Speed", "ASSET_MANAGER:T201.Level" },
+                    signals.Select(s => s.DataId).OrderBy(d => d));
+                Assert.Equal(new[]
+                {
+                    "/ASSET_MANAGER", "/ASSET_MANAGER/(unassigned)", "/ASSET_MANAGER/North", "/ASSET_MANAGER/North/Pumps", "/ASSET_MANAGER/North/Pumps/P101",
+                    "/ASSET_MANAGER/South", "/ASSET_MANAGER/South/Pumps", "/ASSET_MANAGER/South/Pumps/P102"
+                }, agent.Api.Sent<PutAssetInputV1>().Select(a => a.DataId).OrderBy(d => d, StringComparer.Ordinal));
+                var flow = signals.Single(s => s.DataId == "ASSET_MANAGER:P101.Flow");
+                Assert.Equal(("Flow", "m3/h"), (flow.Name, flow.ValueUnitOfMeasure));
+                var parents = agent.Api.Sent<AssetTreeSingleInputV1>().ToDictionary(r => r.ChildDataId, r => r.ParentDataId);
+                Assert.Equal("/ASSET_MANAGER/North/Pumps/P101", parents[flow.DataId]);
+                Assert.Equal("/ASSET_MANAGER/North", parents["/ASSET_MANAGER/North/Pumps"]);
 
-            Assert.Equal(new[] { At(0), At(1), At(4), At(5) }, samples.Select(s => DateTimeOf(s)));
-            Assert.Equal(new object[] { 12.5, 12.75, 13.5, 13.25 }, samples.Select(s => s.Value));
+                // The bad values at 00:02 and 00:03 are left out.
+                Assert.Equal(new[] { (At(0), 12.5), (At(1), 12.75), (At(4), 13.5), (At(5), (object)13.25) },
+                    agent.Read(connection, "ASSET_MANAGER:P101.Flow", At(0), At(5), 100));
+            }
         }
 
         internal static DateTime DateTimeOf(Sample sample) => sample.Key.ToDateTimeRoundDownTo100ns();

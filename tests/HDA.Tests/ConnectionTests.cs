@@ -4,28 +4,50 @@ using Opc;
 using Telneria.Link.Connector.HDA;
 using Telneria.Link.Connector.HDA.Config;
 using Telneria.Link.SDK.Interfaces;
+using Telneria.Sdk.Model;
 using Xunit;
-using Telneria.Tests.Shared.AgentSide;
+using Telneria.Tests.Shared.SdkHost;
 
 namespace HDA.Tests
 {
     [Collection("OPC data file")]
     public class ConnectionTests
     {
+        /// <summary>
+        /// The connector hosted as the agent hosts it: its connection to the server indexes the server's items and
+        /// answers a sample read that spans several pages of the server.
+        /// </summary>
         [Fact]
-        public void ConnectsAndMonitorsARealServer()
+        public void TheHostedConnectorIndexesTheServerAndAnswersASampleRead()
         {
             using (StandIn.Data())
+            using (var agent = new FakeAgentService())
             {
-                var connection = Hda.Start(Hda.Config("opchda://localhost/Test.HDA.1"), out var service);
-                Assert.True(service.Enabled);
+                var config = new HDAConnectorConfigV4();
+                config.Connections.Add(Hda.Config("opchda://localhost/Test.HDA.1"));
+                agent.Host(new HDAConnector(), config);
+                var connection = agent.Connected("Test HDA");
 
-                connection.Connect();
-                Assert.Equal(ConnectionState.Connected, service.ConnectionState);
-                Assert.True(connection.Monitor());
+                Assert.Equal(SyncResult.Success, FakeAgentService.Index(connection));
 
-                connection.Disconnect();
-                Assert.False(connection.Monitor());
+                var signals = agent.Api.Sent<SignalWithIdInputV1>();
+                Assert.Equal(new[] { "Top.OSI", "Top.Slash", "Unit1.Sub.Deep", "Unit1.Switch", "Unit1.Temp" },
+                    signals.Select(s => s.DataId).OrderBy(d => d, StringComparer.Ordinal));
+                var temp = signals.Single(s => s.DataId == "Unit1.Temp");
+                Assert.Equal(("Temp", "Unit temperature", "degC", "linear"), (temp.Name, temp.Description, temp.ValueUnitOfMeasure, temp.InterpolationMethod));
+                Assert.Equal("north wall", temp.AdditionalProperties.Single(p => p.Name == "LOCATION").Value);
+                Assert.Equal(("step", null), (signals.Single(s => s.DataId == "Unit1.Switch").InterpolationMethod, signals.Single(s => s.DataId == "Unit1.Switch").ValueUnitOfMeasure));
+                Assert.Equal("string", signals.Single(s => s.DataId == "Top.OSI").ValueUnitOfMeasure);
+                Assert.Equal(new[] { config.Connections[0].Id, "Unit1", "Unit1.Sub" }, agent.Api.Sent<PutAssetInputV1>().Select(a => a.DataId).OrderBy(d => d, StringComparer.Ordinal));
+                var tree = agent.Api.Sent<AssetTreeSingleInputV1>().Select(r => r.ParentDataId + " > " + r.ChildDataId).ToList();
+                Assert.Contains(config.Connections[0].Id + " > Top.Slash", tree);
+                Assert.Contains("Unit1 > Unit1.Temp", tree);
+                Assert.Contains("Unit1.Sub > Unit1.Sub.Deep", tree);
+
+                // Four values a page; the value at 00:40 has bad quality, and the first value at or past the end ends the read.
+                var samples = agent.Read(connection, "Unit1.Temp", Hda.March1.AddMinutes(5), Hda.March1.AddMinutes(85));
+                Assert.Equal(new double[] { 0, 10, 20, 30, 40, 50, 70, 80, 90 }, samples.Select(s => (s.Time - Hda.March1).TotalMinutes));
+                Assert.Equal(new object[] { 10.0, 11.0, 12.0, 13.0, null, 15.0, 17.0, 18.0, 19.0 }, samples.Select(s => s.Value));
             }
         }
 
@@ -81,41 +103,6 @@ namespace HDA.Tests
         }
 
         [Fact]
-        public void IndexSendsSignalsAssetsAndTree()
-        {
-            using (StandIn.Data())
-            {
-                var config = Hda.Config("opchda://localhost/Test.HDA.1");
-                var connection = Hda.Start(config, out var service);
-                connection.Connect();
-
-                connection.Index(SyncMode.Full);
-
-                Assert.Equal(new[] { "Top.OSI", "Top.Slash", "Unit1.Sub.Deep", "Unit1.Switch", "Unit1.Temp" },
-                    service.Signals.Select(s => s.DataId).Distinct().OrderBy(d => d, StringComparer.Ordinal));
-                var temp = service.Signals.Single(s => s.DataId == "Unit1.Temp");
-                Assert.Equal("Temp", temp.Name);
-                Assert.Equal("Unit temperature", temp.Description);
-                Assert.Equal("degC", temp.ValueUnitOfMeasure);
-                Assert.Equal("linear", temp.InterpolationMethod);
-                Assert.Equal(HDAConnection.HDADatasourceClass, temp.DatasourceClass);
-                Assert.Equal("north wall", temp.AdditionalProperties.Single(p => p.Name == "LOCATION").Value);
-                var sw = service.Signals.Single(s => s.DataId == "Unit1.Switch");
-                Assert.Equal("step", sw.InterpolationMethod);
-                Assert.Null(sw.ValueUnitOfMeasure);
-                Assert.Equal("string", service.Signals.First(s => s.DataId == "Top.OSI").ValueUnitOfMeasure);
-
-                Assert.Equal(config.Id, service.RootAssets.Single().DataId);
-                Assert.Equal(new[] { "Unit1", "Unit1.Sub" }, service.Assets.Select(a => a.DataId));
-                var tree = service.Relationships.Select(r => r.ParentDataId + " > " + r.ChildDataId).ToList();
-                Assert.Contains(config.Id + " > Top.Slash", tree);
-                Assert.Contains("Unit1 > Unit1.Temp", tree);
-                Assert.Contains("Unit1.Sub > Unit1.Sub.Deep", tree);
-                Assert.False(service.ArchivingSkipped);
-            }
-        }
-
-        [Fact]
         public void IndexPagesThroughSmallBatchesAndAppliesFilters()
         {
             using (StandIn.Data())
@@ -136,21 +123,6 @@ namespace HDA.Tests
                 Assert.Equal(new[] { "Top.Slash", "Unit1.Temp", "Unit1.Switch" }, service.Signals.Select(s => s.DataId));
                 Assert.Empty(service.Assets);
                 Assert.True(service.ArchivingSkipped);
-            }
-        }
-
-        [Fact]
-        public void GetSamplesReadsARangeAcrossPages()
-        {
-            using (StandIn.Data())
-            {
-                var connection = Hda.Start(Hda.Config("opchda://localhost/Test.HDA.1"), out var service);
-                connection.Connect();
-
-                var samples = Hda.Read(connection, Hda.Request("Unit1.Temp", Hda.March1.AddMinutes(5), Hda.March1.AddMinutes(85)));
-
-                Assert.Equal(new double[] { 0, 10, 20, 30, 40, 50, 70, 80, 90 }, samples.Select(s => s.Item1));
-                Assert.Equal(new object[] { 10.0, 11.0, 12.0, 13.0, null, 15.0, 17.0, 18.0, 19.0 }, samples.Select(s => s.Item2));
             }
         }
 

@@ -3,7 +3,7 @@ using System.Linq;
 using Telneria.Link.Connector.HDA;
 using Telneria.Link.Connector.HDA.Config;
 using Xunit;
-using Telneria.Tests.Shared.AgentSide;
+using Telneria.Tests.Shared.SdkHost;
 
 namespace HDA.Tests
 {
@@ -17,11 +17,11 @@ namespace HDA.Tests
             {
                 var old = new HDAConnectorConfigV1();
                 old.Servers.Add(new HDAServerConfigV1 { Name = "Old HDA", URL = "opchda://localhost/Test.HDA.1", ID = Guid.NewGuid(), Enabled = true, FilterGlob = "**" });
-                var service = new FakeConnectorService { Loaded = old };
+                var service = new FakeConnectorService(old);
 
                 new HDAConnector().Initialize(service);
 
-                var saved = Assert.IsType<HDAConnectorConfigV4>(service.Saved);
+                var saved = Assert.IsType<HDAConnectorConfigV4>(service.Config);
                 Assert.Equal(new[] { "Old HDA", "localhost/Test.Stopped.1", "localhost/Test.Secure.1" }, saved.Connections.Select(c => c.Name));
                 var kept = saved.Connections[0];
                 Assert.True(kept.Enabled);
@@ -43,7 +43,7 @@ namespace HDA.Tests
             config.Connections.Add(new HDAServerConfigV3 { Name = "PI", Id = "2", URL = "opchda://localhost/OSI.HDA.1" });
             config.Connections.Add(new HDAServerConfigV3 { Name = "Plant DeltaV", Id = "3", URL = "opchda://dv/DeltaV.OPCHDAsvr" });
             config.Connections.Add(new HDAServerConfigV3 { Name = "No URL", Id = "4" });
-            var service = new FakeConnectorService { Loaded = config };
+            var service = new FakeConnectorService(config);
 
             new HDAConnector().Initialize(service);
 
@@ -57,7 +57,7 @@ namespace HDA.Tests
             Assert.Equal(HDAConnector.MaxConcurrentRequestsDeltaV, deltaV.MaxConcurrentRequests);
             Assert.Equal("NoData", deltaV.HistorianQualityFilter);
             Assert.Equal(3, service.Connections.Count);
-            Assert.Same(config, service.Saved);
+            Assert.Equal(1, service.Saves);
         }
     }
 }

@@ -6,7 +6,7 @@ using Telneria.Link.Connector.HDA;
 using Telneria.Link.Connector.HDA.Config;
 using Telneria.Link.SDK.Interfaces;
 using Telneria.Link.SDK.Utilities;
-using Telneria.Tests.Shared.AgentSide;
+using Telneria.Tests.Shared.SdkHost;
 
 namespace HDA.Tests
 {

@@ -39,5 +39,7 @@ namespace SqlConnectors.Tests
         }
 
         public static DateTime T(int seconds) => new DateTime(2024, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds(seconds);
+
+        public static DateTime Time(Sample s) => s.Key.ToDateTimeRoundDownTo100ns();
     }
 }

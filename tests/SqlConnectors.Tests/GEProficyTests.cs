@@ -6,7 +6,8 @@ using Telneria.Link.Connector.GEProficy;
 using Telneria.Link.SDK.Interfaces;
 using Xunit;
 using static SqlConnectors.Tests.Params;
-using Telneria.Tests.Shared.OfflineHost;
+using Telneria.Sdk.Model;
+using Telneria.Tests.Shared.SdkHost;
 
 namespace SqlConnectors.Tests
 {
@@ -14,13 +15,13 @@ namespace SqlConnectors.Tests
     {
         public GEProficyTests() => TestData.Use();
 
-        private static (GEProficyConnection, FakeConnectionService) Connected(List<string> mask = null, string password = "historian")
+        private static (GEProficyConnection, FakeConnectionService) Connected(string password = "historian")
         {
             var config = new GEProficyConnectorConfigV1();
             config.Connections.Add(new GEProficyConnectionConfigV1
             {
                 Name = "Plant historian", Id = "ge-1", Enabled = true, Hostname = "localhost",
-                Username = "historian", Password = password, SignalMask = mask
+                Username = "historian", Password = password
             });
             var connectorService = new FakeConnectorService(config);
             new GEProficyConnector().Initialize(connectorService);
@@ -31,49 +32,46 @@ namespace SqlConnectors.Tests
             return (connection, service);
         }
 
+        /// <summary>
+        /// The connector hosted as the agent hosts it: its connection indexes the tags its mask matches and answers
+        /// sample reads, which start with the value before the range.
+        /// </summary>
         [Fact]
-        public void ConnectAndMonitor()
+        public void TheHostedConnectorIndexesTheMaskedTagsAndAnswersASampleRead()
         {
-            var (connection, service) = Connected();
-            Assert.Equal(ConnectionState.Connected, service.ConnectionState);
-            Assert.True(connection.Monitor());
+            using (var agent = new FakeAgentService())
+            {
+                var config = new GEProficyConnectorConfigV1();
+                config.Connections.Add(new GEProficyConnectionConfigV1
+                {
+                    Name = "Plant historian", Id = "ge-1", Enabled = true, Hostname = "localhost", Username = "historian", Password = "historian",
+                    SignalMask = new List<string> { "plant.*", "UTIL.STEAM.?LOW" }
+                });
+                agent.Host(new GEProficyConnector(), config);
+                var connection = agent.Connected();
 
+                Assert.Equal(SyncResult.Success, FakeAgentService.Index(connection));
+
+                var signals = agent.Api.Sent<SignalWithIdInputV1>();
+                Assert.Equal(new[] { "PLANT.FIC101.PV", "PLANT.TI200.PV", "PLANT.MODE", "UTIL.STEAM.FLOW" }, signals.Select(s => s.DataId));
+                Assert.Equal(("PLANT.FIC101.PV", "m3/h", "Feed flow"), (signals[0].Name, signals[0].ValueUnitOfMeasure, signals[0].Description));
+                Assert.Equal("string", signals[2].ValueUnitOfMeasure);
+
+                // 10 s data: the value at 90 s, then 100..200 s; the value at 50 s has bad quality.
+                var samples = agent.Read(connection, "PLANT.TI200.PV", T(95), T(200));
+                Assert.Equal(Enumerable.Range(9, 12).Select(i => T(i * 10)), samples.Select(s => s.Time));
+                Assert.Equal(24.5, samples[0].Value);
+                Assert.Equal(new object[] { null }, agent.Read(connection, "PLANT.TI200.PV", T(45), T(55)).Where(s => s.Time == T(50)).Select(s => s.Value));
+            }
+        }
+
+        [Fact]
+        public void AWrongPasswordIsRefused()
+        {
             var (refused, refusedService) = Connected(password: "wrong");
             Assert.NotEqual(ConnectionState.Connected, refusedService.ConnectionState);
             Assert.False(refused.Monitor());
             Assert.Contains("localhost", refusedService.ConnectionStatusMessage);
-        }
-
-        [Fact]
-        public void IndexWithAndWithoutMask()
-        {
-            var (unmasked, all) = Connected();
-            unmasked.Index(SyncMode.Full);
-            Assert.Equal(4, all.Signals.Count);
-            var (masked, maskedService) = Connected(new List<string> { "plant.*", "UTIL.STEAM.?LOW" });
-            masked.Index(SyncMode.Full);
-            Assert.Equal(new[] { "PLANT.FIC101.PV", "PLANT.TI200.PV", "PLANT.MODE", "UTIL.STEAM.FLOW" }, maskedService.Signals.Select(s => s.DataId));
-            var flow = maskedService.Signals[0];
-            Assert.Equal("PLANT.FIC101.PV", flow.Name);
-            Assert.Equal("m3/h", flow.ValueUnitOfMeasure);
-            Assert.Equal("Feed flow", flow.Description);
-            Assert.Equal("string", maskedService.Signals[2].ValueUnitOfMeasure);
-        }
-
-        [Fact]
-        public void SamplesForARangeStartWithTheValueBeforeIt()
-        {
-            var (connection, _) = Connected();
-            var p = Samples("PLANT.TI200.PV", T(95), T(200));
-            var samples = Host.Read(connection.GetSamples(p), p);
-            // 10 s data: the boundary at 90 s, then 100..200 s; the sample at 50 s has bad quality.
-            Assert.Equal(Enumerable.Range(9, 12).Select(i => T(i * 10)), samples.Select(Host.Time));
-            Assert.Equal(24.5, samples[0].Value);
-            Assert.Equal("PLANT.TI200.PV", connection.LastGoodSignal);
-            Assert.True(connection.Monitor());
-
-            var bad = connection.GetSamples(Samples("PLANT.TI200.PV", T(45), T(55))).ToList();
-            Assert.Null(bad.Single(s => Host.Time(s) == T(50)).Value);
         }
 
         [Fact]
@@ -83,9 +81,9 @@ namespace SqlConnectors.Tests
             // The head block holds 100 samples at 1 s; a limit of 250 makes each page 250 long.
             var p = Samples("PLANT.FIC101.PV", T(300), T(1000), limit: 250);
             var samples = connection.GetSamples(p).ToList();
-            var times = samples.Skip(1).Select(Host.Time).ToList();
+            var times = samples.Skip(1).Select(Time).ToList();
             Assert.Equal(Enumerable.Range(300, 900).Select(T), times);
-            Assert.Equal(T(299), Host.Time(samples[0]));
+            Assert.Equal(T(299), Time(samples[0]));
         }
 
         [Fact]

@@ -9,7 +9,8 @@ using IP21QueryMethod = Telneria.Link.Connector.IP21.Config.IP21QueryMethod;
 using Telneria.Link.SDK.Interfaces;
 using Xunit;
 using static SqlConnectors.Tests.Params;
-using Telneria.Tests.Shared.OfflineHost;
+using Telneria.Sdk.Model;
+using Telneria.Tests.Shared.SdkHost;
 
 namespace SqlConnectors.Tests
 {
@@ -58,8 +59,7 @@ namespace SqlConnectors.Tests
 
         private static List<(DateTime, object)> Read(IP21Connection connection, string dataId, int from, int to, string uom = null)
         {
-            var p = Samples(dataId, T(from), T(to), uom: uom, expand: TimeSpan.FromMinutes(5));
-            return Host.Read(connection.GetSamples(p), p).Select(s => (Host.Time(s), s.Value)).ToList();
+            return connection.GetSamples(Samples(dataId, T(from), T(to), uom: uom, expand: TimeSpan.FromMinutes(5))).Select(s => (Time(s), s.Value)).ToList();
         }
 
         [Fact]
@@ -78,14 +78,35 @@ namespace SqlConnectors.Tests
             Assert.Same(v1.Connections, migrated.Connections);
         }
 
+        /// <summary>
+        /// The connector hosted as the agent hosts it: its connection indexes the records under their field maps and
+        /// answers a sample read.
+        /// </summary>
         [Fact]
-        public void ConnectAndMonitor()
+        public void TheHostedConnectorIndexesTheRecordsAndAnswersASampleRead()
         {
-            var (connection, service, _) = Connected(IP21QueryMethod.ado);
-            Assert.Equal(ConnectionState.Connected, service.ConnectionState);
-            Assert.True(connection.Monitor());
+            using (var agent = new FakeAgentService())
+            {
+                var config = new IP21ConnectorConfigV2 { QueryMethod = IP21QueryMethod.ado, QueryTimeoutInSeconds = 60 };
+                config.Connections.Add(Server());
+                agent.Host(new IP21Connector(), config);
+                var connection = agent.Connected();
 
-            var (refused, refusedService, _) = Connected(IP21QueryMethod.ado, Server(port: 10015));
+                Assert.Equal(SyncResult.Success, FakeAgentService.Index(connection));
+
+                var signals = agent.Api.Sent<SignalWithIdInputV1>();
+                Assert.Equal(15, signals.Count);
+                var fic = signals.Single(s => s.DataId == Fic101);
+                Assert.Equal(("FIC101", "Feed flow controller", "kg/h", "linear"), (fic.Name, fic.Description, fic.ValueUnitOfMeasure, fic.InterpolationMethod));
+
+                Assert.Equal(new[] { (T(180), 13.0), (T(240), 14.0), (T(300), 15.0), (T(360), (object)16.0) }, agent.Read(connection, Fic101, T(150), T(400)));
+            }
+        }
+
+        [Fact]
+        public void ARefusedPortLeavesTheConnectionDisconnected()
+        {
+            var (_, refusedService, _) = Connected(IP21QueryMethod.ado, Server(port: 10015));
             Assert.Equal(ConnectionState.Disconnected, refusedService.ConnectionState);
             Assert.Contains("localhost", refusedService.ConnectionStatusMessage);
         }
@@ -102,10 +123,7 @@ namespace SqlConnectors.Tests
             Assert.Equal(("${name}.Raw", true, "IP_AnalogDef"), (maps["IP_AnalogMap.Raw"].TagFormat, maps["IP_AnalogMap.Raw"].Enabled, maps["IP_AnalogMap.Raw"].Table));
 
             // Seven analog records in pages of three, each under two maps, and one text record.
-            Assert.Equal(15, service.Signals.Count);
             Assert.Equal(7, service.Signals.Select(s => s.DataId.Split('|')[0]).Distinct().Count(n => n != "VALVE1"));
-            var fic = service.Signals.Single(s => s.DataId == Fic101);
-            Assert.Equal(("FIC101", "Feed flow controller", "kg/h", "linear"), (fic.Name, fic.Description, fic.ValueUnitOfMeasure, fic.InterpolationMethod));
             Assert.Contains(service.Signals, s => s.Name == "FIC101.Raw" && s.DataId == "FIC101||IP_AnalogDef||IP_TREND_TIME||null||IP_INPUT_VALUE");
         }
 
@@ -128,7 +146,7 @@ namespace SqlConnectors.Tests
             var samples = Read(connection, Fic101, 150, 400);
             Assert.Equal(new[] { 120, 180, 240, 300, 360, 420 }.Select(T), samples.Select(s => s.Item1));
             Assert.Equal(new object[] { 12.0, 13.0, 14.0, 15.0, 16.0, 17.0 }, samples.Select(s => s.Item2));
-            Assert.Equal(new object[] { "OPEN", "CLOSED" }, Read(connection, "VALVE1||IP_TextDef||IP_TREND_TIME||IP_TREND_QSTATUS||IP_TREND_VALUE", 0, 900, "string").Select(s => s.Item2));
+            Assert.Equal(new object[] { "OPEN", "OPEN", "CLOSED" }, Read(connection, "VALVE1||IP_TextDef||IP_TREND_TIME||IP_TREND_QSTATUS||IP_TREND_VALUE", 0, 900, "string").Select(s => s.Item2));
         }
 
         [Fact]
@@ -138,7 +156,7 @@ namespace SqlConnectors.Tests
             server.HistorianQualityFilter = "Bad | Questionable";
             var (connection, _, _) = Connected(IP21QueryMethod.ado, server);
             var samples = connection.GetSamples(Samples(Fic101, T(150), T(400), limit: 2, expand: TimeSpan.FromMinutes(5))).ToList();
-            Assert.Equal(new[] { 120, 180, 240, 300, 360, 420 }.Select(T), samples.Select(Host.Time));
+            Assert.Equal(new[] { 120, 180, 240, 300, 360, 420 }.Select(T), samples.Select(Time));
             Assert.Null(samples[1].Value);
         }
 

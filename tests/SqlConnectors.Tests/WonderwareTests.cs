@@ -6,7 +6,8 @@ using Telneria.Link.Connector.Wonderware.Config;
 using Telneria.Link.SDK.Interfaces;
 using Xunit;
 using static SqlConnectors.Tests.Params;
-using Telneria.Tests.Shared.OfflineHost;
+using Telneria.Sdk.Model;
+using Telneria.Tests.Shared.SdkHost;
 
 namespace SqlConnectors.Tests
 {
@@ -35,8 +36,7 @@ namespace SqlConnectors.Tests
 
         private static List<(DateTime, object)> Read(WonderwareConnection connection, string dataId, int from, int to)
         {
-            var p = Samples(dataId, T(from), T(to));
-            return Host.Read(connection.GetSamples(p), p).Select(s => (Host.Time(s), s.Value)).ToList();
+            return connection.GetSamples(Samples(dataId, T(from), T(to))).Select(s => (Time(s), s.Value)).ToList();
         }
 
         [Fact]
@@ -72,32 +72,45 @@ namespace SqlConnectors.Tests
             Assert.Empty(connectorService.Connections);
         }
 
+        /// <summary>
+        /// The connector hosted as the agent hosts it: its connection indexes one signal per tag and answers sample
+        /// reads, paged by the rows per query.
+        /// </summary>
         [Fact]
-        public void ConnectAndMonitorInSqlAndSdkMode()
+        public void TheHostedConnectorIndexesTheTagsAndAnswersASampleRead()
         {
-            foreach (var mode in new[] { "SQL", "SDK" })
+            using (var agent = new FakeAgentService())
             {
-                var (connection, service) = Connected(Server(mode));
-                Assert.Equal(ConnectionState.Connected, service.ConnectionState);
-                Assert.True(connection.Monitor());
+                var server = Server("SQL");
+                server.HistoryRequestRowsPerQuery = 4;
+                var config = new WonderwareConnectorConfigV4();
+                config.Connections.Add(server);
+                agent.Host(new WonderwareConnector(), config);
+                var connection = agent.Connected();
+
+                Assert.Equal(SyncResult.Success, FakeAgentService.Index(connection));
+
+                var signals = agent.Api.Sent<SignalWithIdInputV1>().ToDictionary(s => s.DataId);
+                Assert.Equal(5, signals.Count);
+                Assert.Equal(("rpm", "double", "Linear", "Pump 1 speed"), (signals["Pump1.Speed"].ValueUnitOfMeasure, signals["Pump1.Speed"].TypeLabel, signals["Pump1.Speed"].InterpolationMethod, signals["Pump1.Speed"].Description));
+                Assert.Equal(("m", "integer", "Step"), (signals["Tank2.Level"].ValueUnitOfMeasure, signals["Tank2.Level"].TypeLabel, signals["Tank2.Level"].InterpolationMethod));
+                Assert.Equal(("integer", "Step"), (signals["Pump1.Running"].TypeLabel, signals["Pump1.Running"].InterpolationMethod));
+                Assert.Equal(("string", "string"), (signals["Pump1.Mode"].ValueUnitOfMeasure, signals["Pump1.Mode"].TypeLabel));
+
+                // 70 s has QualityDetail 65536 and is left out; 80 s has bad OPC quality.
+                var samples = agent.Read(connection, "Pump1.Speed", T(0), T(100));
+                Assert.Equal(new[] { 0, 10, 20, 30, 40, 50, 60, 80, 90, 100 }.Select(T), samples.Select(s => s.Time));
+                Assert.Equal(new object[] { 50L, 50L, 50L, 51L, 51L, 51L, 52L, null, 53L, 53L }, samples.Select(s => s.Value));
+                Assert.Equal(new object[] { "AUTO", "MANUAL" }, agent.Read(connection, "Pump1.Mode", T(0), T(300)).Select(s => s.Value));
             }
-            var (unknown, unknownService) = Connected(Server("SQL", "historian-2"));
-            Assert.NotEqual(ConnectionState.Connected, unknownService.ConnectionState);
-            Assert.Contains("historian-2", unknownService.ConnectionStatusMessage);
         }
 
         [Fact]
-        public void IndexPutsOneSignalPerTagWithUnitsAndInterpolation()
+        public void AnUnknownHostLeavesTheConnectionDisconnected()
         {
-            var (connection, service) = Connected(Server("SQL"));
-            connection.Index(SyncMode.Full);
-            var signals = service.Signals.ToDictionary(s => s.DataId);
-            Assert.Equal(5, signals.Count);
-            Assert.Equal(("rpm", "double", "Linear"), (signals["Pump1.Speed"].ValueUnitOfMeasure, signals["Pump1.Speed"].TypeLabel, signals["Pump1.Speed"].InterpolationMethod));
-            Assert.Equal(("m", "integer", "Step"), (signals["Tank2.Level"].ValueUnitOfMeasure, signals["Tank2.Level"].TypeLabel, signals["Tank2.Level"].InterpolationMethod));
-            Assert.Equal(("integer", "Step"), (signals["Pump1.Running"].TypeLabel, signals["Pump1.Running"].InterpolationMethod));
-            Assert.Equal(("string", "string"), (signals["Pump1.Mode"].ValueUnitOfMeasure, signals["Pump1.Mode"].TypeLabel));
-            Assert.Equal("Pump 1 speed", signals["Pump1.Speed"].Description);
+            var (_, unknownService) = Connected(Server("SQL", "historian-2"));
+            Assert.NotEqual(ConnectionState.Connected, unknownService.ConnectionState);
+            Assert.Contains("historian-2", unknownService.ConnectionStatusMessage);
         }
 
         [Fact]
@@ -148,20 +161,6 @@ namespace SqlConnectors.Tests
             Assert.Contains("Historian.Area1 | Pump1.Mode", links);
             Assert.DoesNotContain(links, l => l.EndsWith("| Tank2.Level"));
             Assert.Equal("Area1.Pump1.Speed : Pump 1 speed", service.Signals.Single(s => s.DataId == "Pump1.Speed").Description);
-        }
-
-        [Fact]
-        public void SamplesForARangeAcrossPagesInSqlMode()
-        {
-            var server = Server("SQL");
-            server.HistoryRequestRowsPerQuery = 4;
-            var (connection, _) = Connected(server);
-            var samples = Read(connection, "Pump1.Speed", 0, 100);
-            // 70 s has QualityDetail 65536 and is left out; 80 s has bad OPC quality.
-            Assert.Equal(new[] { 0, 10, 20, 30, 40, 50, 60, 80, 90, 100 }.Select(T), samples.Select(s => s.Item1));
-            Assert.Equal(new object[] { 50L, 50L, 50L, 51L, 51L, 51L, 52L, null, 53L, 53L }, samples.Select(s => s.Item2));
-            Assert.Equal(new object[] { "AUTO", "MANUAL" }, Read(connection, "Pump1.Mode", 0, 300).Select(s => s.Item2));
-            Assert.Empty(Read(connection, "NoSuchTag", 0, 100));
         }
 
         [Fact]

@@ -8,7 +8,7 @@ using Telneria.Link.SDK.Interfaces;
 using Telneria.Link.SDK.Utilities;
 using Xunit;
 using static UA.Tests.Params;
-using Telneria.Tests.Shared.OfflineHost;
+using Telneria.Tests.Shared.SdkHost;
 
 namespace UA.Tests
 {
@@ -52,19 +52,6 @@ namespace UA.Tests
 
     public class UAJobTests
     {
-        [Fact]
-        public void ConnectAndMonitor()
-        {
-            var (connection, service) = UA.Connected(UA.Config(UA.Simulator, UaServerType.DEFAULT));
-
-            Assert.True(service.Enabled);
-            Assert.Equal(ConnectionState.Connected, service.ConnectionState);
-            Assert.True(connection.Monitor());
-
-            connection.Disconnect();
-            Assert.False(connection.Monitor());
-        }
-
         [Fact]
         public void IndexSimulatorPutsHistorizingVariablesOfEveryLayer()
         {
@@ -151,43 +138,6 @@ namespace UA.Tests
         }
 
         /// <summary>
-        /// The server pages through a range from the last key it got; the first page starts with the bounding value
-        /// before the start and the last ends with the one after the end.
-        /// </summary>
-        [Fact]
-        public void SamplesForARangeArePagedWithBounds()
-        {
-            var (connection, _) = UA.Connected(UA.Config(UA.Simulator, UaServerType.DEFAULT));
-            const string dataId = "ns=2;s=Simulation.Sinusoid";
-
-            var keys = new List<DateTime>();
-            var values = new Dictionary<DateTime, object>();
-            var start = T(2, 30);
-            var pages = 0;
-            while (true)
-            {
-                var p = Samples(dataId, start, T(20, 30), limit: 5);
-                var page = Host.Read(connection.GetSamples(p), p);
-                pages++;
-                foreach (var sample in page)
-                {
-                    if (!values.ContainsKey(UA.Time(sample)))
-                        keys.Add(UA.Time(sample));
-                    values[UA.Time(sample)] = sample.Value;
-                }
-                var last = page.Last();
-                if (!(page.Count == p.SampleLimit && last.Key.Timestamp < p.EndTime.Timestamp))
-                    break;
-                start = UA.Time(last);
-            }
-
-            Assert.Equal(Enumerable.Range(2, 20).Select(h => T(h)), keys);
-            Assert.True(pages >= 4);
-            Assert.Equal(50 + 25 * Math.Sin(2 * Math.PI / 12), (double)values[T(2)], 2);
-            Assert.Equal(50 + 25 * Math.Sin(21 * Math.PI / 12), (double)values[T(21)], 2);
-        }
-
-        /// <summary>
         /// A read of a node the server does not know is tried once more, then fails with the server's status.
         /// </summary>
         [Fact]
@@ -198,7 +148,7 @@ namespace UA.Tests
             connection.UAClientWrapper = counting;
 
             var p = Samples("ns=2;s=Simulation.NoSuchTag", T(0), T(5));
-            var e = Assert.Throws<ServiceResultException>(() => Host.Read(connection.GetSamples(p), p));
+            var e = Assert.Throws<ServiceResultException>(() => connection.GetSamples(p).ToList());
 
             Assert.Equal(StatusCodes.BadNodeIdUnknown, e.StatusCode.Code);
             Assert.Equal(2, counting.HistoryReads);

@@ -6,7 +6,7 @@ using Telneria.Link.Connector.UA.Config;
 using Telneria.Link.SDK.Interfaces;
 using Xunit;
 using static UA.Tests.Params;
-using Telneria.Tests.Shared.OfflineHost;
+using Telneria.Tests.Shared.SdkHost;
 
 namespace UA.Tests
 {
@@ -144,7 +144,7 @@ namespace UA.Tests
             var (connection, _) = UA.Connected(UA.Config(UA.Simulator, UaServerType.DEFAULT));
             var p = Samples("ns=2;s=Simulation.Gaps", T(-2), T(10));
 
-            var samples = Host.Read(connection.GetSamples(p), p);
+            var samples = connection.GetSamples(p).ToList();
 
             Assert.Equal(Enumerable.Range(0, 6).Select(h => T(h)), samples.Select(UA.Time));
             Assert.Equal(new object[] { 10.0, 11.0, 12.0, null, 14.0, 15.0 }, samples.Select(s => s.Value));
