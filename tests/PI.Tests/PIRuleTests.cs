@@ -5,25 +5,56 @@ using OSIsoft.AF.Data;
 using OSIsoft.AF.PI;
 using OSIsoft.AF.Time;
 using Telneria.Link.Connector.PI;
+using Telneria.Link.Connector.PI.Config;
 using Telneria.Link.Connector.PI.Common.Utilities;
 using Telneria.Link.SDK;
 using Telneria.Link.SDK.Export;
 using Telneria.Link.SDK.Interfaces;
 using Telneria.Link.SDK.Utilities;
 using Telneria.Sdk.Model;
-using Moq;
+using Telneria.Tests.Shared.SdkHost;
 using Xunit;
 using static PI.Tests.PIJobTests;
 
 namespace PI.Tests
 {
-    /// <summary>The rules the PI jobs rest on: paging and arc-max-collect back-off, security strings, version gates,
-    /// index checkpoints, export checks.</summary>
+    /// <summary>The rules the PI jobs rest on: config migration, paging and arc-max-collect back-off, identities and
+    /// security strings, version gates, index checkpoints, export checks.</summary>
     public class PIRuleTests
     {
         public PIRuleTests()
         {
             TestData.Server("PISRV01");
+        }
+
+        [Fact]
+        public void AV1ConfigIsMigratedWithDiscoveredServersAndAServerThatIsDownStaysDisconnected()
+        {
+            var v1 = new PIConnectorConfigV1();
+            v1.Servers.Add(Config("PISRV01"));
+            v1.Servers.Add(Config("PIDOWN"));
+            var connectorService = new FakeConnectorService(v1);
+            var connector = new PIConnector();
+            connector.Initialize(connectorService);
+            try
+            {
+                Assert.Equal(3, connectorService.Connections.Count);
+                var saved = Assert.IsType<PIConnectorConfigV3>(connectorService.Config);
+                Assert.False(saved.Connections.Single(c => c.Name == "PIARCOFF").Enabled);
+                Assert.True(saved.ServerDiscoveryEnabled);
+
+                var down = (PIConnection)connectorService.Connections.Single(c => c.DatasourceName == "PIDOWN");
+                var downService = new FakeConnectionService();
+                down.Initialize(downService);
+                down.Connect();
+                Assert.Equal(ConnectionState.Disconnected, downService.ConnectionState);
+                Assert.NotNull(down.LastException);
+                Assert.False(down.Monitor());
+            }
+            finally
+            {
+                connector.Destroy();
+            }
         }
 
         [Fact]
@@ -39,12 +70,40 @@ namespace PI.Tests
         }
 
         [Fact]
-        public void SamplesWithAZeroLimitAreEmptyAndAnUnknownPointFails()
+        public void SamplesWithAZeroLimitAreEmptyAnUnknownPointFailsAndTheLastCertainKeyIsJustBeforeTheLastValue()
         {
             var (connection, _) = Connected(Config("PISRV01"));
 
             Assert.Empty(Samples(connection, "2", Day, Day.AddHours(5), 0));
             Assert.Throws<PIPointInvalidException>(() => Samples(connection, "999", Day, Day.AddHours(1)));
+            Assert.Equal(new TimeInstant(Day.AddHours(6)).Decrement().Timestamp, connection.GetLastCertainSignalKey("1").Timestamp);
+        }
+
+        [Fact]
+        public void IndexSyncsIdentitiesAndMappingsIntoUserGroups()
+        {
+            var config = Config("PISRV01");
+            config.SecuritySynchronization.Identities = true;
+            config.SecuritySynchronization.IdentityMappingsDatasourceId = "ad";
+            var connection = new PIConnection(new PIConnector(), TestData.Server("PISRV01"), config);
+            var service = new FakeConnectionService();
+            service.Agent.Api.Known.Add(new DatasourceOutputV1 { DatasourceClass = "Windows Auth", DatasourceId = "ad" });
+            connection.Initialize(service);
+            connection.Connect();
+
+            connection.Index(SyncMode.Full);
+
+            // Mapped Windows groups (enabled mappings not stopped by the BUILTIN regex), then every PI identity.
+            var names = service.UserGroups.Select(g => g.Name).ToList();
+            Assert.Contains("DOMAIN\\PI Admins", names);
+            Assert.Contains("DOMAIN\\Operators", names);
+            Assert.DoesNotContain("DOMAIN\\Old Operators", names);
+            Assert.DoesNotContain("BUILTIN\\Administrators", names);
+            Assert.Contains("PIWorld", names);
+            Assert.Contains("Operators", names);
+            Assert.Contains("piadmins", names);
+            Assert.Contains("S-1-5-21-2", service.Property("Additional Groups To Sync"));
+            Assert.Equal("ad", service.Property("Referenced Datasource ID"));
         }
 
         [Fact]
@@ -97,11 +156,18 @@ namespace PI.Tests
         }
 
         [Fact]
-        public void ExportChecksThePointSourceAndCleansTheRangeBeforeWriting()
+        public void ExportAwaitsApprovalChecksThePointSourceAndCleansTheRangeBeforeWriting()
         {
             var config = Config("PISRV01");
             config.Export.Enabled = true;
             var (connection, _) = Connected(config);
+
+            // A new point is listed for the administrator to approve, and nothing is written.
+            var pending = new PutSamplesParameters("EXPORT.PENDING", "sig-pending", "degC", false, new TimeInstant(Day), new TimeInstant(Day.AddHours(1)),
+                new List<Sample> { new Sample { Key = new TimeInstant(Day.AddMinutes(30)), Value = 1.0 } }, false, false);
+            Assert.Contains("Administrator must approve", Assert.Throws<ApplicationException>(() => connection.PutSamples(pending)).Message);
+            Assert.Equal("Telneria", config.Export.NewOrChanged.Single(d => d.Name == "EXPORT.PENDING").Properties["pointsource"]);
+            Assert.Throws<PIPointInvalidException>(() => TestData.Server("PISRV01").FindPIPoint("EXPORT.PENDING"));
 
             // A point of another point source is never written.
             var foreign = new PutSamplesParameters("FOREIGN", "sig-foreign", "degC", false, new TimeInstant(Day), new TimeInstant(Day.AddHours(1)),
@@ -121,10 +187,9 @@ namespace PI.Tests
         [Fact]
         public void AnOfflineArchiveRequestsOneDisconnectAndTheAgentRestartOnceTheTimeoutIsPassed()
         {
-            var agent = Mock.Get(TestData.Agent());
             var config = Config("PIARCOFF");
             var connection = new PIConnection(new PIConnector(), TestData.Server("PIARCOFF"), config);
-            var service = new FakeConnectionService(agent.Object);
+            var service = new FakeConnectionService();
             connection.Initialize(service);
             connection.Connect();
             connection.SetAgentRestartTimeout(0);
@@ -133,7 +198,7 @@ namespace PI.Tests
 
             // The failed read ends monitoring once (and, past the timeout, asks for a restart) ...
             Assert.False(connection.Monitor());
-            agent.Verify(a => a.RequestRestart(), Times.Once());
+            Assert.Equal(1, service.Agent.Restarts);
             // ... then the server itself still answers the liveness probe and the connection is back.
             service.ConnectionState = ConnectionState.Disconnected;
             Assert.True(connection.Monitor());
