@@ -3,11 +3,14 @@ using System.Linq;
 using Telneria.Link.Connector.AF;
 using Telneria.Link.Connector.AF.Config;
 using Telneria.Link.SDK.Interfaces;
+using Telneria.Sdk.Model;
+using Telneria.Tests.Shared.SdkHost;
 using Xunit;
 
 namespace AF.Tests
 {
-    /// <summary>The rules the AF connector's jobs rest on: data ids, nested attribute names, element reference loops.</summary>
+    /// <summary>The rules the AF connector's jobs rest on: discovery and databases, incremental changes, identities and
+    /// element security, data ids, nested attribute names, element reference loops.</summary>
     public class AFRuleTests
     {
         private static readonly DateTime Day = new DateTime(2024, 3, 1, 0, 0, 0, DateTimeKind.Utc);
@@ -15,6 +18,99 @@ namespace AF.Tests
         public AFRuleTests()
         {
             TestData.System("AFSRV01");
+        }
+
+        [Fact]
+        public void DiscoveryAddsTheSystemsAndConnectFillsInTheDatabases()
+        {
+            // An empty config: discovery adds both known AF systems, disabled, and turns discovery off afterwards.
+            var connectorService = new FakeConnectorService(null);
+            var connector = new AFConnector();
+            connector.Initialize(connectorService);
+            try
+            {
+                var saved = Assert.IsType<AFConnectorConfigV3>(connectorService.Config);
+                Assert.Equal(new[] { "AFDOWN", "AFSRV01" }, saved.Connections.Select(c => c.Name).OrderBy(n => n));
+                Assert.All(saved.Connections, c => Assert.False(c.Enabled));
+                Assert.False(saved.ServerDiscoveryEnabled);
+                Assert.Equal(2, connectorService.Connections.Count);
+            }
+            finally
+            {
+                connector.Destroy();
+            }
+
+            // Connect fills the databases into the config, enabling the default one; Monitor asks the system for its RPC metrics.
+            var (up, upService) = AFJobTests.Connected(AFJobTests.Config());
+            Assert.Equal(ConnectionState.Connected, upService.ConnectionState);
+            Assert.True(up.Monitor());
+            var databases = ((AFServerConfigV1)up.Configuration).Databases;
+            Assert.True(databases.Single(d => d.Name == "Plant").Enabled);
+            Assert.False(databases.Single(d => d.Name == "Lab").Enabled);
+
+            var (down, downService) = AFJobTests.Connected(AFJobTests.Config("AFDOWN"));
+            Assert.Equal(ConnectionState.Disconnected, downService.ConnectionState);
+            Assert.NotNull(down.LastException);
+            Assert.False(down.Monitor());
+        }
+
+        [Fact]
+        public void IncrementalIndexAfterAChange()
+        {
+            var (connection, service) = AFJobTests.Connected(AFJobTests.Config());
+            connection.Index(SyncMode.Full);
+            service.Assets.Clear();
+            service.Signals.Clear();
+
+            // Nothing changed: nothing is sent.
+            connection.Index(SyncMode.Incremental);
+            Assert.Empty(service.Assets);
+
+            // A changed element is sent again, alone (with the root asset).
+            var motor = TestData.Element("Site\\Pump1\\Motor");
+            motor.Description = "Drive motor";
+            motor.CheckIn();
+            connection.Index(SyncMode.Incremental);
+            Assert.Equal(new[] { "Drive motor" }, service.Assets.Where(a => a.DataId != TestData.Plant.ToString()).Select(a => a.Description));
+
+            // A changed template sends every element built from it.
+            service.Assets.Clear();
+            var tankTemplate = OSIsoft.AF.Asset.AFElementTemplate.FindElementTemplates(
+                new OSIsoft.AF.PISystems()["AFSRV01"].Databases["Plant"], "Tank", OSIsoft.AF.AFSearchField.Name,
+                OSIsoft.AF.AFSortField.Name, OSIsoft.AF.AFSortOrder.Ascending, 10)[0];
+            tankTemplate.CheckIn();
+            connection.Index(SyncMode.Incremental);
+            Assert.Equal(new[] { "Tank1" }, service.Assets.Where(a => a.DataId != TestData.Plant.ToString()).Select(a => a.Name));
+            Assert.Contains(service.Signals, s => s.Name == "Level");
+        }
+
+        [Fact]
+        public void IdentityAndElementSecuritySync()
+        {
+            var config = AFJobTests.Config();
+            config.AFSecuritySynchronization.Identities = true;
+            config.AFSecuritySynchronization.ElementsSecurity = true;
+            config.AFSecuritySynchronization.IdentityMappingsDatasourceId = "ad";
+            config.AFSecuritySynchronization.WorldMapping = "Everyone";
+            var (connection, service) = AFJobTests.Connected(config);
+            service.Agent.Api.Known.Add(new DatasourceOutputV1 { DatasourceClass = "Windows Auth", DatasourceId = "ad" });
+
+            connection.Index(SyncMode.Full);
+
+            // One group per mapping and per identity; an identity's group is mapped to its accounts.
+            var groups = service.UserGroups.Select(g => g.Name).ToList();
+            Assert.Contains("AF Admins", groups);
+            var engineers = service.UserGroups.Last(g => g.Name == "Engineers");
+            Assert.Equal("Process engineers", engineers.Description);
+            Assert.Equal(new[] { "S-1-5-21-102" }, engineers.Mappings.Mappings.Select(m => m.MappedIdentityDataId));
+            Assert.Equal("ad", service.Property("Referenced Datasource ID"));
+
+            // Element security: allowed entries become permissions (World renamed), a deny entry adds none.
+            var tank = service.Assets.Single(a => a.Name == "Tank1");
+            Assert.Contains("Engineers", tank.SecurityString);
+            Assert.Contains("Everyone", tank.SecurityString);
+            Assert.DoesNotContain("Administrators", tank.SecurityString);
+            Assert.Contains("Administrators: D(w)", tank.SourceSecurityString);
         }
 
         [Fact]
@@ -94,7 +190,7 @@ namespace AF.Tests
                 var guids = id.Substring(4).Split('_');
                 Assert.Equal(guids.Length, guids.Distinct().Count());
             });
-            Assert.False(service.Skipped);
+            Assert.False(service.ArchivingSkipped);
         }
 
         [Fact]

@@ -2,12 +2,15 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using com.telneria.link.messages.connector.condition;
+using com.telneria.link.messages.connector.request;
 using Telneria.Link.Connector.AF.Config;
 using Telneria.Link.Connector.AFEventFrames;
 using Telneria.Link.Connector.AFEventFrames.Config;
 using Telneria.Link.SDK;
 using Telneria.Link.SDK.Interfaces;
 using Telneria.Link.SDK.Utilities;
+using Telneria.Sdk.Model;
+using Telneria.Tests.Shared.SdkHost;
 using Xunit;
 
 namespace AF.Tests
@@ -21,8 +24,8 @@ namespace AF.Tests
     }
 
     /// <summary>
-    /// One test per job of the AF event frames connector (001). The licensed feature is refused by the server, so the
-    /// index and capsule jobs start past the check: with a connection service that grants the licence.
+    /// The AF event frames connector's (001) job through the host. The server refuses its licensed feature, so the
+    /// test's own answer to the licence call grants it.
     /// </summary>
     public class EventFramesJobTests
     {
@@ -54,18 +57,23 @@ namespace AF.Tests
             SearchMode = "Overlapped",
         };
 
-        internal static (AFEventFramesConnection connection, FakeConnectionService service) Connected(EventFrameQueryConfigV1 query, bool licensed = true)
+        internal static AFEventFramesServerConfigV1 Config(EventFrameQueryConfigV1 query)
         {
-            var system = TestData.System("AFSRV01");
-            var config = new AFEventFramesServerConfigV1 { Id = "ef-conn", Name = "AFSRV01", AFServerID = system.UniqueID, Enabled = true };
+            var config = new AFEventFramesServerConfigV1 { Id = "ef-conn", Name = "AFSRV01", AFServerID = TestData.System("AFSRV01").UniqueID, Enabled = true };
             config.Databases.Add(new AFEventFramesDatabaseConfigV1
             {
                 ID = TestData.Plant, Name = "Plant", Enabled = true,
                 EventFramesQueries = new List<EventFrameQueryConfigV1> { query }
             });
+            return config;
+        }
+
+        internal static (AFEventFramesConnection connection, FakeConnectionService service) Connected(EventFrameQueryConfigV1 query, bool licensed = true)
+        {
+            var system = TestData.System("AFSRV01");
             var version = new OSIsoft.AF.PISystems().Version;
-            var connection = new AFEventFramesConnection(new NoSaveEventFramesConnector(), system, config, new AFEventFrameSearchWidget(system, version));
-            var service = new FakeConnectionService(licensed);
+            var connection = new AFEventFramesConnection(new NoSaveEventFramesConnector(), system, Config(query), new AFEventFrameSearchWidget(system, version));
+            var service = new FakeConnectionService { Licensed = licensed };
             connection.Initialize(service);
             connection.Connect();
             return (connection, service);
@@ -79,68 +87,49 @@ namespace AF.Tests
             return connection.GetCapsules(new GetCapsulesParameters(request, key => { })).ToList();
         }
 
+        /// <summary>
+        /// The connector hosted as the agent hosts it: an index builds a condition per partition (the batches' product),
+        /// with their phases as descendant conditions under them; a capsule read answers the frames of a condition with
+        /// their properties.
+        /// </summary>
         [Fact]
-        public void StartsAndStaysUnlicensed()
+        public void TheHostedConnectorIndexesConditionsAndAnswersACapsuleRead()
         {
-            // From an empty config: discovery adds the known systems; the connection's Connect stops at the licence.
-            var connectorService = new FakeConnectorService(null);
-            var connector = new AFEventFramesConnector();
-            connector.Initialize(connectorService);
-            try
+            using (var agent = new FakeAgentService())
             {
-                var saved = Assert.IsType<AFEventFramesConnectorConfigV1>(connectorService.Saved);
-                Assert.Contains(saved.Connections, c => c.Name == "AFSRV01 Event Frames" && !c.Enabled);
-                Assert.NotEmpty(connectorService.Connections);
+                agent.Api.SystemApi.On("GetLicense", args => new LicenseStatusOutputV1
+                {
+                    AdditionalFeatures = new List<LicensedFeatureStatusOutputV1> { new LicensedFeatureStatusOutputV1(AFEventFramesConnector.LICENSED_FEATURE, LicensedFeatureStatusOutputV1.ValidityEnum.Valid) }
+                });
+                var config = new AFEventFramesConnectorConfigV1();
+                config.Connections.Add(Config(BatchQuery()));
+                agent.Host(new AFEventFramesConnector(), config);
+                var connection = agent.Connected("AFSRV01");
+
+                Assert.Equal(SyncResult.Success, FakeAgentService.Index(connection));
+
+                var red = Db + "\\Batch ${Product}[Product=Red]";
+                var blue = Db + "\\Batch ${Product}[Product=Blue]";
+                var conditions = agent.Api.Sent<ConditionUpdateInputV1>().GroupBy(c => c.DataId).ToDictionary(g => g.Key, g => g.Last());
+                Assert.Equal(("Batch Red", "Batch Blue"), (conditions[red].Name, conditions[blue].Name));
+                Assert.Contains(red + "\\Heat", conditions.Keys);
+                Assert.Contains(red + "\\Cool", conditions.Keys);
+                Assert.Contains(blue + "\\Heat", conditions.Keys);
+                Assert.DoesNotContain(conditions.Keys, k => k.Contains("Alarm"));
+                Assert.Contains(conditions[red].CapsuleProperties, p => p.Name == "BatchID");
+                Assert.Contains(agent.Api.Sent<AssetTreeSingleInputV1>(), r => r.ParentDataId == red && r.ChildDataId == red + "\\Heat");
+
+                // Batch 1 (ended) and Batch 3 (still running) are red; Batch 2 is blue. Of the red phases, one heats.
+                IList<ConditionResponseMessage.Types.CapsuleData> Read(string dataId) => agent.Ask(connection, RequestMessage.CreateBuilder()
+                    .SetConditionRequest(ConditionRequestMessage.CreateBuilder().SetConditionId(dataId).SetCapsuleLimit(1000)
+                        .SetStartTime(TimeInstant.DateTimeToTimestamp(Day)).SetEndTime(TimeInstant.DateTimeToTimestamp(Day.AddHours(12))))).ConditionResponse.CapsuleList;
+                var capsules = Read(red);
+                Assert.Equal(2, capsules.Count);
+                Assert.Equal((TimeInstant.DateTimeToTimestamp(Day), TimeInstant.DateTimeToTimestamp(Day.AddHours(4))), (capsules[0].Start, capsules[0].End));
+                Assert.Contains(capsules[0].PropertyList, p => p.Value == "B-001");
+                Assert.Contains(capsules[1].PropertyList, p => p.Value == "B-003");
+                Assert.Equal(TimeInstant.DateTimeToTimestamp(Day.AddHours(1)), Read(red + "\\Heat").Single().End);
             }
-            finally
-            {
-                connector.Destroy();
-            }
-
-            var (_, service) = Connected(BatchQuery(), licensed: false);
-            Assert.Equal(ConnectionState.Unlicensed, service.ConnectionState);
-        }
-
-        [Fact]
-        public void IndexBuildsConditionsPerPartitionWithDescendantsAndHierarchy()
-        {
-            var (connection, service) = Connected(BatchQuery());
-            Assert.Equal(ConnectionState.Connected, service.ConnectionState);
-
-            connection.Index(SyncMode.Full);
-
-            var red = Db + "\\Batch ${Product}[Product=Red]";
-            var blue = Db + "\\Batch ${Product}[Product=Blue]";
-            var conditions = service.Conditions.GroupBy(c => c.DataId).ToDictionary(g => g.Key, g => g.Last());
-            Assert.Equal("Batch Red", conditions[red].Name);
-            Assert.Equal("Batch Blue", conditions[blue].Name);
-            Assert.Contains(red + "\\Heat", conditions.Keys);
-            Assert.Contains(red + "\\Cool", conditions.Keys);
-            Assert.Contains(blue + "\\Heat", conditions.Keys);
-            Assert.DoesNotContain(conditions.Keys, k => k.Contains("Alarm"));
-            Assert.Contains(conditions[red].CapsuleProperties, p => p.Name == "BatchID");
-            // The hierarchy: each condition under its parent.
-            Assert.Contains(service.Relationships, r => r.ParentDataId == red && r.ChildDataId == red + "\\Heat");
-        }
-
-        [Fact]
-        public void CapsulesForARangeWithProperties()
-        {
-            var (connection, _) = Connected(BatchQuery());
-
-            var red = Capsules(connection, Db + "\\Batch ${Product}[Product=Red]", Day, Day.AddHours(12));
-
-            // Batch 1 (ended) and Batch 3 (still running) are red; Batch 2 is blue.
-            Assert.Equal(2, red.Count);
-            Assert.Equal(Day, red[0].Start.ToDateTimeRoundDownTo100ns());
-            Assert.Equal(Day.AddHours(4), red[0].End.ToDateTimeRoundDownTo100ns());
-            Assert.Contains(red[0].Properties, p => p.Value == "B-001");
-            Assert.Contains(red[1].Properties, p => p.Value == "B-003");
-
-            // A descendant condition: the phases of the red batches.
-            var heat = Capsules(connection, Db + "\\Batch ${Product}[Product=Red]\\Heat", Day, Day.AddHours(12));
-            Assert.Single(heat);
-            Assert.Equal(Day.AddHours(1), heat[0].End.ToDateTimeRoundDownTo100ns());
         }
     }
 }

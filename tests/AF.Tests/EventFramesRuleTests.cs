@@ -4,11 +4,14 @@ using System.Linq;
 using Telneria.Link.Connector.AFEventFrames;
 using Telneria.Link.Connector.AFEventFrames.Config;
 using Telneria.Link.Connector.AFEventFrames.RelativePath;
+using Telneria.Link.SDK.Interfaces;
+using Telneria.Tests.Shared.SdkHost;
 using Xunit;
 
 namespace AF.Tests
 {
-    /// <summary>The rules the event frames jobs rest on: data id parsing, partition filters, relative attribute paths.</summary>
+    /// <summary>The rules the event frames jobs rest on: discovery and the licence, data id parsing, partition filters,
+    /// relative attribute paths.</summary>
     public class EventFramesRuleTests
     {
         private static DateTime Day => EventFramesJobTests.Day;
@@ -17,6 +20,28 @@ namespace AF.Tests
         public EventFramesRuleTests()
         {
             TestData.System("AFSRV01");
+        }
+
+        [Fact]
+        public void DiscoveryAddsTheSystemsAndAConnectionWithoutTheLicenceIsUnlicensed()
+        {
+            // From an empty config: discovery adds the known systems; the connection's Connect stops at the licence.
+            var connectorService = new FakeConnectorService(null);
+            var connector = new AFEventFramesConnector();
+            connector.Initialize(connectorService);
+            try
+            {
+                var saved = Assert.IsType<AFEventFramesConnectorConfigV1>(connectorService.Config);
+                Assert.Contains(saved.Connections, c => c.Name == "AFSRV01 Event Frames" && !c.Enabled);
+                Assert.NotEmpty(connectorService.Connections);
+            }
+            finally
+            {
+                connector.Destroy();
+            }
+
+            var (_, service) = EventFramesJobTests.Connected(EventFramesJobTests.BatchQuery(), licensed: false);
+            Assert.Equal(ConnectionState.Unlicensed, service.ConnectionState);
         }
 
         [Fact]
