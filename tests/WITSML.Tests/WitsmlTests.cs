@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Net;
-using System.Threading;
 using System.Xml;
 using System.Xml.Linq;
-using Newtonsoft.Json;
 using Telneria.Link.Connector.WITSML.Clients;
 using Telneria.Link.Connector.WITSML.Config;
 using Telneria.Link.Connector.WITSML.Wrapper;
@@ -14,6 +11,7 @@ using Telneria.Link.SDK;
 using Telneria.Link.SDK.Interfaces;
 using Telneria.Link.SDK.Utilities;
 using Telneria.Sdk.Model;
+using Telneria.Tests.Shared.SdkHost;
 using Xunit;
 
 namespace Telneria.Link.Connector.WITSML.Tests
@@ -27,29 +25,13 @@ namespace Telneria.Link.Connector.WITSML.Tests
             using (var agent = new FakeAgentService())
             {
                 // What the server stand-in answers: no additional feature is valid.
-                agent.SystemApi.On("GetLicense", args => new LicenseStatusOutputV1 { AdditionalFeatures = new List<LicensedFeatureStatusOutputV1>() });
-                var config = TestStore.Config("SOAP", "WITSML1411", TestStore.Soap);
-                File.WriteAllText(Path.Combine(agent.ConfigFolder, "WITSML Connector.json"),
-                    JsonConvert.SerializeObject(new { ConfigType = "WITSMLConnectorConfigV1", Connections = new[] { config } }));
+                agent.Api.SystemApi.On("GetLicense", args => new LicenseStatusOutputV1 { AdditionalFeatures = new List<LicensedFeatureStatusOutputV1>() });
+                var connection = (DatasourceConnectionV2Host)agent.Host(new WITSMLConnector(),
+                    TestStore.Stored(TestStore.Config("SOAP", "WITSML1411", TestStore.Soap))).Connections.Single();
 
-                var host = new ConnectorV2Host(new WITSMLConnector());
-                host.Initialize(agent);
-                try
-                {
-                    var connection = (DatasourceConnectionV2Host)host.Connections.Single();
-                    var deadline = DateTime.UtcNow.AddSeconds(20);
-                    while ((connection.ConnectionStatusMessage == "" || connection.ConnectionState != ConnectionState.Disconnected) &&
-                           DateTime.UtcNow < deadline)
-                        Thread.Sleep(50);
-
-                    Assert.Equal("Failed to connect to WITSML server - License problem.", connection.ConnectionStatusMessage);
-                    Assert.Equal(ConnectionState.Disconnected, connection.ConnectionState);
-                    Assert.NotEmpty(agent.SystemApi.Calls.Where(c => c.Key == "GetLicense"));
-                }
-                finally
-                {
-                    host.Destroy();
-                }
+                Assert.True(ExpectTo.Eventually(() => connection.ConnectionStatusMessage != "" && connection.ConnectionState == ConnectionState.Disconnected));
+                Assert.Equal("Failed to connect to WITSML server - License problem.", connection.ConnectionStatusMessage);
+                Assert.NotEmpty(agent.Api.SystemApi.CallsTo("GetLicense"));
             }
         }
     }
@@ -72,7 +54,7 @@ namespace Telneria.Link.Connector.WITSML.Tests
             {
                 c.Connection.Index(SyncMode.Full);
 
-                var signals = c.Signals;
+                var signals = c.Service.Signals;
                 Assert.Equal(new[] { "ROP", "HKLD", "ACTIVITY", "PUMPS" }, signals.Select(s => s.Name));
                 var rop = signals[0];
                 Assert.Equal(ropDataId, rop.DataId);
@@ -84,10 +66,10 @@ namespace Telneria.Link.Connector.WITSML.Tests
                 Assert.Contains(rop.AdditionalProperties, p => p.Name == "Well" && Equals(p.Value, "Alpha 1"));
 
                 // Assets only for nodes with signals: Bravo (a decreasing log, a wellbore without logs) has none.
-                Assert.Equal(new[] { c.Config.Name }, c.Service.ArgsOf("PutRootAsset").Cast<PutAssetInputV1>().Select(a => a.Name));
-                var assets = c.Service.ArgsOf("PutAsset").Cast<PutAssetInputV1>().ToList();
+                Assert.Equal(new[] { c.Config.Name }, c.Service.RootAssets.Select(a => a.Name));
+                var assets = c.Service.Assets;
                 Assert.Equal(new[] { "Alpha 1", "Alpha 1 main bore", "Surface time log" }, assets.Select(a => a.Name));
-                var relationships = c.Service.ArgsOf("PutRelationship").Cast<AssetTreeSingleInputV1>()
+                var relationships = c.Service.Relationships
                     .Select(r => r.ParentDataId + " > " + r.ChildDataId).ToList();
                 var expected = new List<string>
                 {
@@ -118,24 +100,18 @@ namespace Telneria.Link.Connector.WITSML.Tests
 
     public class InitializeRuleTests
     {
-        private static WITSMLConnectorConfigV1 stored(params WITSMLConnectionConfigV1[] connections)
-        {
-            var config = new WITSMLConnectorConfigV1();
-            config.Connections.AddRange(connections);
-            return config;
-        }
-
         [Fact]
         public void AFirstRunSeedsThreeDisabledDefaultsAndSavesThem()
         {
             var service = new FakeConnectorService();
             new WITSMLConnector().Initialize(service);
 
-            var saved = (WITSMLConnectorConfigV1)service.Saved.Single();
+            Assert.Equal(1, service.Saves);
+            var saved = (WITSMLConnectorConfigV1)service.Config;
             Assert.Equal(new[] { "SOAP/WITSML1411", "ETP11/WITSML1411", "ETP11/WITSML200" },
                 saved.Connections.Select(c => c.ProtocolVersion + "/" + c.WitsmlVersion));
             Assert.All(saved.Connections, c => Assert.False(c.Enabled));
-            Assert.Equal(3, service.Added.Count);
+            Assert.Equal(3, service.Connections.Count);
         }
 
         [Fact]
@@ -143,11 +119,11 @@ namespace Telneria.Link.Connector.WITSML.Tests
         {
             var a = TestStore.Config("ETP11", "WITSML1411", TestStore.Etp);
             var b = TestStore.Config("ETP11", "WITSML1411", TestStore.Etp);
-            Assert.Throws<ArgumentException>(() => new WITSMLConnector().Initialize(new FakeConnectorService { Stored = stored(a, b) }));
+            Assert.Throws<ArgumentException>(() => new WITSMLConnector().Initialize(new FakeConnectorService(TestStore.Stored(a, b))));
 
             var c = TestStore.Config("ETP11", "WITSML200", TestStore.Etp);
             c.Id = a.Id;
-            Assert.Throws<ArgumentException>(() => new WITSMLConnector().Initialize(new FakeConnectorService { Stored = stored(a, c) }));
+            Assert.Throws<ArgumentException>(() => new WITSMLConnector().Initialize(new FakeConnectorService(TestStore.Stored(a, c))));
         }
 
         [Fact]
@@ -156,10 +132,10 @@ namespace Telneria.Link.Connector.WITSML.Tests
             var unknown = TestStore.Config("HTTP", "WITSML1411", TestStore.Soap);
             var soap20 = TestStore.Config("SOAP", "WITSML200", TestStore.Soap);
             var good = TestStore.Config("ETP11", "WITSML200", TestStore.Etp);
-            var service = new FakeConnectorService { Stored = stored(unknown, soap20, good) };
+            var service = new FakeConnectorService(TestStore.Stored(unknown, soap20, good));
             new WITSMLConnector().Initialize(service);
 
-            Assert.Equal(new[] { good.Id }, service.Added.Select(c => c.DatasourceId));
+            Assert.Equal(new[] { good.Id }, service.Connections.Select(c => c.DatasourceId));
         }
     }
 
@@ -176,8 +152,8 @@ namespace Telneria.Link.Connector.WITSML.Tests
             using (var c = new ConnectedConnection(config))
             {
                 c.Connection.Index(SyncMode.Full);
-                Assert.Equal(indexed, c.Signals.Any(s => s.Name == "TEMP"));
-                Assert.DoesNotContain(c.Signals, s => s.Name == "GR" || s.Name == "SPP");
+                Assert.Equal(indexed, c.Service.Signals.Any(s => s.Name == "TEMP"));
+                Assert.DoesNotContain(c.Service.Signals, s => s.Name == "GR" || s.Name == "SPP");
             }
         }
 
@@ -189,7 +165,7 @@ namespace Telneria.Link.Connector.WITSML.Tests
             using (var c = new ConnectedConnection(TestStore.Config("ETP11", version, TestStore.EtpGzip)))
             {
                 c.Connection.Index(SyncMode.Full);
-                Assert.Equal(new[] { "ROP", "HKLD", "ACTIVITY", "PUMPS" }, c.Signals.Select(s => s.Name));
+                Assert.Equal(new[] { "ROP", "HKLD", "ACTIVITY", "PUMPS" }, c.Service.Signals.Select(s => s.Name));
             }
         }
     }
