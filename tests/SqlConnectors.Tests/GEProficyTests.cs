@@ -78,11 +78,11 @@ namespace SqlConnectors.Tests
         public void PagesFollowEachOtherWithoutGapOrRepeat()
         {
             var (connection, _) = Connected();
-            // The head block holds 100 samples at 1 s; a limit of 250 makes each page 250 long.
+            // The head block holds 100 samples at 1 s; a limit of 250 makes each page 250 long, up to the last sample at 599 s.
             var p = Samples("PLANT.FIC101.PV", T(300), T(1000), limit: 250);
             var samples = connection.GetSamples(p).ToList();
             var times = samples.Skip(1).Select(Time).ToList();
-            Assert.Equal(Enumerable.Range(300, 900).Select(T), times);
+            Assert.Equal(Enumerable.Range(300, 300).Select(T), times);
             Assert.Equal(T(299), Time(samples[0]));
         }
 
