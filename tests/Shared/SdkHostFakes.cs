@@ -96,6 +96,9 @@ namespace Telneria.Tests.Shared.SdkHost
         public readonly ApiFake<IUsersApi> Users = new ApiFake<IUsersApi>();
         public readonly ApiFake<IFormulasApi> Formulas = new ApiFake<IFormulasApi>();
 
+        /// <summary>
+        /// The datasources the server keeps.
+        /// </summary>
         public readonly List<DatasourceOutputV1> Known = new List<DatasourceOutputV1>();
 
         public FakeApiProvider()
