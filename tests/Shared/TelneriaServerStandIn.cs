@@ -1,4 +1,4 @@
-// Runs the central server stand-in for a test; shared by the Agent, UA and DataReference tests (each compiles this
+// Runs the central server stand-in for a test; shared by the Agent, UA, PI and DataReference tests (each compiles this
 // file as a linked item).
 using System;
 using System.Diagnostics;
