@@ -605,8 +605,7 @@ namespace Telneria.Link.Agent
                         .SetDatasourceClass(connection.DatasourceClass ?? "")
                         .SetDatasourceName(connection.DatasourceName ?? "")
                         .SetDatasourceId(connection.DatasourceId ?? "")
-                        // The wire enum is numbered from 1.
-                        .SetState((com.telneria.link.messages.agent.ConnectionState) ((int) connection.State + 1))
+                        .SetState(wireState(connection.State))
                         .SetMessage(connection.ConnectionMessage ?? "")
                         .SetIndexingScheduleSupported(connection.IsIndexingScheduleSupported())
                         .SetSyncStatus(connection.IndexingState?.SyncStatus.ToString() ?? SyncStatus.SYNC_UNKNOWN.ToString());
@@ -627,6 +626,27 @@ namespace Telneria.Link.Agent
             }
 
             return agentInfo.Build();
+        }
+
+        /// <summary>
+        /// The wire knows four connection states: the four go by name, Initializing is CONNECTING, and every other
+        /// state is DISCONNECTED.
+        /// </summary>
+        private static com.telneria.link.messages.agent.ConnectionState wireState(ConnectionState state)
+        {
+            switch (state)
+            {
+                case ConnectionState.Disabled:
+                    return com.telneria.link.messages.agent.ConnectionState.DISABLED;
+                case ConnectionState.Connecting:
+                case ConnectionState.Initializing:
+                    return com.telneria.link.messages.agent.ConnectionState.CONNECTING;
+                case ConnectionState.Connected:
+                    return com.telneria.link.messages.agent.ConnectionState.CONNECTED;
+                case ConnectionState.Disconnected:
+                default:
+                    return com.telneria.link.messages.agent.ConnectionState.DISCONNECTED;
+            }
         }
 
         /// <summary>

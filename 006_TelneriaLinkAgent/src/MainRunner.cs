@@ -20,6 +20,11 @@ namespace Telneria.Link.Agent
             // keep the process running.
             foreach (ProcessThread thread in Process.GetCurrentProcess().Threads)
             {
+                // Mono lists null entries among them.
+                if (thread == null)
+                {
+                    continue;
+                }
                 log.InfoFormat("Thread #{0} is hanging around [{1}]...", thread.Id, thread.ThreadState);
             }
 

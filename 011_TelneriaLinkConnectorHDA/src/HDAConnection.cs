@@ -342,7 +342,7 @@ namespace Telneria.Link.Connector.HDA
 
                 // Also indicate via the UI that the connection status is in a failed state
                 connectionService.ConnectionStatusMessage = "Unable to connect to HDA server: " + serverConfig.Name + " - " + ExceptionHelper.ToExceptionMessage(e);
-                connectionService.ConnectionState = ConnectionState.Disconnected;
+                connectionService.ConnectionState = ConnectionState.ConnectionFailed;
             }
         }
         

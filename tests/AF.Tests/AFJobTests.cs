@@ -78,7 +78,7 @@ namespace AF.Tests
             Assert.False(databases.Single(d => d.Name == "Lab").Enabled);
 
             var (down, downService) = Connected(Config("AFDOWN"));
-            Assert.Equal(ConnectionState.Disconnected, downService.ConnectionState);
+            Assert.Equal(ConnectionState.Failed, downService.ConnectionState);
             Assert.NotNull(down.LastException);
             Assert.False(down.Monitor());
         }

@@ -20,6 +20,32 @@ namespace Telneria.Link.Agent.Tests
         private static string TestConnectorsPath =>
             Path.Combine(Path.GetDirectoryName(typeof(TestAlphaConnector).Assembly.Location), "Agent.Test*.dll");
 
+        private string ConfigFolder => Path.Combine(server.DataFolder, "configuration", "link");
+
+        /// <summary>
+        /// Runs the agent as the program runs it, on the stand-in, with the beta connector disabled in its configuration.
+        /// </summary>
+        private void run(Program program)
+        {
+            Directory.CreateDirectory(ConfigFolder);
+            File.WriteAllText(Path.Combine(ConfigFolder, "Agent.json"), new JObject
+            {
+                ["ConfigType"] = "AgentConfigV1",
+                ["Connectors"] = new JArray(new JObject { ["Name"] = TestBetaConnector.ConnectorName, ["Enabled"] = false })
+            }.ToString());
+
+            // As Program.Main's XmlConfigurator.Configure() does: an unconfigured log4net repository drops every event.
+            ((log4net.Repository.Hierarchy.Hierarchy) log4net.LogManager.GetRepository()).Configured = true;
+            program.Run(new[]
+            {
+                "--name=Agent Run Test",
+                "--data=" + server.DataFolder,
+                "--telneriaUrl=" + server.Url,
+                "--telneriaWebSocketUrl=" + server.Url,
+                "--connectorSearchPaths=" + TestConnectorsPath
+            }, new ClassFactory(), new Telneria.Link.SDK.ClassFactory());
+        }
+
         /// <summary>
         /// The loader keeps the first connector of each name found on the search paths.
         /// </summary>
@@ -44,27 +70,10 @@ namespace Telneria.Link.Agent.Tests
         [Fact]
         public void AgentServesTheServer()
         {
-            string configFolder = Path.Combine(server.DataFolder, "configuration", "link");
-            Directory.CreateDirectory(configFolder);
-            File.WriteAllText(Path.Combine(configFolder, "Agent.json"), new JObject
-            {
-                ["ConfigType"] = "AgentConfigV1",
-                ["Connectors"] = new JArray(new JObject { ["Name"] = TestBetaConnector.ConnectorName, ["Enabled"] = false })
-            }.ToString());
-
-            // As Program.Main's XmlConfigurator.Configure() does: an unconfigured log4net repository drops every event.
-            ((log4net.Repository.Hierarchy.Hierarchy) log4net.LogManager.GetRepository()).Configured = true;
             var program = new Program();
             try
             {
-                program.Run(new[]
-                {
-                    "--name=Agent Run Test",
-                    "--data=" + server.DataFolder,
-                    "--telneriaUrl=" + server.Url,
-                    "--telneriaWebSocketUrl=" + server.Url,
-                    "--connectorSearchPaths=" + TestConnectorsPath
-                }, new ClassFactory(), new Telneria.Link.SDK.ClassFactory());
+                run(program);
 
                 JToken agent = null;
                 server.WaitFor(() =>
@@ -76,7 +85,7 @@ namespace Telneria.Link.Agent.Tests
                 Assert.Equal("Agent Run Test: " + Environment.MachineName, (string) agent["agent"]);
                 server.WaitFor(() => (int) server.Get("/_standin/status")["logEventsReceived"] > 0, TimeSpan.FromSeconds(30), "streamed log events");
 
-                var agentConfig = JObject.Parse(File.ReadAllText(Path.Combine(configFolder, "Agent.json")));
+                var agentConfig = JObject.Parse(File.ReadAllText(Path.Combine(ConfigFolder, "Agent.json")));
                 Assert.True((bool) agentConfig["Connectors"].Single(c => (string) c["Name"] == TestAlphaConnector.ConnectorName)["Enabled"]);
                 Assert.False((bool) agentConfig["Connectors"].Single(c => (string) c["Name"] == TestBetaConnector.ConnectorName)["Enabled"]);
 
@@ -100,6 +109,31 @@ namespace Telneria.Link.Agent.Tests
                 server.Post("/_standin/expire-tokens");
                 server.WaitFor(() => (int) server.Get("/_standin/status")["logins"] > logins, TimeSpan.FromSeconds(60),
                     "the agent to log in again after its token was rejected");
+            }
+            finally
+            {
+                program.Destroy();
+            }
+        }
+
+        /// <summary>
+        /// The agent reports each connection by its wire state: the wire's four by name, Initializing as CONNECTING, and
+        /// any other state, such as that of a connection refused its licence, as DISCONNECTED.
+        /// </summary>
+        [Fact]
+        public void ConnectionStatesAreReportedByTheirWireStates()
+        {
+            var program = new Program();
+            try
+            {
+                run(program);
+
+                server.WaitFor(() =>
+                {
+                    var connections = server.Get("/_standin/status")?["agents"]?.FirstOrDefault()?["connections"];
+                    var states = connections == null ? null : string.Join(", ", connections.Select(c => c["datasourceName"] + " " + c["state"]).OrderBy(c => c));
+                    return states == "Agent Test Initializing CONNECTING, Agent Test Tanks CONNECTED, Agent Test Unlicensed DISCONNECTED";
+                }, TimeSpan.FromSeconds(60), "the wire states of the connections");
             }
             finally
             {

@@ -20,6 +20,8 @@ namespace Telneria.Link.Agent.Tests
         public void Initialize(IConnectorServiceV2 connectorService)
         {
             connectorService.AddConnection(new TestSignalConnection());
+            connectorService.AddConnection(new TestStateConnection(ConnectionState.Initializing));
+            connectorService.AddConnection(new TestStateConnection(ConnectionState.Unlicensed));
         }
 
         public void Destroy()
@@ -113,6 +115,53 @@ namespace Telneria.Link.Agent.Tests
             {
                 yield return new Sample(new TimeInstant(FirstSample.AddMinutes(minute)), minute * 1.5);
             }
+        }
+    }
+
+    /// <summary>
+    /// A connection that each Connect leaves in one state, as a connection refused its licence stays Unlicensed.
+    /// </summary>
+    public class TestStateConnection : IDatasourceConnectionV2
+    {
+        private readonly ConnectionState state;
+        private IDatasourceConnectionServiceV2 connectionService;
+
+        public TestStateConnection(ConnectionState state)
+        {
+            this.state = state;
+        }
+
+        public string DatasourceClass => "Agent Test";
+        public string DatasourceName => "Agent Test " + state;
+        public string DatasourceId => "agent-test-" + state;
+
+        public void Initialize(IDatasourceConnectionServiceV2 connectionService)
+        {
+            this.connectionService = connectionService;
+            connectionService.Enable();
+        }
+
+        public void Destroy()
+        {
+            connectionService.Disable();
+        }
+
+        public void Connect()
+        {
+            connectionService.ConnectionState = state;
+        }
+
+        public bool Monitor()
+        {
+            return true;
+        }
+
+        public void Disconnect()
+        {
+        }
+
+        public void SaveConfig()
+        {
         }
     }
 }

@@ -36,7 +36,7 @@ namespace HDA.Tests
             {
                 var unknown = Hda.Start(Hda.Config("opchda://localhost/Nobody.HDA.1"), out var service);
                 unknown.Connect();
-                Assert.Equal(ConnectionState.Disconnected, service.ConnectionState);
+                Assert.Equal(ConnectionState.ConnectionFailed, service.ConnectionState);
                 Assert.Contains("not registered", service.ConnectionStatusMessage);
                 Assert.False(unknown.Monitor());
 
@@ -49,7 +49,7 @@ namespace HDA.Tests
                 var config = Hda.Config("opchda://localhost/Test.Secure.1");
                 var secure = Hda.Start(config, out service);
                 secure.Connect();
-                Assert.Equal(ConnectionState.Disconnected, service.ConnectionState);
+                Assert.Equal(ConnectionState.ConnectionFailed, service.ConnectionState);
                 config.Username = "operator";
                 config.Password = "s3cret";
                 secure.Connect();

@@ -16,6 +16,8 @@ namespace System.Threading.Tasks.Schedulers
     public sealed class QueuedTaskScheduler : TaskScheduler, IDisposable
     {
         private readonly object sync = new object();
+        // The own threads wait on a wait handle, not in Monitor.Wait, in which Mono's Environment.Exit hangs.
+        private readonly Semaphore available = new Semaphore(0, int.MaxValue);
         private readonly List<Queue> queues = new List<Queue>();
         private readonly Queue ownQueue;
         private readonly TaskScheduler targetScheduler;
@@ -73,7 +75,10 @@ namespace System.Threading.Tasks.Schedulers
             lock (sync)
             {
                 disposed = true;
-                Monitor.PulseAll(sync);
+                if (threads?.Length > 0)
+                {
+                    available.Release(threads.Length);
+                }
             }
         }
 
@@ -116,7 +121,7 @@ namespace System.Threading.Tasks.Schedulers
                 queue.Tasks.Enqueue(task);
                 if (threads != null)
                 {
-                    Monitor.Pulse(sync);
+                    available.Release();
                     return;
                 }
                 if (runningOnTarget >= concurrencyLevel)
@@ -173,16 +178,20 @@ namespace System.Threading.Tasks.Schedulers
                 {
                     Queue owner = null;
                     Task task = null;
-                    lock (sync)
+                    while (true)
                     {
-                        while (!disposed && !tryTake(out owner, out task))
+                        lock (sync)
                         {
-                            Monitor.Wait(sync);
+                            if (disposed)
+                            {
+                                return;
+                            }
+                            if (tryTake(out owner, out task))
+                            {
+                                break;
+                            }
                         }
-                        if (disposed)
-                        {
-                            return;
-                        }
+                        available.WaitOne();
                     }
                     owner.Run(task);
                 }

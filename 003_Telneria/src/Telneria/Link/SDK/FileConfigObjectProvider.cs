@@ -21,6 +21,7 @@ namespace Telneria.Link.SDK
 
         private readonly ConcurrentDictionary<string, FileWatcher> watchers = new ConcurrentDictionary<string, FileWatcher>();
         private readonly ConcurrentDictionary<string, string> lastSaved = new ConcurrentDictionary<string, string>();
+        private readonly ConcurrentDictionary<string, object> locks = new ConcurrentDictionary<string, object>();
         private string directory;
 
         public void Initialize(string dataPath)
@@ -41,32 +42,40 @@ namespace Telneria.Link.SDK
         }
 
         /// <summary>
-        /// Writes the file through a temporary file, so the watcher and readers never see half of
-        /// it. Writing the same content again leaves the file untouched, so saving an unchanged
-        /// object does not look like an edit.
+        /// Writes the file through a temporary file that replaces it in one step, so the watcher and
+        /// readers never see half of it nor a missing file; saves of one name run one at a time.
+        /// Writing the same content again leaves the file untouched, so saving an unchanged object
+        /// does not look like an edit.
         /// </summary>
         public void SaveConfigObject(string name, object configObject)
         {
             var path = pathOf(name);
             var json = ConfigObjectSerialization.Write(configObject);
-            lastSaved[name] = json;
-            if (File.Exists(path) && File.ReadAllText(path) == json)
+            lock (lockOf(name))
             {
-                return;
+                lastSaved[name] = json;
+                if (File.Exists(path) && File.ReadAllText(path) == json)
+                {
+                    return;
+                }
+                var temporary = path + ".tmp";
+                File.WriteAllText(temporary, json);
+                if (File.Exists(path))
+                {
+                    File.Replace(temporary, path, null);
+                }
+                else
+                {
+                    File.Move(temporary, path);
+                }
             }
-            var temporary = path + ".tmp";
-            File.WriteAllText(temporary, json);
-            if (File.Exists(path))
-            {
-                File.Delete(path);
-            }
-            File.Move(temporary, path);
             log.DebugFormat("Saved configuration '{0}' to {1}", name, path);
         }
 
         /// <summary>
         /// Calls back with the name when the file is edited or deleted. A file holding what this
-        /// provider last saved is not a change, so a save does not reload the object it saved.
+        /// provider last saved is not a change, so a save does not reload the object it saved; once
+        /// the file held something else, that content is a change again.
         /// </summary>
         public void RegisterChangeCallback(string name, Action<string> callback)
         {
@@ -84,6 +93,11 @@ namespace Telneria.Link.SDK
             {
                 watcher.Stop();
             }
+        }
+
+        private object lockOf(string name)
+        {
+            return locks.GetOrAdd(name, _ => new object());
         }
 
         private string pathOf(string name)
@@ -110,9 +124,13 @@ namespace Telneria.Link.SDK
 
             public void OnFileModify(string filePath)
             {
-                if (provider.lastSaved.TryGetValue(name, out var saved) && File.ReadAllText(filePath) == saved)
+                lock (provider.lockOf(name))
                 {
-                    return;
+                    if (provider.lastSaved.TryGetValue(name, out var saved) && File.ReadAllText(filePath) == saved)
+                    {
+                        return;
+                    }
+                    provider.lastSaved.TryRemove(name, out _);
                 }
                 log.InfoFormat("Configuration file {0} changed", filePath);
                 callback(name);

@@ -16,6 +16,8 @@ namespace Telneria.Link.SDK.Interfaces
         Disconnecting,
         Stopped,
         Unlicensed,
-        Error
+        Error,
+        ConnectionFailed,
+        Failed
     }
 }

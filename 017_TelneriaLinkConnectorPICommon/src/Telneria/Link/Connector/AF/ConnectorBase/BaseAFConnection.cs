@@ -76,8 +76,8 @@ namespace Telneria.Link.Connector.AF.ConnectorBase
                 Log.ErrorFormat("AF exception encountered: {0}", e);
                 LastException = e;
                 ConnectionService.ConnectionStatusMessage = "Error connecting to AF - " + e.ToExceptionMessage();
-                ConnectionService.ConnectionState = ConnectionState.Disconnected;
-                // On failure the config is not updated and the state stays Disconnected until Monitor
+                ConnectionService.ConnectionState = ConnectionState.Failed;
+                // On failure the config is not updated and the state stays Failed until Monitor
                 // sees a live connection.
                 return;
             }
@@ -144,7 +144,7 @@ namespace Telneria.Link.Connector.AF.ConnectorBase
         public virtual void Disconnect()
         {
             PiSystem.Disconnect();
-            ConnectionService.ConnectionState = ConnectionState.Disconnected;
+            ConnectionService.ConnectionState = ConnectionState.Failed;
         }
 
         /// <summary>
