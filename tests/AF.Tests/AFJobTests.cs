@@ -111,6 +111,5 @@ namespace AF.Tests
                 Assert.Equal(new DateTime(2024, 3, 1, 1, 0, 0, DateTimeKind.Utc), samples[0].Time);
             }
         }
-
     }
 }
