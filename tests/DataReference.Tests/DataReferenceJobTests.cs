@@ -26,60 +26,49 @@ namespace Telneria.Link.DataReference.AF.Tests
         [Fact]
         public void Config_string_round_trips_with_the_name_from_the_server()
         {
-            var attribute = Host.Attribute("Plant\\Unit 1", "seriesGuid:SIG-FLOW,minPoll:30,removeChangeable:True,CapsuleLookback:60");
+            var attribute = Host.Attribute("Plant\\Unit 1", "seriesGuid:{SIG-FLOW},minPoll:30,removeChangeable:True,CapsuleLookback:60");
 
-            Assert.Equal("seriesName:Flow,seriesGuid:SIG-FLOW,removeChangeable:True,minPoll:30,CapsuleLookback:60", attribute.DataReference.ConfigString);
+            Assert.Equal(Host.Ids("seriesName:Flow,seriesGuid:{SIG-FLOW},removeChangeable:True,minPoll:30,CapsuleLookback:60"), attribute.DataReference.ConfigString);
             Assert.Equal(attribute.DataReference.ConfigString, attribute.ConfigString);
         }
 
         [Fact]
         public void Encrypted_settings_are_read_back_at_login_and_the_stand_in_refuses_the_licence()
         {
-            using (var server = new ServerStandIn())
-            {
-                try
-                {
-                    Host.UseServer("localhost", server.Port, server.User, server.Secret);
-                    var stored = (string)Host.System.Databases.ConfigurationDatabase.Elements["Telneria"].Attributes["config"].GetValue().Value;
-                    Assert.DoesNotContain(server.Secret, stored);
-                    Assert.DoesNotContain("localhost", stored);
+            var stored = (string)Host.System.Databases.ConfigurationDatabase.Elements["Telneria"].Attributes["config"].GetValue().Value;
+            Assert.DoesNotContain(Host.Secret, stored);
+            Assert.DoesNotContain("localhost", stored);
 
-                    // Spoil the settings in memory and make the wrapper log in again: the login reads them back from the
-                    // configuration database, so the server is reached only if the stored text decrypts.
-                    var config = (TelneriaDataReferenceConfig)typeof(TelneriaDataReference)
-                        .GetField("_telneriaDrConfig", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-                    config.Port = 1;
-                    config.OnChange();
-                    Host.NotChecked();
+            // Spoil the settings in memory and make the wrapper log in again: the login reads them back from the
+            // configuration database, so the server is reached only if the stored text decrypts.
+            var config = (TelneriaDataReferenceConfig)typeof(TelneriaDataReference)
+                .GetField("_telneriaDrConfig", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            config.Port = 1;
+            config.OnChange();
+            Host.NotChecked();
 
-                    var attribute = Host.Attribute("Plant\\Unit 1", null);
-                    var refused = Assert.Throws<Exception>(() => attribute.GetValue(T("00:30")));
-                    Assert.Equal("No license for AF_Data_Reference on this Telneria Server", refused.Message);
-                    Assert.Equal(server.Port, config.Port);
-                }
-                finally
-                {
-                    Host.UseServer("localhost", Host.Fake.Port, Host.Fake.User, Host.Fake.Password);
-                }
-            }
+            var attribute = Host.Attribute("Plant\\Unit 1", null);
+            var refused = Assert.Throws<Exception>(() => attribute.GetValue(T("00:30")));
+            Assert.Equal("No license for AF_Data_Reference on this Telneria Server", refused.Message);
+            Assert.Equal(Host.Server.Port, config.Port);
         }
 
         [Fact]
         public void GetValue_reads_the_interpolated_sample()
         {
-            var attribute = Host.Attribute("Plant\\Unit 1", "seriesGuid:SIG-FLOW");
+            var attribute = Host.Attribute("Plant\\Unit 1", "seriesGuid:{SIG-FLOW}");
             Host.Licensed();
 
             var value = attribute.GetValue(T("00:30"));
 
-            Assert.Equal(2.0, (double)value.Value, 6);
+            Assert.Equal(2.0, Convert.ToDouble(value.Value), 6);
             Assert.Equal(T("00:30"), value.Timestamp);
         }
 
         [Fact]
         public void GetValues_reads_raw_samples_when_no_count_is_given()
         {
-            var attribute = Host.Attribute("Plant\\Unit 1", "seriesGuid:SIG-FLOW");
+            var attribute = Host.Attribute("Plant\\Unit 1", "seriesGuid:{SIG-FLOW}");
             Host.Licensed();
 
             Assert.Equal("01:00=3 02:00=5", Points(attribute.GetValues(Range("00:30", "02:30"), 0, null)));
@@ -88,7 +77,7 @@ namespace Telneria.Link.DataReference.AF.Tests
         [Fact]
         public void RecordedValues_follow_each_boundary_type()
         {
-            var attribute = Host.Attribute("Plant\\Unit 1", "seriesGuid:SIG-FLOW");
+            var attribute = Host.Attribute("Plant\\Unit 1", "seriesGuid:{SIG-FLOW}");
             Host.Licensed();
 
             AFValues recorded(AFBoundaryType b) => attribute.Data.RecordedValues(Range("00:30", "02:30"), b, null, "", false, 0);
@@ -100,7 +89,7 @@ namespace Telneria.Link.DataReference.AF.Tests
         [Fact]
         public void Data_pipe_publishes_new_values_once_per_poll_period()
         {
-            var attribute = Host.Attribute("Plant\\Unit 1", "seriesGuid:SIG-VALVE");
+            var attribute = Host.Attribute("Plant\\Unit 1", "seriesGuid:{SIG-VALVE}");
             Host.Licensed();
 
             using (var pipe = new AFDataPipe())
@@ -108,7 +97,7 @@ namespace Telneria.Link.DataReference.AF.Tests
                 pipe.AddSignups(new List<AFAttribute> { attribute });
                 Thread.Sleep(20);
                 var arrived = DateTime.UtcNow;
-                Host.Fake.AddSample("SIG-VALVE", arrived, 30.0);
+                Host.AddSample("SIG-VALVE", arrived, 30.0);
                 Thread.Sleep(20);
 
                 var ev = Assert.Single(pipe.GetUpdateEvents());
@@ -117,7 +106,7 @@ namespace Telneria.Link.DataReference.AF.Tests
                 Assert.Same(attribute, ev.Value.Attribute);
 
                 // The next poll comes within the attribute's minPoll (10 s): nothing is asked for yet.
-                Host.Fake.AddSample("SIG-VALVE", DateTime.UtcNow, 31.0);
+                Host.AddSample("SIG-VALVE", DateTime.UtcNow, 31.0);
                 Assert.Empty(pipe.GetUpdateEvents());
             }
         }
@@ -125,10 +114,10 @@ namespace Telneria.Link.DataReference.AF.Tests
         [Fact]
         public void Asset_swap_reads_the_signal_of_the_elements_own_asset()
         {
-            var attribute = Host.Attribute("Plant\\Unit 2", "seriesGuid:SIG-TEMP-U1,element:%..\\Element%\\%Element%,swapId:A-U1");
+            var attribute = Host.Attribute("Plant\\Unit 2", "seriesGuid:{SIG-TEMP-U1},element:%..\\Element%\\%Element%,swapId:{A-U1}");
             Host.Licensed();
 
-            Assert.Equal(42.0, (double)attribute.GetValue(T("02:00")).Value, 6);
+            Assert.Equal(42.0, Convert.ToDouble(attribute.GetValue(T("02:00")).Value), 6);
         }
 
         [Fact]
@@ -138,14 +127,14 @@ namespace Telneria.Link.DataReference.AF.Tests
             var editor = new SearchEditor((TelneriaDataReference)attribute.DataReference);
 
             var found = editor.Search("temp", false);
-            Assert.Equal(new[] { "Unit Temperature", "Unit Temperature (Unit 2)" }, found.Select(r => r.Name));
-            Assert.Equal("Unit Analysis (Ann Analyst)", editor.Workbook(found[0]));
+            Assert.Equal(new[] { "Unit Temperature", "Unit Temperature" }, found.Select(r => r.Name));
+            Assert.Equal("<PUBLIC>", editor.Workbook(found[0]));
             var dependency = Assert.Single(editor.Dependencies(found[0]));
             Assert.Equal("Plant\\Unit 1", dependency.name);
 
             var config = editor.Apply(found[0], dependency, "%..\\Element%\\%Element%", false, false, 10, 15);
 
-            Assert.Equal("seriesName:Unit Temperature,seriesGuid:SIG-TEMP-U1,element:%..\\Element%\\%Element%,swapId:A-U1", config);
+            Assert.Equal(Host.Ids("seriesName:Unit Temperature,seriesGuid:{SIG-TEMP-U1},element:%..\\Element%\\%Element%,swapId:{A-U1}"), config);
             Assert.Equal(config, attribute.ConfigString);
             Assert.Equal(new[] { "High Flow" }, editor.Search("high", true).Select(r => r.Name));
         }

@@ -22,8 +22,8 @@ namespace Telneria.Link.DataReference.AF.Tests
         [Fact]
         public void GetValue_falls_back_to_the_value_at_or_before_then_to_no_data()
         {
-            var flow = Host.Attribute("Plant\\Unit 1", "seriesGuid:SIG-FLOW");
-            var valve = Host.Attribute("Plant\\Unit 1", "seriesGuid:SIG-VALVE");
+            var flow = Host.Attribute("Plant\\Unit 1", "seriesGuid:{SIG-FLOW}");
+            var valve = Host.Attribute("Plant\\Unit 1", "seriesGuid:{SIG-VALVE}");
             Host.Licensed();
 
             Assert.Equal("03:00=7", Points(new[] { flow.GetValue(T("05:00")) }));
@@ -38,7 +38,7 @@ namespace Telneria.Link.DataReference.AF.Tests
         [Fact]
         public void A_condition_reads_as_0_and_1_steps()
         {
-            var high = Host.Attribute("Plant\\Unit 1", "seriesGuid:COND-HIGH,isCondition:True");
+            var high = Host.Attribute("Plant\\Unit 1", "seriesGuid:{COND-HIGH},isCondition:True");
             Host.Licensed();
 
             Assert.Equal(new object[] { 1, 0, 0, 1 }, new[] { "00:40", "01:40", "02:00", "03:30" }.Select(t => high.GetValue(T(t)).Value));
@@ -56,7 +56,7 @@ namespace Telneria.Link.DataReference.AF.Tests
         [Fact]
         public void GetValues_reads_plot_values_spike_catcher_buckets_or_nothing()
         {
-            var flow = Host.Attribute("Plant\\Unit 1", "seriesGuid:SIG-FLOW");
+            var flow = Host.Attribute("Plant\\Unit 1", "seriesGuid:{SIG-FLOW}");
             Host.Licensed();
 
             Assert.Equal("00:00=1 01:00=3 02:00=5", Points(flow.GetValues(Range("00:00", "02:00"), -3, null)));
@@ -67,19 +67,19 @@ namespace Telneria.Link.DataReference.AF.Tests
         [Fact]
         public void Config_string_parsing_keeps_only_what_differs_from_the_defaults()
         {
-            Assert.Equal("seriesName:Valve Position,seriesGuid:SIG-VALVE,minPoll:5",
-                Host.Attribute("Plant\\Unit 1", "{\"SeriesGuid\":\"SIG-VALVE\",\"MinPoll\":5}").DataReference.ConfigString);
+            Assert.Equal(Host.Ids("seriesName:Valve Position,seriesGuid:{SIG-VALVE},minPoll:5"),
+                Host.Attribute("Plant\\Unit 1", "{\"SeriesGuid\":\"{SIG-VALVE}\",\"MinPoll\":5}").DataReference.ConfigString);
             // A PiTrend equal to the global format is no override; a minPoll that does not parse turns the throttle off.
-            Assert.Equal("seriesName:Flow,seriesGuid:SIG-FLOW,minPoll:0",
-                Host.Attribute("Plant\\Unit 1", "seriesGuid:SIG-FLOW,PiTrend:False,minPoll:often").DataReference.ConfigString);
-            Assert.Equal("seriesName:Flow,seriesGuid:SIG-FLOW,PiTrend:True",
-                Host.Attribute("Plant\\Unit 1", "seriesGuid:SIG-FLOW,PiTrend:True").DataReference.ConfigString);
+            Assert.Equal(Host.Ids("seriesName:Flow,seriesGuid:{SIG-FLOW},minPoll:0"),
+                Host.Attribute("Plant\\Unit 1", "seriesGuid:{SIG-FLOW},PiTrend:False,minPoll:often").DataReference.ConfigString);
+            Assert.Equal(Host.Ids("seriesName:Flow,seriesGuid:{SIG-FLOW},PiTrend:True"),
+                Host.Attribute("Plant\\Unit 1", "seriesGuid:{SIG-FLOW},PiTrend:True").DataReference.ConfigString);
         }
 
         [Fact]
         public void A_licence_found_not_valid_refuses_with_its_validity()
         {
-            var flow = Host.Attribute("Plant\\Unit 1", "seriesGuid:SIG-FLOW");
+            var flow = Host.Attribute("Plant\\Unit 1", "seriesGuid:{SIG-FLOW}");
             Host.SetLicence(new LicensedFeatureStatusOutputV1("AF_Data_Reference", LicensedFeatureStatusOutputV1.ValidityEnum.Expired), TimeSpan.FromSeconds(15));
 
             Assert.Equal("License for AF_Data_Reference is Expired", Assert.Throws<Exception>(() => flow.GetValue(T("00:30"))).Message);
@@ -88,30 +88,30 @@ namespace Telneria.Link.DataReference.AF.Tests
         [Fact]
         public void A_refused_token_makes_the_next_call_log_in_again_and_an_unreachable_server_throttles_logins()
         {
-            var flow = Host.Attribute("Plant\\Unit 1", "seriesGuid:SIG-FLOW");
+            var flow = Host.Attribute("Plant\\Unit 1", "seriesGuid:{SIG-FLOW}");
             Host.Licensed();
-            var logins = Host.Fake.Logins;
+            var logins = (int)Host.Server.Get("/_standin/status")["logins"];
 
-            Host.Fake.ExpireTokens();
+            Host.Server.Post("/_standin/expire-tokens");
             Assert.Equal(401, Assert.Throws<Telneria.Sdk.Client.ApiException>(() => flow.GetValue(T("00:30"))).ErrorCode);
-            Assert.Equal(2.0, (double)flow.GetValue(T("00:30")).Value, 6);
-            Assert.Equal(logins + 1, Host.Fake.Logins);
+            Assert.Equal(2.0, Convert.ToDouble(flow.GetValue(T("00:30")).Value), 6);
+            Assert.Equal(logins + 1, (int)Host.Server.Get("/_standin/status")["logins"]);
 
             try
             {
-                Assert.ThrowsAny<Exception>(() => Host.UseServer("localhost", 1, Host.Fake.User, Host.Fake.Password));
+                Assert.ThrowsAny<Exception>(() => Host.UseServer("localhost", 1, Host.User, Host.Secret));
                 Assert.StartsWith("Retrying too soon", Assert.Throws<Exception>(() => flow.GetValue(T("00:30"))).Message);
             }
             finally
             {
-                Host.UseServer("localhost", Host.Fake.Port, Host.Fake.User, Host.Fake.Password);
+                Host.UseServer("localhost", Host.Server.Port, Host.User, Host.Secret);
             }
         }
 
         [Fact]
         public void An_element_path_without_an_asset_is_refused()
         {
-            var error = Assert.Throws<Exception>(() => Host.Attribute("Site", "seriesGuid:SIG-TEMP-U1,element:Plant\\%Element%,swapId:A-U1"));
+            var error = Assert.Throws<Exception>(() => Host.Attribute("Site", "seriesGuid:{SIG-TEMP-U1},element:Plant\\%Element%,swapId:{A-U1}"));
 
             Assert.Equal("could not find \"Plant\\Site\" in Telneria assets", error.Message);
         }

@@ -2,7 +2,8 @@
 // websocket pool size), the licence answer (always refusing), the agents' remote configuration, the indexing calls of
 // the Link SDK hosts (datasources, items and properties, signals, conditions, scalars, assets, trees, user groups,
 // clean-up, jobs, requests), item reads, dependencies and swaps, sample reads forwarded to the agent that indexed the
-// signal, samples stored in the server (PUT/GET by datasource class, id and data id), and the few formulas clients run.
+// signal (one value at a time, boundaries and periods computed from the samples), samples stored in the server (PUT/GET
+// by datasource class, id and data id), capsules stored for a condition, and the few formulas clients run.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -100,7 +101,7 @@ namespace TelneriaServer
             Route("DELETE", "/jobs/(?<group>[^/]+)/(?<id>[^/]+)", r => store.DeleteJob(r["group"], r["id"]) ? Json(new JsonObject()) : throw new HttpError(404, "No such job"));
 
             // Data reads
-            Route("GET", "/signals/(?<id>[^/]+)", r => Json(Item(r["id"]).ToJson(true)));
+            Route("GET", "/signals/(?<id>[^/]+)", r => Json(SignalJson(Item(r["id"]))));
             Route("GET", "/signals/(?<id>[^/]+)/samples", GetSamples);
             Route("GET", "/signals/(?<id>[^/]+)/sample/(?<key>[^/]+)", GetSample);
             Route("GET", "/signals/(?<class>[^/]+)/(?<dsid>[^/]+)/(?<dataId>[^/]+)/samples", GetStoredSamples);
@@ -108,6 +109,7 @@ namespace TelneriaServer
             Route("GET", "/formulas/run", RunFormula);
             Route("GET", "/conditions/(?<id>[^/]+)", r => Json(Item(r["id"]).ToJson(true)));
             Route("GET", "/conditions/(?<id>[^/]+)/capsules", GetCapsules);
+            Route("POST", "/conditions/(?<id>[^/]+)/capsules", AddCapsules);
         }
 
         void Route(string method, string path, Func<Request, Task<JsonNode>> handler, bool anonymous = false)
@@ -479,19 +481,48 @@ namespace TelneriaServer
         }
 
         /// <summary>
-        /// A sample read of an indexed signal becomes a signal request to the agent connection that serves the signal's
-        /// datasource; its answer comes back as samples with ISO-8601 keys.
+        /// A sample read of an indexed signal: the samples stored in the server or read through the agent connection of
+        /// its datasource, keys as ISO-8601 text, paged by offset and limit. Without period or boundaryValues they are
+        /// answered as read; with a period other than 0, the value every period from start to end; else the samples from
+        /// start to end (Inclusive), with the nearest one before and after (Outside), or with the values at start and end
+        /// (Interpolate).
         /// </summary>
         async Task<JsonNode> GetSamples(Request r)
         {
             var signal = Item(r["id"]);
-            var start = ParseTime(r.Query("start"), DateTimeOffset.UtcNow.AddDays(-1));
-            var end = ParseTime(r.Query("end"), DateTimeOffset.UtcNow);
+            long start = AgentLinks.ToNanos(ParseTime(r.Query("start"), DateTimeOffset.UtcNow.AddDays(-1)));
+            long end = AgentLinks.ToNanos(ParseTime(r.Query("end"), DateTimeOffset.UtcNow));
+            int offset = int.TryParse(r.Query("offset"), out var o) ? o : 0;
             int limit = int.TryParse(r.Query("limit"), out var l) ? l : 1000;
-            var data = await ReadSeries(signal, AgentLinks.ToNanos(start), AgentLinks.ToNanos(end), limit);
-            var samples = new JsonArray(data.Select(s => (JsonNode) new JsonObject { ["key"] = AgentLinks.FromNanos(s.Key), ["value"] = s.Value }).ToArray());
+            string boundary = r.Query("boundaryValues");
+            long period = AgentLinks.MaxInterpolationNanos(r.Query("period") ?? "0");
+            List<(long Key, JsonNode Value)> data;
+            if (boundary == null && period == 0)
+            {
+                data = await ReadSeries(signal, start, end, offset + limit + 1);
+            }
+            else
+            {
+                var around = await ReadAround(signal, start, end);
+                data = around.Where(s => s.Key >= start && s.Key <= end).ToList();
+                if (period > 0)
+                {
+                    data = new List<(long Key, JsonNode Value)>();
+                    for (long key = start; key <= end; key += period) data.Add((key, ValueAt(signal, around, key)));
+                }
+                else if (boundary == "Outside")
+                {
+                    data.InsertRange(0, around.Where(s => s.Key < start).TakeLast(1));
+                    data.AddRange(around.Where(s => s.Key > end).Take(1));
+                }
+                else if (boundary == "Interpolate")
+                {
+                    data = data.Where(s => s.Key > start && s.Key < end).Prepend((start, ValueAt(signal, around, start))).Append((end, ValueAt(signal, around, end))).ToList();
+                }
+            }
+            var samples = new JsonArray(data.Skip(offset).Take(limit).Select(s => (JsonNode) new JsonObject { ["key"] = AgentLinks.FromNanos(s.Key), ["value"] = s.Value?.DeepClone() }).ToArray());
             Log.Info("Samples of '{0}' read: {1}", signal.Name, samples.Count);
-            return new JsonObject { ["samples"] = samples, ["id"] = signal.Id, ["name"] = signal.Name };
+            return new JsonObject { ["samples"] = samples, ["next"] = data.Count > offset + limit ? "offset=" + (offset + limit) : null, ["id"] = signal.Id, ["name"] = signal.Name };
         }
 
         /// <summary>
@@ -505,20 +536,63 @@ namespace TelneriaServer
         }
 
         /// <summary>
-        /// One sample of a signal: the one at or before the key (lookup Interpolate and AtOrBefore alike), looked for
-        /// within the signal's maximum interpolation before the key; no sample when there is none.
+        /// The samples of a signal from its maximum interpolation before start to its maximum interpolation after end:
+        /// the neighbours that the values at start and end are interpolated between.
+        /// </summary>
+        async Task<List<(long Key, JsonNode Value)>> ReadAround(Item signal, long start, long end)
+        {
+            long reach = MaxInterpolation(signal);
+            return (await ReadSeries(signal, start - reach, end + reach, 1000000)).OrderBy(s => s.Key).ToList();
+        }
+
+        static long MaxInterpolation(Item signal) => AgentLinks.MaxInterpolationNanos((string) signal.Input["maximumInterpolation"]);
+
+        /// <summary>
+        /// A signal's value at a key: the sample there, else interpolated between the samples either side (linear, or
+        /// held from the one before for a step signal or a value that is no number); none without both or across a gap
+        /// longer than the signal's maximum interpolation.
+        /// </summary>
+        static JsonNode ValueAt(Item signal, List<(long Key, JsonNode Value)> samples, long key)
+        {
+            int next = samples.FindIndex(s => s.Key >= key);
+            if (next >= 0 && samples[next].Key == key) return samples[next].Value;
+            if (next <= 0) return null;
+            var (before, after) = (samples[next - 1], samples[next]);
+            if (after.Key - before.Key > MaxInterpolation(signal)) return null;
+            if (string.Equals((string) signal.Input["interpolationMethod"], "step", StringComparison.OrdinalIgnoreCase)
+                || !(before.Value is JsonValue b && b.TryGetValue<double>(out var from) && after.Value is JsonValue a && a.TryGetValue<double>(out var to)))
+            {
+                return before.Value;
+            }
+            return from + (to - from) * (key - before.Key) / (after.Key - before.Key);
+        }
+
+        /// <summary>
+        /// One sample of a signal: with lookup AtOrBefore the sample at or before the key, else the value at the key
+        /// (ValueAt); looked for within the signal's maximum interpolation; no sample when there is none.
         /// </summary>
         async Task<JsonNode> GetSample(Request r)
         {
             var signal = Item(r["id"]);
             long key = ParseNanos(r["key"]);
-            long lookBack = AgentLinks.MaxInterpolationNanos((string) signal.Input["maximumInterpolation"]);
-            var data = await ReadSeries(signal, key - lookBack, key, 100000);
-            var found = data.Where(s => s.Key <= key).Select(s => ((long, JsonNode)?) s).LastOrDefault();
-            Log.Info("Sample of '{0}' at or before {1}: {2}", signal.Name, AgentLinks.FromNanos(key), found == null ? "none" : AgentLinks.FromNanos(found.Value.Item1));
+            var around = await ReadAround(signal, key, key);
+            var found = r.Query("lookup") == "AtOrBefore"
+                ? around.Where(s => s.Key <= key).Select(s => ((long Key, JsonNode Value)?) s).LastOrDefault()
+                : ValueAt(signal, around, key) is JsonNode value ? (key, value) : null;
+            Log.Info("Sample of '{0}' at {1} ({2}): {3}", signal.Name, AgentLinks.FromNanos(key), r.Query("lookup"), found == null ? "none" : AgentLinks.FromNanos(found.Value.Key));
             return found == null
                 ? new JsonObject()
-                : new JsonObject { ["sample"] = new JsonObject { ["key"] = AgentLinks.FromNanos(found.Value.Item1), ["value"] = found.Value.Item2 } };
+                : new JsonObject { ["sample"] = new JsonObject { ["key"] = AgentLinks.FromNanos(found.Value.Key), ["value"] = found.Value.Value?.DeepClone() } };
+        }
+
+        /// <summary>
+        /// A signal as read by id: the item with its interpolation method ("linear" where the indexing gave none).
+        /// </summary>
+        static JsonObject SignalJson(Item signal)
+        {
+            var json = signal.ToJson(true);
+            json["interpolationMethod"] = (string) signal.Input["interpolationMethod"] ?? "linear";
+            return json;
         }
 
         /// <summary>
@@ -596,7 +670,8 @@ namespace TelneriaServer
         /// Runs the formulas its clients send, on one item named by a parameter ("a=&lt;id&gt;"): "$a" (a signal's samples
         /// or a condition's capsules), "$a.merge(0,true)" (a condition's capsules, overlapping or touching ones merged)
         /// and "$a.spikecatcher(&lt;n&gt;ns)" (of each n-nanosecond period from start, the lowest and highest samples).
-        /// Samples and capsules are read as the samples reads do, paged by offset and limit; keys in nanoseconds.
+        /// Samples and capsules are read as the samples reads do (capsules stored in the server first), paged by offset and
+        /// limit; keys in nanoseconds; a capsule still open is uncertain.
         /// Any other formula is answered 400.
         /// </summary>
         async Task<JsonNode> RunFormula(Request r)
@@ -630,13 +705,13 @@ namespace TelneriaServer
 
             if (isCondition)
             {
-                var capsules = await links.ReadCapsuleData(item, start, end, offset + limit + 1);
+                var capsules = store.StoredCapsules(item.Id, start, end) ?? await links.ReadCapsuleData(item, start, end, offset + limit + 1);
                 var capsulesRead = run.Elapsed - database;
                 int capsuleCount = capsules.Count;
                 if (op.StartsWith(".merge")) capsules = Merge(capsules);
                 var page = capsules.Skip(offset).Take(limit).Select(c => (JsonNode) new JsonObject
                 {
-                    ["start"] = c.Start, ["end"] = c.End, ["properties"] = c.Properties.DeepClone(),
+                    ["start"] = c.Start, ["end"] = c.End, ["isUncertain"] = c.End == null, ["properties"] = c.Properties.DeepClone(),
                 }).ToArray();
                 Log.Info("Formula '{0}' on '{1}': {2} capsule(s)", formula, item.Name, page.Length);
                 SetMeters(r, run, gcBefore, database, capsulesRead, 0, capsuleCount);
@@ -748,6 +823,21 @@ namespace TelneriaServer
             var capsules = await links.ReadCapsules(condition, start, end, limit);
             Log.Info("Capsules of '{0}' read through the agent: {1}", condition.Name, capsules.Count);
             return new JsonObject { ["capsules"] = capsules, ["id"] = condition.Id, ["name"] = condition.Name };
+        }
+
+        /// <summary>
+        /// Stores capsules in the server for a condition: the body's "capsules", each with a start and an end (null or
+        /// none while open), as nanoseconds since 1970 or ISO-8601 text. A formula over the condition reads them instead
+        /// of asking its agent.
+        /// </summary>
+        Task<JsonNode> AddCapsules(Request r)
+        {
+            var condition = Item(r["id"]);
+            var capsules = (Obj(r.Body)["capsules"] as JsonArray ?? throw new HttpError(400, "A capsules list is required")).OfType<JsonObject>()
+                .Select(c => (ParseNanos(c["start"]?.ToString()), c["end"] == null ? (long?) null : ParseNanos(c["end"].ToString()), new JsonArray())).ToList();
+            store.AddCapsules(condition.Id, capsules);
+            Log.Info("Capsules of '{0}' stored: {1}", condition.Name, capsules.Count);
+            return Json(new JsonObject());
         }
 
         static DateTimeOffset ParseTime(string text, DateTimeOffset fallback)

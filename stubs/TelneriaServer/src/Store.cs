@@ -1,6 +1,6 @@
 // Stands in for the central Telneria server's item store: datasources, signals, conditions, scalars, assets and user
 // groups indexed by agents, with their properties, asset tree links, archive flags and asynchronous jobs, and the samples
-// stored in the server for signals, kept in memory.
+// and capsules stored in the server for signals and conditions, kept in memory.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -63,6 +63,7 @@ namespace TelneriaServer
         readonly Dictionary<(string, string), Job> jobs = new Dictionary<(string, string), Job>();
         readonly Dictionary<string, JsonNode> remoteConfig = new Dictionary<string, JsonNode>();
         readonly Dictionary<(string, string, string), SortedDictionary<long, JsonNode>> storedSamples = new Dictionary<(string, string, string), SortedDictionary<long, JsonNode>>();
+        readonly Dictionary<string, List<(long Start, long? End, JsonArray Properties)>> storedCapsules = new Dictionary<string, List<(long, long?, JsonArray)>>();
 
         static string NewId() => Guid.NewGuid().ToString().ToUpperInvariant();
 
@@ -262,6 +263,28 @@ namespace TelneriaServer
             {
                 if (!storedSamples.TryGetValue((datasourceClass, datasourceId, dataId), out var samples)) return null;
                 return samples.Where(s => s.Key >= start && s.Key <= end).Select(s => (s.Key, s.Value?.DeepClone())).ToList();
+            }
+        }
+
+        public void AddCapsules(string conditionId, List<(long Start, long? End, JsonArray Properties)> capsules)
+        {
+            lock (sync)
+            {
+                if (!storedCapsules.TryGetValue(conditionId, out var list)) storedCapsules[conditionId] = list = new List<(long, long?, JsonArray)>();
+                list.AddRange(capsules);
+            }
+        }
+
+        /// <summary>
+        /// The stored capsules of a condition that touch start to end, by start; null when none were ever stored for it.
+        /// </summary>
+        public List<(long Start, long? End, JsonArray Properties)> StoredCapsules(string conditionId, long start, long end)
+        {
+            lock (sync)
+            {
+                if (!storedCapsules.TryGetValue(conditionId, out var list)) return null;
+                return list.Where(c => c.Start <= end && (c.End == null || c.End >= start)).OrderBy(c => c.Start)
+                    .Select(c => (c.Start, c.End, (JsonArray) c.Properties.DeepClone())).ToList();
             }
         }
 
