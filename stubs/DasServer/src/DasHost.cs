@@ -2,6 +2,7 @@
 // netTcpBinding with security None when a TCP port is given) and the OData service, all on localhost.
 using System;
 using System.ServiceModel;
+using System.ServiceModel.Description;
 using DataAccessServiceClients.MasterDataAccessService;
 using DataAccessServiceClients.WCFTimeSeries;
 
@@ -22,9 +23,9 @@ namespace DasServer
         /// <summary>
         /// HTTP: locator at http://localhost:{httpPort}/das/locator, time series at .../das/timeseries. TCP (when
         /// tcpPort > 0): locator at net.tcp://localhost:{tcpPort}/das/locator, time series on tcpPort + 1 (Mono
-        /// cannot share one net.tcp port between two hosts). OData at http://localhost:{httpPort}/das/odata.svc: a
-        /// client moves an OData service that is not on its own machine to the host and port it reached the locator
-        /// at, so the OData service shares the locator's HTTP port.
+        /// cannot share one net.tcp port between two hosts). OData at http://{this machine's name}:{httpPort}/das/odata.svc:
+        /// a client moves an OData service that is not on its own machine to the host and port it reached the locator at.
+        /// Each host serves as many sessions and calls at once as a .NET Framework 4 host does by default.
         /// </summary>
         public static DasHost Start(string dataFile, int httpPort, int tcpPort)
         {
@@ -39,7 +40,7 @@ namespace DasServer
                 host.LocatorTcpUrl = "net.tcp://localhost:" + tcpPort + "/das/locator";
                 timeSeriesTcp = "net.tcp://localhost:" + (tcpPort + 1) + "/das/timeseries";
             }
-            host.ODataUrl = httpBase + "odata.svc";
+            host.ODataUrl = "http://" + Environment.MachineName + ":" + httpPort + "/das/odata.svc";
 
             host.TimeSeries = new TimeSeriesService(host.Data);
             host.timeSeriesHost = new ServiceHost(host.TimeSeries);
@@ -48,7 +49,7 @@ namespace DasServer
             {
                 host.timeSeriesHost.AddServiceEndpoint(typeof(IWCFTimeSeries), new NetTcpBinding(SecurityMode.None), timeSeriesTcp);
             }
-            host.timeSeriesHost.Open();
+            Throttle(host.timeSeriesHost).Open();
 
             var locator = new LocatorService(host.Data, timeSeriesTcp ?? timeSeriesHttp, timeSeriesHttp, host.ODataUrl);
             host.locatorHost = new ServiceHost(locator);
@@ -57,13 +58,29 @@ namespace DasServer
             {
                 host.locatorHost.AddServiceEndpoint(typeof(IDataAccessServiceLocator), new NetTcpBinding(SecurityMode.None), host.LocatorTcpUrl);
             }
-            host.locatorHost.Open();
+            Throttle(host.locatorHost).Open();
 
             if (host.ODataUrl != null)
             {
                 host.odata = new ODataService(host.Data, host.ODataUrl);
                 host.odata.Start();
             }
+            return host;
+        }
+
+        /// <summary>
+        /// The service throttling of a .NET Framework 4 host: 100 sessions and 16 calls per processor (Mono's host
+        /// serves 10 sessions, and a client keeps one open per time-series call until it is disposed).
+        /// </summary>
+        private static ServiceHost Throttle(ServiceHost host)
+        {
+            host.Description.Behaviors.Remove<ServiceThrottlingBehavior>();
+            host.Description.Behaviors.Add(new ServiceThrottlingBehavior
+            {
+                MaxConcurrentSessions = 100 * Environment.ProcessorCount,
+                MaxConcurrentCalls = 16 * Environment.ProcessorCount,
+                MaxConcurrentInstances = 116 * Environment.ProcessorCount,
+            });
             return host;
         }
 

@@ -1,6 +1,7 @@
 // Stand-in for the plant Data Access Service: console entry point. Data file: --data or DAS_SERVER_DATA (default
 // data/das.json beside the exe); ports: --http-port / DAS_SERVER_HTTP_PORT (34371), --tcp-port / DAS_SERVER_TCP_PORT
-// (34373, 0 for none; the time-series service takes the next port). The OData service shares the HTTP port.
+// (34373, 0 for none; the time-series service takes the next port). Options as "--data <file>" or "--data=<file>".
+// The OData service shares the HTTP port.
 using System;
 using System.IO;
 using System.Threading;
@@ -13,6 +14,8 @@ namespace DasServer
         {
             string Setting(string option, string variable, string otherwise)
             {
+                var given = Array.Find(args, a => a.StartsWith(option + "="));
+                if (given != null) return given.Substring(option.Length + 1);
                 var index = Array.IndexOf(args, option);
                 if (index >= 0 && index + 1 < args.Length) return args[index + 1];
                 return Environment.GetEnvironmentVariable(variable) ?? otherwise;

@@ -39,6 +39,7 @@ namespace TelneriaServer
         class Member
         {
             public WebSocket Socket;
+            public string Token;
             public readonly SemaphoreSlim SendLock = new SemaphoreSlim(1, 1);
         }
 
@@ -50,6 +51,7 @@ namespace TelneriaServer
             public string Summary;
             public int NextMember;
             public long LastInfoMessageId;
+            public readonly HashSet<string> InfoTokens = new HashSet<string>();
         }
 
         static readonly TimeSpan RequestTimeout = TimeSpan.FromSeconds(60);
@@ -89,7 +91,7 @@ namespace TelneriaServer
             }
 
             var wsContext = await context.AcceptWebSocketAsync(null);
-            var member = new Member { Socket = wsContext.WebSocket };
+            var member = new Member { Socket = wsContext.WebSocket, Token = RestApi.TokenOf(context.Request) };
             var pool = pools.GetOrAdd(poolId, id => new Pool { PoolId = id });
             int count;
             lock (pool)
@@ -165,7 +167,7 @@ namespace TelneriaServer
         {
             if (message.HasAgentInfo)
             {
-                UpdateAgentInfo(pool, message.AgentInfo, message.HasMessageId ? message.MessageId : 0);
+                UpdateAgentInfo(pool, member, message.AgentInfo, message.HasMessageId ? message.MessageId : 0);
                 await Send(member, AgentMessage.CreateBuilder().SetServerInfo(ServerInfo.CreateBuilder().SetVersion("stand-in")));
             }
             if (message.LogEventsCount > 0)
@@ -204,9 +206,10 @@ namespace TelneriaServer
 
         /// <summary>
         /// Keeps the connections an agent reports. Reports come over several sockets and can arrive out of order: one
-        /// numbered before the last one kept is dropped.
+        /// numbered before the last one kept is dropped, unless it is the first over sockets of a login not seen before
+        /// (an agent process started anew under the same name numbers its messages from 1).
         /// </summary>
-        void UpdateAgentInfo(Pool pool, AgentInfo info, long messageId)
+        void UpdateAgentInfo(Pool pool, Member member, AgentInfo info, long messageId)
         {
             var connections = info.ConnectionList.Select(c => new ConnectionInfo
             {
@@ -222,7 +225,7 @@ namespace TelneriaServer
             bool changed;
             lock (pool)
             {
-                if (messageId != 0 && messageId < pool.LastInfoMessageId) return;
+                if (!pool.InfoTokens.Add(member.Token) && messageId != 0 && messageId < pool.LastInfoMessageId) return;
                 pool.LastInfoMessageId = messageId;
                 pool.Connections = connections;
                 changed = pool.Summary != summary;
@@ -293,6 +296,9 @@ namespace TelneriaServer
             return waiter.Task.Result;
         }
 
+        /// <summary>
+        /// The first connection that matches and is not disabled (the agent ignores requests to a disabled one).
+        /// </summary>
         (Pool, ConnectionInfo) FindConnection(Func<ConnectionInfo, bool> match, string what)
         {
             foreach (var pool in pools.Values)
@@ -300,7 +306,7 @@ namespace TelneriaServer
                 ConnectionInfo found;
                 lock (pool)
                 {
-                    found = pool.Connections.FirstOrDefault(match);
+                    found = pool.Connections.FirstOrDefault(c => c.State != "DISABLED" && match(c));
                 }
                 if (found != null) return (pool, found);
             }
@@ -419,12 +425,17 @@ namespace TelneriaServer
 
         static JsonNode SampleValue(SignalResponseMessage.Types.SampleData sample)
         {
-            if (sample.HasDoubleValue) return sample.DoubleValue;
+            if (sample.HasDoubleValue) return Number(sample.DoubleValue);
             if (sample.HasLongValue) return sample.LongValue;
             if (sample.HasBooleanValue) return sample.BooleanValue;
             if (sample.HasStringValue) return sample.StringValue;
             return null;
         }
+
+        /// <summary>
+        /// A number as JSON carries it: NaN and the infinities, which JSON numbers cannot be, as their names in text.
+        /// </summary>
+        static JsonNode Number(double value) => double.IsFinite(value) ? value : value.ToString(System.Globalization.CultureInfo.InvariantCulture);
 
         public static long ToNanos(DateTimeOffset time) => (time.UtcTicks - DateTimeOffset.UnixEpoch.UtcTicks) * 100L;
 
@@ -504,7 +515,7 @@ namespace TelneriaServer
                 {
                     ["key"] = FromNanos(s.Timestamp),
                     ["value"] = !s.HasValue || (s.Value.HasDataStatus && s.Value.DataStatus == CalcStatus.BAD) ? null
-                        : s.Value.HasDoubleValue ? s.Value.DoubleValue : s.Value.HasStringValue ? s.Value.StringValue : null,
+                        : s.Value.HasDoubleValue ? Number(s.Value.DoubleValue) : s.Value.HasStringValue ? s.Value.StringValue : null,
                 }).ToArray()),
                 ["error"] = answer.HasErrorInfo ? answer.ErrorInfo.Message : null,
             };

@@ -100,7 +100,7 @@ namespace TelneriaServer
 
     public class Server
     {
-        readonly HttpListener listener = new HttpListener();
+        HttpListener listener = new HttpListener();
         public readonly Store Store = new Store();
         public readonly AgentLinks Links;
         public readonly RestApi Rest;
@@ -116,7 +116,25 @@ namespace TelneriaServer
 
         public void Start()
         {
-            listener.Start();
+            // A connection already knocking while the listener starts (an agent retrying its login) can reach it before
+            // it is ready: it throws ArgumentNullException and leaves its socket open on the port. Once that socket is
+            // collected (which closes it), a new listener is started.
+            for (int attempt = 1; ; attempt++)
+            {
+                try
+                {
+                    listener.Start();
+                    break;
+                }
+                catch (ArgumentNullException e) when (attempt < 10)
+                {
+                    Log.Info("Listener start failed ({0}); starting again", e.Message);
+                    GC.Collect();
+                    GC.WaitForPendingFinalizers();
+                    listener = new HttpListener();
+                    listener.Prefixes.Add(url);
+                }
+            }
             Log.Info("Telneria server stand-in listening on {0} (REST {0}api, websocket {1}agent-link)", url, "ws" + url.Substring(4));
             Task.Run(AcceptLoop);
         }
@@ -152,6 +170,12 @@ namespace TelneriaServer
             try
             {
                 var path = context.Request.Url.AbsolutePath;
+                if (context.Request.HttpMethod is "POST" or "PUT" && context.Request.Headers["Content-Length"] == null && !context.Request.HasEntityBody)
+                {
+                    // The listener itself has answered 411 (no length, no chunked body) and closed the response: not run.
+                    Log.Info("{0} {1} -> 411 from the listener: send a body, an empty one will do (curl -d '')", context.Request.HttpMethod, path);
+                    return;
+                }
                 if (path == "/agent-link")
                 {
                     await Links.Accept(context, Rest);
