@@ -118,10 +118,13 @@ namespace CygNet.API.Points
             var data = Service();
             var result = new List<PointTag>();
             var comparison = filter.ComparisonMethod == ComparisonMethod.CaseInsensitive ? StringComparison.OrdinalIgnoreCase : StringComparison.Ordinal;
+            // A SiteService value without a service ("HOU") names the site: it matches the site's points of any service.
+            var property = filter.PropertyId == CygNetCoreProperties.CygNetProperty.SiteService && filter.Value?.Contains(".") == false
+                ? CygNetCoreProperties.CygNetProperty.Site : filter.PropertyId;
             foreach (var point in data.PointsOf(SiteService.Site))
             {
                 cancellation.ThrowIfCancellationRequested();
-                var equal = string.Equals(PropertyValue(point, filter.PropertyId), filter.Value, comparison);
+                var equal = string.Equals(PropertyValue(point, property), filter.Value, comparison);
                 if (equal == (filter.ComparisonOperator == ComparisonOperator.Equals))
                 {
                     result.Add(new PointTag(point));
