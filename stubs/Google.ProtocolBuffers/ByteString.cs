@@ -18,11 +18,6 @@ namespace Google.ProtocolBuffers {
       get { return bytes.Length; }
     }
 
-    public static ByteString CopyFrom(byte[] data) {
-      ThrowHelper.ThrowIfNull(data, "data");
-      return new ByteString((byte[]) data.Clone());
-    }
-
     internal static ByteString AttachBytes(byte[] data) {
       return new ByteString(data);
     }

@@ -181,10 +181,6 @@ namespace Google.ProtocolBuffers {
       return size;
     }
 
-    public static int ComputeRawVarint32Size(uint value) {
-      return ComputeRawVarint64Size(value);
-    }
-
     public static int ComputeInt64Size(int fieldNumber, long value) {
       return ComputeTagSize(fieldNumber) + ComputeRawVarint64Size((ulong) value);
     }

@@ -50,8 +50,6 @@ namespace OSIsoft.AF.Data
                 signups.Add(attribute);
         }
 
-        internal bool RemoveSignup(AFAttribute attribute) => signups.Remove(attribute);
-
         /// <summary>Runs GetEvents (again while it says more are waiting, at most 100 times) and takes the published events.</summary>
         internal List<AFDataPipeEvent> Poll()
         {
@@ -96,13 +94,6 @@ namespace OSIsoft.AF.Data
                 }
                 source.AddSignup(attribute);
             }
-        }
-
-        public void RemoveSignups(IList<AFAttribute> attributes)
-        {
-            foreach (var attribute in attributes)
-            foreach (var source in sources.Values)
-                source.RemoveSignup(attribute);
         }
 
         /// <summary>The events every source published since the last poll.</summary>

@@ -173,7 +173,6 @@ namespace Opc.Ua
     public class EUInformation : IEncodeable
     {
         public string NamespaceUri { get; set; }
-        public int UnitId { get; set; }
         public LocalizedText DisplayName { get; set; }
         public LocalizedText Description { get; set; }
     }

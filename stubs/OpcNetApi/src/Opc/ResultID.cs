@@ -55,11 +55,6 @@ namespace Opc
             return name != null && name.Name.StartsWith("E_", StringComparison.Ordinal);
         }
 
-        public bool Succeeded()
-        {
-            return !Failed();
-        }
-
         public static bool operator ==(ResultID a, ResultID b)
         {
             if (a.code != -1 && b.code != -1)

@@ -31,11 +31,6 @@ namespace Opc.Hda
             relativeTime = time;
         }
 
-        public bool IsRelative
-        {
-            get { return relativeTime != null; }
-        }
-
         public DateTime AbsoluteTime
         {
             get { return relativeTime == null ? absoluteTime : resolve(relativeTime, DateTime.UtcNow); }

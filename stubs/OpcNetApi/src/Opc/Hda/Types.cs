@@ -148,7 +148,6 @@ namespace Opc.Hda
     public class BrowseFilter
     {
         public int AttributeID { get; set; }
-        public object FilterValue { get; set; }
     }
 
     public class BrowseFilterCollection : List<BrowseFilter>
