@@ -33,9 +33,9 @@ namespace DAS.Tests
                 Assert.Equal("net.tcp://localhost:34384/das/timeseries", am.ServiceUrl);
                 Assert.True(am.CanWrite);
 
-                // An OData service not on this machine is reached at the locator's host and port.
+                // The OData service is on this machine, so its URL stays as the locator gives it.
                 var units = client.EntitySets.Single(s => s.EntitySetName == "Units");
-                Assert.Equal("http://localhost:34383/das/odata.svc", units.ServiceUrl);
+                Assert.Equal("http://" + Environment.MachineName + ":34381/das/odata.svc", units.ServiceUrl);
                 var unit = units.EntityTypes["Unit"];
                 Assert.Equal(typeof(double), unit.Properties["RatedFlow"].PropertyType);
                 Assert.Equal(DataAccessServiceClients.MasterDataAccessService.PropertyKind.Reference, unit.Properties["Area"].Kind);

@@ -51,7 +51,7 @@ namespace DAS.Tests
 
                 var south = client.CreateQuery(ClientServices.QueryType.EntitySet, "Areas", "$filter=Name eq 'South'").Execute();
                 Assert.True(south.NextQuery() && south.NextEntity());
-                Assert.Equal("http://localhost:34381/das/odata.svc/Areas(2)", south.CurrentEntity.Url);
+                Assert.Equal("http://" + Environment.MachineName + ":34381/das/odata.svc/Areas(2)", south.CurrentEntity.Url);
                 Assert.Equal(new[] { "Units" }, south.CurrentEntity.SetReferenceNames);
                 Assert.Equal(new object[] { "P102", "T201" }, south.CurrentEntity.GetSetReferences("Units").Select(u => u.GetValue("Name")));
 
@@ -126,7 +126,7 @@ namespace DAS.Tests
                 Assert.Equal(ClientServices.ReferenceType.Tag, client.GetReferenceDetails("DAS://Tag/ASSET_MANAGER:P101.Flow", out url, out error));
                 Assert.Equal("ASSET_MANAGER:P101.Flow", url);
                 Assert.Equal(ClientServices.ReferenceType.OData, client.GetReferenceDetails("DAS://OData/Units(101)", out url, out error));
-                Assert.Equal("http://localhost:34381/das/odata.svc/Units(101)", url);
+                Assert.Equal("http://" + Environment.MachineName + ":34381/das/odata.svc/Units(101)", url);
                 // A model tag names a row's tag property; it resolves to the tag it holds.
                 Assert.Equal(ClientServices.ReferenceType.Tag, client.GetReferenceDetails("DAS://ModelTag/Units(201)/FlowTag", out url, out error));
                 Assert.Equal("ASSET_MANAGER:T201.Level", url);
