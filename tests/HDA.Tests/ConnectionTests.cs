@@ -38,7 +38,8 @@ namespace HDA.Tests
                 Assert.Equal("north wall", temp.AdditionalProperties.Single(p => p.Name == "LOCATION").Value);
                 Assert.Equal(("step", null), (signals.Single(s => s.DataId == "Unit1.Switch").InterpolationMethod, signals.Single(s => s.DataId == "Unit1.Switch").ValueUnitOfMeasure));
                 Assert.Equal("string", signals.Single(s => s.DataId == "Top.OSI").ValueUnitOfMeasure);
-                Assert.Equal(new[] { config.Connections[0].Id, "Unit1", "Unit1.Sub" }, agent.Api.Sent<PutAssetInputV1>().Select(a => a.DataId).OrderBy(d => d, StringComparer.Ordinal));
+                Assert.Equal(new[] { config.Connections[0].Id, "Unit1", "Unit1.Sub" }.OrderBy(d => d, StringComparer.Ordinal),
+                    agent.Api.Sent<PutAssetInputV1>().Select(a => a.DataId).OrderBy(d => d, StringComparer.Ordinal));
                 var tree = agent.Api.Sent<AssetTreeSingleInputV1>().Select(r => r.ParentDataId + " > " + r.ChildDataId).ToList();
                 Assert.Contains(config.Connections[0].Id + " > Top.Slash", tree);
                 Assert.Contains("Unit1 > Unit1.Temp", tree);
