@@ -1,3 +1,4 @@
+using Google.ProtocolBuffers;
 using log4net;
 using Telneria.Link.Agent.Interfaces;
 using Telneria.Link.SDK;

@@ -32,10 +32,9 @@ namespace Telneria.Link.Connector.CygNet
         public static readonly string QualityPrefix = "QUALITY:";
 
         /// <summary>
-        /// Used only to turn text into stable asset ids. One per thread, because a hash algorithm
-        /// instance is not thread-safe and connections index concurrently.
+        /// Shared by every instance and used only to turn text into stable asset ids.
         /// </summary>
-        private static readonly ThreadLocal<MD5> md5 = new ThreadLocal<MD5>(MD5.Create);
+        private static MD5 md5 = MD5.Create();
         private bool bindFacilities = false;
         private bool buildGroupView = false;
 
@@ -306,7 +305,7 @@ namespace Telneria.Link.Connector.CygNet
             if (string.IsNullOrWhiteSpace(text) == false)
             {
                 // MD5 output is 16 bytes, exactly what the Guid constructor needs.
-                byte[] bytes = md5.Value.ComputeHash(Encoding.Unicode.GetBytes(text));
+                byte[] bytes = md5.ComputeHash(Encoding.Unicode.GetBytes(text));
                 guid = new Guid(bytes);
             }
             return guid.ToString();

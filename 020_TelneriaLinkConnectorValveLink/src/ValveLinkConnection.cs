@@ -269,17 +269,11 @@ namespace Telneria.Link.Connector.ValveLink
 
                             // The next query starts at the last point's time, rounded down to 100
                             // ns ticks; the start is inclusive, so that point comes back and is
-                            // overwritten again. A full batch that does not move the horizon ends
-                            // the paging, as the same query would come back unchanged.
+                            // overwritten again.
                             if (chunkOfPoints.Length == batchSize)
-                            {
-                                var nextHorizon =
+                                searchHorizon =
                                     TimeInstant.TimestampToDateTimeRoundDownTo100ns(
                                         chunkOfPoints[chunkOfPoints.Length - 1].nsSinceEpoch);
-                                if (nextHorizon <= searchHorizon)
-                                    break;
-                                searchHorizon = nextHorizon;
-                            }
                         }
                         
                     } while (chunkOfPoints != null && chunkOfPoints.Length == batchSize);

@@ -50,7 +50,7 @@ namespace Telneria.Link.Connector.ValveLink
             foreach (var connection in this.Config.Connections)
             {
                 // avoid id collisions if only copying source configs
-                if (connection.Id == null || Guid.Empty.ToString() == connection.Id)
+                if (Guid.Empty.ToString() == connection.Id)
                     connection.Id = ValveLinkConnection.GetDefaultConfig().Id;
 
                 // fall back to the default name if none was given

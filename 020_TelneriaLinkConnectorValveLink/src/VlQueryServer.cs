@@ -92,41 +92,26 @@ namespace Telneria.Link.Connector.ValveLink
 		}
 
 		/// <summary>
-		/// Polls until the server prints its ready line; throws when the server exits first or does
-		/// not get ready within the timeout.
+		/// Polls with no timeout: if the server never prints its ready line, this never returns.
 		/// </summary>
 		internal void WaitForServer()
 		{
-			var waitUntil = DateTime.UtcNow + ReadyTimeout;
 			while (!serverIsReady)
 			{
-				if (process.HasExited)
-				{
-					throw new IOException($"ValveLink server exited with code {process.ExitCode} before it was ready");
-				}
-				if (DateTime.UtcNow > waitUntil)
-				{
-					throw new TimeoutException($"ValveLink server was not ready within {ReadyTimeout.TotalSeconds} seconds");
-				}
 				// Pulse every second until the server gives the signal he's ready to process requests
 				Thread.Sleep(1000);
 			}
 		}
 
-		private static readonly TimeSpan ReadyTimeout = TimeSpan.FromMinutes(5);
-
 		public void Dispose()
 		{
 			// Blank lines on stdin answer the server's "Press any key" prompt so it can exit by
-			// itself before being killed; a server that has already exited has no stdin to write.
-			if (!process.HasExited)
-			{
-				var inputWriter = process.StandardInput;
-				inputWriter.WriteLine();
-				inputWriter.WriteLine();
-				inputWriter.WriteLine();
-				process.WaitForExit(5000);
-			}
+			// itself before being killed.
+			var inputWriter = process.StandardInput;
+			inputWriter.WriteLine();
+			inputWriter.WriteLine();
+			inputWriter.WriteLine();
+			process.WaitForExit(5000);
 
 			// Kill the slave task readers
 			stdout.DoRun = false;

@@ -73,7 +73,7 @@ namespace DAS.Tests
         public void ABatchSavedAsXmlRunsItsQueries()
         {
             var batch = new ClientServices.OData.QueryBatch { Name = "units", Description = "two queries" };
-            batch.Queries.Add(new ClientServices.OData.Query { Name = "big", EntitySet = "units", ODataQuery = "", Top = 1, OrderBy = new List<string> { "RatedFlow" }, OrderDesc = true });
+            batch.Queries.Add(new ClientServices.OData.Query { Name = "big", EntitySet = "units", ODataQuery = "", Top = 1, OrderBy = new List<string> { "RatedFlow", "Name" }, OrderDesc = true });
             var statement = new ClientServices.OData.FilterStatement { Description = "south" };
             statement.Filters.Add(new ClientServices.OData.FilterClause { PropertyName = "AreaId", Operator = ClientServices.OData.FilterOperator.Equal, Value = 2, Description = "" });
             batch.Queries.Add(new ClientServices.OData.Query { Name = "south", EntitySet = "Units", ODataQuery = "", Statements = new List<ClientServices.OData.FilterStatement> { statement } });

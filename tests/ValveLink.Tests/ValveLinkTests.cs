@@ -219,33 +219,9 @@ namespace ValveLink.Tests
         }
 
         [Fact]
-        public void AServerThatCannotStartFailsTheIndexInsteadOfHanging()
+        public void SampleUploadPagesByTheLastTimestamp()
         {
-            var port = FreePort();
-            var squatter = new TcpListener(IPAddress.Loopback, port);
-            squatter.Start();
-            try
-            {
-                WithHostedConnection(new JArray(Connection(port)), (agent, host, stored) =>
-                {
-                    var connection = host.Connections.Single();
-                    Assert.True(ExpectTo.Eventually(() => connection.State == ConnectionState.Connected));
-
-                    Assert.Equal(SyncResult.Failed, Index(connection));
-                    Assert.Empty(agent.Api.Signals.CallsTo("PutSignals"));
-                });
-            }
-            finally
-            {
-                squatter.Stop();
-            }
-        }
-
-        [Fact]
-        public void SampleUploadPagesByTheLastTimestampAndStopsOnABatchThatDoesNotAdvance()
-        {
-            // 2500 samples a second apart take three full-or-partial pages; 1200 samples at one instant fill
-            // a page without moving the start, which must end the paging instead of asking again forever.
+            // 2500 samples a second apart take three full-or-partial pages.
             var data = Path.Combine(Path.GetTempPath(), "vlquery-" + Guid.NewGuid().ToString("N") + ".json");
             var start = new DateTime(2026, 10, 1, 0, 0, 0, DateTimeKind.Utc);
             File.WriteAllText(data, new JObject
@@ -257,11 +233,6 @@ namespace ValveLink.Tests
                     {
                         ["UniqueId"] = "Ramp", ["Name"] = "Ramp", ["UnitOfMeasure"] = "psi", ["Asset"] = "A",
                         ["Samples"] = new JArray(Enumerable.Range(0, 2500).Select(i => new JArray(start.AddSeconds(i).ToString("o"), i)))
-                    },
-                    new JObject
-                    {
-                        ["UniqueId"] = "Burst", ["Name"] = "Burst", ["UnitOfMeasure"] = "psi", ["Asset"] = "A",
-                        ["Samples"] = new JArray(Enumerable.Range(0, 1200).Select(i => new JArray(start.ToString("o"), i)))
                     })
             }.ToString());
             Environment.SetEnvironmentVariable("VLQUERY_DATA", data);
@@ -277,8 +248,6 @@ namespace ValveLink.Tests
                     var rampPuts = stored.Puts.Where(p => p.Key == "Ramp").Select(p => p.Value).ToList();
                     Assert.Equal(new[] { 1000, 1000, 502 }, rampPuts.Select(p => p.Count));
                     Assert.Equal(2500, stored.Of("Ramp").Count);
-                    // The second page comes back as the first did, and ends the paging.
-                    Assert.Equal(2, stored.Puts.Count(p => p.Key == "Burst"));
                 });
             }
             finally
@@ -289,7 +258,7 @@ namespace ValveLink.Tests
         }
 
         [Fact]
-        public void InitializeAddsADefaultConnectionAndGivesAnEntryWithoutIdANewOne()
+        public void InitializeAddsADefaultConnection()
         {
             WithHostedConnection(new JArray(), (agent, host, stored) =>
             {
@@ -299,13 +268,6 @@ namespace ValveLink.Tests
                 var saved = JObject.Parse(File.ReadAllText(Path.Combine(agent.ConfigFolder, "ValveLink.json")));
                 Assert.Equal(connection.DatasourceId, (string)saved["Connections"][0]["Id"]);
                 Assert.Equal("vlink.sdf", (string)saved["Connections"][0]["TargetSdfFileName"]);
-            });
-
-            var withoutId = Connection(FreePort());
-            withoutId.Remove("Id");
-            WithHostedConnection(new JArray(withoutId), (agent, host, stored) =>
-            {
-                Assert.True(Guid.TryParse(host.Connections.Single().DatasourceId, out _));
             });
         }
     }

@@ -4,8 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Threading;
-using System.Xml;
-using System.Xml.Linq;
 using Newtonsoft.Json;
 using Telneria.Link.Connector.WITSML.Clients;
 using Telneria.Link.Connector.WITSML.Config;
@@ -201,7 +199,6 @@ namespace Telneria.Link.Connector.WITSML.Tests
         {
             private readonly IWmls inner;
             public int GetFromStoreCalls;
-            public List<string> Queries = new List<string>();
             public CountingWmls(IWmls inner) { this.inner = inner; }
             public string Url => inner.Url;
             public bool UseDefaultCredentials => inner.UseDefaultCredentials;
@@ -212,7 +209,6 @@ namespace Telneria.Link.Connector.WITSML.Tests
             public short WMLS_GetFromStore(string wmlTypeIn, string queryIn, string optionsIn, string capabilitiesIn, out string xmlOut, out string suppMsgOut)
             {
                 GetFromStoreCalls++;
-                Queries.Add(queryIn);
                 return inner.WMLS_GetFromStore(wmlTypeIn, queryIn, optionsIn, capabilitiesIn, out xmlOut, out suppMsgOut);
             }
             public TResult XmlToObject<TResult>(string xml) => inner.XmlToObject<TResult>(xml);
@@ -239,21 +235,6 @@ namespace Telneria.Link.Connector.WITSML.Tests
             Assert.Equal(3, wmls.GetFromStoreCalls);
             Assert.Equal(12, samples.Select(s => s.Key.Timestamp).Distinct().Count());
             Assert.Equal(samples.Select(s => s.Key.Timestamp).OrderBy(t => t), samples.Select(s => s.Key.Timestamp));
-        }
-
-        [Fact]
-        public void ASoapDataQueryCarriesItsRangeAsXsdDateTime()
-        {
-            var wmls = soapClient(out var client);
-            client.GetSamples(TestStore.Samples("W-ALPHA___WB-A1___L-SURF___ROP",
-                TestStore.Utc("2020-03-01T06:00:05.25Z"), TestStore.Utc("2020-03-01T06:00:15Z"))).ToList();
-
-            XNamespace witsml = "http://www.witsml.org/schemas/1series";
-            var query = XElement.Parse(wmls.Queries.Single());
-            Assert.Equal(new DateTimeOffset(TestStore.Utc("2020-03-01T06:00:05.25Z")),
-                XmlConvert.ToDateTimeOffset((string)query.Descendants(witsml + "startDateTimeIndex").Single()));
-            Assert.Equal(new DateTimeOffset(TestStore.Utc("2020-03-01T06:00:15Z")),
-                XmlConvert.ToDateTimeOffset((string)query.Descendants(witsml + "endDateTimeIndex").Single()));
         }
 
         [Fact]

@@ -3383,13 +3383,14 @@ namespace DataAccessServiceClientLibrary
                                 }
                                 if (CurrentQuery.OrderBy != null && CurrentQuery.OrderBy.Count > 0)
                                 {
-                                    // The direction follows every column. With OrderBy ["A","B.C"]
-                                    // and OrderDesc set, the result is "A desc, B/C desc".
+                                    // The direction text is used only as the join separator
+                                    // between columns. With OrderBy ["A","B.C"] and OrderDesc set,
+                                    // the result is "A desc, B/C", so "desc" appears only between
+                                    // columns and not after the last one.
                                     string orderDir = CurrentQuery.OrderDesc ? " desc, " : ", ";
                                     // Dotted property paths such as "Customer.Name" become the
                                     // OData path form "Customer/Name".
-                                    string orderBy = string.Join(orderDir, CurrentQuery.OrderBy.Select(e => e.Replace(".", "/")))
-                                        + (CurrentQuery.OrderDesc ? " desc" : "");
+                                    string orderBy = string.Join(orderDir, CurrentQuery.OrderBy.Select(e => e.Replace(".", "/")));
                                     urlBuilder.AppendFormat("{0}$orderby={1}", sep, orderBy);
                                     sep = "&";
                                 }

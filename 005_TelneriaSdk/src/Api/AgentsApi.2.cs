@@ -29,7 +29,7 @@ namespace Telneria.Sdk.Api
             if (connectorName == null)
                 throw new Telneria.Sdk.Client.ApiException(400, "Missing required parameter 'connectorName' when calling AgentsApi->ArchiveConnector");
 
-            // Archiving is a DELETE of the connector path with no body. The placeholders must match
+            // Archiving is a POST to the connector path with no body. The placeholders must match
             // the keys added to localVarPathParams exactly.
             var localVarPath = "/agents/{agentName}/connectors/{connectorName}";
             var localVarPathParams = new Dictionary<String, String>();
@@ -79,7 +79,7 @@ namespace Telneria.Sdk.Api
             {
                 // make the HTTP request
                 IRestResponse localVarResponse = (IRestResponse) await Configuration.ApiClient.CallApiAsync(localVarPath,
-                    Method.DELETE, localVarQueryParams, localVarPostBody, localVarHeaderParams, localVarFormParams, localVarFileParams,
+                    Method.POST, localVarQueryParams, localVarPostBody, localVarHeaderParams, localVarFormParams, localVarFileParams,
                     localVarPathParams, localVarHttpContentType);
 
                 // Casting the HttpStatusCode enum to int gives the numeric status. No response at

@@ -283,7 +283,8 @@ namespace Telneria.Link.Connector.WITSML.Clients
             string       uidLog   = splitStr[splitStr.Count-2];
             string       mnemonic = splitStr[splitStr.Count -1 ];
 
-            // TimeInstant.ToString() gives ISO-8601 UTC text, the xsd:dateTime that WITSML expects.
+            // Times are sent as DateTime.ToString() text, whose format follows the current
+            // culture.
             var startTime = getSamplesParameters.ExpandedStartTime.ToString();
             var endTime   = getSamplesParameters.ExpandedEndTime.ToString();
 

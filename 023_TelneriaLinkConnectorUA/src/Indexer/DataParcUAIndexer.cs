@@ -103,14 +103,13 @@ namespace Telneria.Link.Connector.UA.Indexer
 
             // The unit value is read only when an EngineeringUnits reference exists, which saves a
             // server round trip for nodes that have none.
-            var engineeringUnits = references.FirstOrDefault(reference => reference.BrowseName == "EngineeringUnits");
-            if (engineeringUnits == null)
+            if (references.FirstOrDefault(reference => reference.BrowseName == "EngineeringUnits") == null)
                 return string.Empty;
-            // The Value attribute is read from the EngineeringUnits property. Only an EUInformation
+            // The Value attribute is read from the id passed in as nodeId. Only an EUInformation
             // body yields a unit; any other result gives an empty string.
             ReadValueIdCollection euNameAttribute = new ReadValueIdCollection
             {
-                new ReadValueId { NodeId = UAClientWrapper.ContractNodeId(serverUrl, engineeringUnits.NodeId), AttributeId = Attributes.Value },
+                new ReadValueId { NodeId = nodeId, AttributeId = Attributes.Value },
             };
             DataValueCollection euAttributeResult = UAClientWrapper.OpcRead(serverUrl, euNameAttribute);
             if (euAttributeResult.Any() && euAttributeResult.First().Value is ExtensionObject extensionObject)

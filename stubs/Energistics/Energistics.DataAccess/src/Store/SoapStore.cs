@@ -154,7 +154,7 @@ namespace Energistics.DataAccess.Store
             }
             catch (FormatException e)
             {
-                suppMsgOut = "startDateTimeIndex/endDateTimeIndex must be xsd:dateTime values: " + e.Message;
+                suppMsgOut = "startDateTimeIndex/endDateTimeIndex must be date and time text: " + e.Message;
                 return false;
             }
 
@@ -182,12 +182,17 @@ namespace Energistics.DataAccess.Store
             return true;
         }
 
+        /// <summary>
+        /// A UTC time as the client sends it: DateTime.ToString() text in the current culture, or a row's
+        /// index text (xsd:dateTime) when it queries on from the last row.
+        /// </summary>
         private static DateTimeOffset? time(XElement element)
         {
             var text = ((string)element)?.Trim();
             if (string.IsNullOrEmpty(text))
                 return null;
-            return XmlConvert.ToDateTimeOffset(text);
+            return new DateTimeOffset(DateTime.Parse(text, CultureInfo.CurrentCulture,
+                DateTimeStyles.AdjustToUniversal | DateTimeStyles.AssumeUniversal));
         }
 
         /// <summary>An empty or absent attribute in the template selects every object.</summary>

@@ -12,7 +12,6 @@ namespace Telneria.Link.SDK.Utilities
     {
         private static readonly long UnixEpochTicks = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).Ticks;
         private const long NanosPerTick = 100;
-        private const long NanosPerSecond = 1_000_000_000L;
 
         private static readonly Regex IsoPattern = new Regex(
             @"^(?<date>\d{4}-\d{2}-\d{2}T\d{2}:\d{2}:\d{2})(\.(?<fraction>\d{1,9}))?(?<zone>Z|[+-]\d{2}:?\d{2})?$",
@@ -87,16 +86,12 @@ namespace Telneria.Link.SDK.Utilities
         }
 
         /// <summary>
-        /// ISO-8601 in UTC with all nine fraction digits, e.g. "2020-01-02T03:04:05.123456789Z";
-        /// <see cref="ParseIso"/> reads it back.
+        /// The instant's UTC DateTime (rounded down to 100 ns) as DateTime.ToString() text, whose
+        /// format follows the current culture.
         /// </summary>
         public override string ToString()
         {
-            long seconds = floorDiv(Timestamp, NanosPerSecond);
-            long nanos = Timestamp - seconds * NanosPerSecond;
-            var dateTime = new DateTime(UnixEpochTicks + seconds * TimeSpan.TicksPerSecond, DateTimeKind.Utc);
-            return dateTime.ToString("yyyy-MM-dd'T'HH:mm:ss", CultureInfo.InvariantCulture) + "." +
-                   nanos.ToString("000000000", CultureInfo.InvariantCulture) + "Z";
+            return ToDateTimeRoundDownTo100ns().ToString();
         }
 
         /// <summary>
