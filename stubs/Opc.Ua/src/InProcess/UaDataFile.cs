@@ -257,7 +257,8 @@ namespace Opc.Ua.InProcess
                 var eu = (string)element.Attribute("eu");
                 if (eu != null)
                 {
-                    node.DataType = new NodeId(DataTypes.EUInformation);
+                    // A variable with a data type of its own keeps it for its recorded values.
+                    node.DataType = element.Attribute("dataType") == null ? new NodeId(DataTypes.EUInformation) : node.DataType;
                     node.Value = new ExtensionObject(new EUInformation { DisplayName = new LocalizedText(eu), Description = new LocalizedText(eu) });
                 }
                 else if (element.Attribute("value") != null)
