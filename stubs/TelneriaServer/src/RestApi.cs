@@ -504,10 +504,9 @@ namespace TelneriaServer
             else
             {
                 var around = await ReadAround(signal, start, end);
-                data = around.Where(s => s.Key >= start && s.Key <= end).ToList();
+                data = period > 0 ? new List<(long Key, JsonNode Value)>() : around.Where(s => s.Key >= start && s.Key <= end).ToList();
                 if (period > 0)
                 {
-                    data = new List<(long Key, JsonNode Value)>();
                     for (long key = start; key <= end; key += period) data.Add((key, ValueAt(signal, around, key)));
                 }
                 else if (boundary == "Outside")
