@@ -1,8 +1,10 @@
 // Stand-in for the plant Data Access Service: hosts the locator and the time-series service (basicHttpBinding, and
 // netTcpBinding with security None when a TCP port is given) and the OData service, all on localhost.
 using System;
+using System.Linq;
 using System.ServiceModel;
 using System.ServiceModel.Description;
+using System.ServiceModel.Dispatcher;
 using DataAccessServiceClients.MasterDataAccessService;
 using DataAccessServiceClients.WCFTimeSeries;
 
@@ -47,18 +49,18 @@ namespace DasServer
             host.timeSeriesHost.AddServiceEndpoint(typeof(IWCFTimeSeries), new BasicHttpBinding(), timeSeriesHttp);
             if (timeSeriesTcp != null)
             {
-                host.timeSeriesHost.AddServiceEndpoint(typeof(IWCFTimeSeries), new NetTcpBinding(SecurityMode.None), timeSeriesTcp);
+                host.timeSeriesHost.AddServiceEndpoint(typeof(IWCFTimeSeries), NetTcpTransport.Over(new NetTcpBinding(SecurityMode.None)), timeSeriesTcp);
             }
-            Throttle(host.timeSeriesHost).Open();
+            Open(Throttle(host.timeSeriesHost));
 
             var locator = new LocatorService(host.Data, timeSeriesTcp ?? timeSeriesHttp, timeSeriesHttp, host.ODataUrl);
             host.locatorHost = new ServiceHost(locator);
             host.locatorHost.AddServiceEndpoint(typeof(IDataAccessServiceLocator), new BasicHttpBinding(), host.LocatorHttpUrl);
             if (host.LocatorTcpUrl != null)
             {
-                host.locatorHost.AddServiceEndpoint(typeof(IDataAccessServiceLocator), new NetTcpBinding(SecurityMode.None), host.LocatorTcpUrl);
+                host.locatorHost.AddServiceEndpoint(typeof(IDataAccessServiceLocator), NetTcpTransport.Over(new NetTcpBinding(SecurityMode.None)), host.LocatorTcpUrl);
             }
-            Throttle(host.locatorHost).Open();
+            Open(Throttle(host.locatorHost));
 
             if (host.ODataUrl != null)
             {
@@ -82,6 +84,25 @@ namespace DasServer
                 MaxConcurrentInstances = 116 * Environment.ProcessorCount,
             });
             return host;
+        }
+
+        /// <summary>
+        /// Opens the host with a <see cref="SerialFormatter"/> on each operation, then the single instance context of each
+        /// endpoint: Mono opens it on the first request, and of two first requests at once one fails.
+        /// </summary>
+        private static void Open(ServiceHost host)
+        {
+            foreach (var operation in host.Description.Endpoints.SelectMany(e => e.Contract.Operations).Distinct())
+                operation.Behaviors.Add(new SerialFormatter());
+            host.Open();
+            foreach (ChannelDispatcher dispatcher in host.ChannelDispatchers)
+            {
+                foreach (var endpoint in dispatcher.Endpoints)
+                {
+                    if (endpoint.DispatchRuntime.SingletonInstanceContext?.State == CommunicationState.Created)
+                        endpoint.DispatchRuntime.SingletonInstanceContext.Open();
+                }
+            }
         }
 
         public void Dispose()
