@@ -476,7 +476,7 @@ namespace Telneria.Link.Connector.AFEventFrames
                 foreach (var efPartition in efQueryConfig.Partitions)
                 {
                     var efPropertyValue = getEventFramePropertyValue(efPartition.PartitionScope, ef);
-                    var match = new Regex(efPartition.PartitionExpression).Matches(efPropertyValue);
+                    var match = new Regex(efPartition.PartitionExpression).Matches(efPropertyValue ?? "");
                     // A partition passes only with exactly one match that has exactly one capture
                     // group, and that capture must equal this partition's qualifier.
                     var matchesQualifier = (match.Count == 1 && match[0].Groups.Count == 2) &&
@@ -502,7 +502,7 @@ namespace Telneria.Link.Connector.AFEventFrames
 
             if (efQueryConfig.PrimaryReferencedElementCategoryFilter != null)
             {
-                var anyMatchingCategories = ef.PrimaryReferencedElement.CategoriesString.Split(';').Any(x => afWildcardFilter(x, efQueryConfig.PrimaryReferencedElementCategoryFilter));
+                var anyMatchingCategories = ef.PrimaryReferencedElement?.CategoriesString.Split(';').Any(x => afWildcardFilter(x, efQueryConfig.PrimaryReferencedElementCategoryFilter)) ?? false;
                 passesFilters &= anyMatchingCategories;
             }
 
@@ -818,7 +818,7 @@ namespace Telneria.Link.Connector.AFEventFrames
                 foreach (var efPartition in queryConfig.Partitions)
                 {
                     var efPropertyValue = getEventFramePropertyValue(efPartition.PartitionScope, ef);
-                    var match = new Regex(efPartition.PartitionExpression).Matches(efPropertyValue);
+                    var match = new Regex(efPartition.PartitionExpression).Matches(efPropertyValue ?? "");
                     // Only exactly 1 match with 1 capture is accepted, because otherwise the partitions are not
                     // unique for the event frame, i.e. the Condition may not be unique
                     bool efPassesPartitionTest = match.Count == 1 && match[0].Groups.Count == 2;

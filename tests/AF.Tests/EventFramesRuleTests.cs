@@ -103,6 +103,21 @@ namespace AF.Tests
         }
 
         [Fact]
+        public void AFrameWithoutItsPartitionAttributeIsSkipped()
+        {
+            // No batch has an attribute "Missing": the index skips each one and completes, and a capsule read finds none.
+            var query = EventFramesJobTests.BatchQuery();
+            query.Partitions[0].PartitionScope = "Attribute:Missing";
+            var (connection, service) = EventFramesJobTests.Connected(query);
+
+            connection.Index(SyncMode.Full);
+
+            Assert.False(query.ResetTrainingWindow);
+            Assert.DoesNotContain(service.Conditions, c => c.DataId.StartsWith(Db + "\\Batch "));
+            Assert.Empty(EventFramesJobTests.Capsules(connection, Db + "\\Batch ${Product}[Product=Red]", Day, Day.AddDays(1)));
+        }
+
+        [Fact]
         public void CapsulesArePagedThroughEveryFrameUpToTheLimit()
         {
             // 250 alarms (every 10 minutes from 2024-03-02) come back over several search pages, each once.
