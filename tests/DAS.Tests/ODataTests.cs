@@ -114,6 +114,10 @@ namespace DAS.Tests
                 var url = client.EntitySets.Single(e => e.EntitySetName == "Units").ServiceUrl + "/Units";
                 new DataAccessServiceClientLibrary.JSON.NET.DataTableReader(url, table).Read();
                 Assert.Equal(new[] { "P101=15", "P102=22.5", "T201=0" }, table.Rows.Cast<DataRow>().Select(r => r["Name"] + "=" + r["RatedFlow"]));
+
+                // An operation's collection of plain values reads as those values.
+                var names = new DataAccessServiceClientLibrary.JSON.NET.JsonReader(url.Replace("/Units", "/UnitNames")).Read();
+                Assert.Equal(new object[] { "P101", "P102", "T201" }, (List<object>)names);
             }
         }
 

@@ -261,9 +261,8 @@ namespace DataAccessServiceClientLibrary.JSON.NET
                         entry = ReadCollection(metadata);
                         break;
                     default:
-                        // Scalar entries are read by consuming the next token, so the scalar at
-                        // the current position is passed over.
-                        entry = ReadAnyItem(collectionMetaData);
+                        // Scalar entries are taken from the token at the current position.
+                        entry = reader.Value;
                         break;
                 }
 
