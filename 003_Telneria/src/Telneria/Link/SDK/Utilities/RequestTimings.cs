@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace Telneria.Link.SDK.Utilities
 {
@@ -30,7 +31,7 @@ namespace Telneria.Link.SDK.Utilities
         {
             // For example, "12.5" gives 12.5 × 10000 = 125000 ticks. The cast drops any fraction
             // of a tick.
-            return TimeSpan.FromTicks((long) (float.Parse(milliseconds) * TimeSpan.TicksPerMillisecond));
+            return TimeSpan.FromTicks((long) (float.Parse(milliseconds, CultureInfo.InvariantCulture) * TimeSpan.TicksPerMillisecond));
         }
 
         /// <summary>
