@@ -401,6 +401,10 @@ namespace Telneria.Link.Connector.HDA.Wrapper.Instrumentation
                 catch (Exception e)
                 {
                     browseCall.Error = new Error(e);
+                    // A failed paging request would only be repeated with the same position, so
+                    // paging of this branch ends here.
+                    if (browseCall.CallType == BrowseCall.BrowseCallType.BrowseNext && browseCall.Results.Count == 0)
+                        break;
                 }
             } while (tagCount < settings.TagCountMax && position != null);
 
