@@ -74,6 +74,14 @@ namespace HDA.Tests
             Assert.True(reads.Wait(TimeSpan.FromSeconds(10)), "a read past the recording never ends");
             var samples = reads.Result[0];
             connection.Disconnect();
+
+            // MaxValues 0, as the connector asks a PCS7 server, means all values of the range.
+            var trend = new Telneria.Link.Connector.HDA.Wrapper.Sim.Hda.Server(file).CreateTrend();
+            trend.AddItem(new ItemIdentifier("Unit1.Temp"));
+            trend.StartTime = new Opc.Hda.Time(Hda.March1);
+            trend.EndTime = new Opc.Hda.Time(Hda.March1.AddMinutes(25));
+            trend.MaxValues = 0;
+            var all = trend.ReadRaw()[0].Cast<Opc.Hda.ItemValue>().Select(v => v.Value);
             File.Delete(file);
 
             Assert.Equal(new[] { "Top.OSI", "Top.Slash", "Unit1.Sub.Deep", "Unit1.Switch", "Unit1.Temp" },
@@ -83,6 +91,7 @@ namespace HDA.Tests
             Assert.Equal(new object[] { 10.0, 11.0, 12.0, 13.0 }, samples.Select(s => s.Item2));
             Assert.Equal(new object[] { 12.0, 13.0 }, reads.Result[1].Select(s => s.Item2));
             Assert.Equal(new object[] { 1L, 0L }, reads.Result[2].Select(s => s.Item2));
+            Assert.Equal(new object[] { 10.0, 11.0, 12.0 }, all);
         }
     }
 }

@@ -240,7 +240,7 @@ namespace Telneria.Link.Connector.HDA.Wrapper.Sim.Hda
 
                 // Trims from the end, keeping the earliest values. For example, 12 values with
                 // MaxValues 10 keep the first 10 and set S_MOREDATA.
-                if (!server.IgnoreMaxValues && itemValueCollection.Count > MaxValues)
+                if (!server.IgnoreMaxValues && MaxValues > 0 && itemValueCollection.Count > MaxValues)
                 {
                     while (itemValueCollection.Count > MaxValues)
                     {
