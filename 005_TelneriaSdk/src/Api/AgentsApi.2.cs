@@ -29,7 +29,7 @@ namespace Telneria.Sdk.Api
             if (connectorName == null)
                 throw new Telneria.Sdk.Client.ApiException(400, "Missing required parameter 'connectorName' when calling AgentsApi->ArchiveConnector");
 
-            // Archiving is a POST to the connector path with no body. The placeholders must match
+            // Archiving is a DELETE to the connector path with no body. The placeholders must match
             // the keys added to localVarPathParams exactly.
             var localVarPath = "/agents/{agentName}/connectors/{connectorName}";
             var localVarPathParams = new Dictionary<String, String>();
@@ -79,7 +79,7 @@ namespace Telneria.Sdk.Api
             {
                 // make the HTTP request
                 IRestResponse localVarResponse = (IRestResponse) await Configuration.ApiClient.CallApiAsync(localVarPath,
-                    Method.POST, localVarQueryParams, localVarPostBody, localVarHeaderParams, localVarFormParams, localVarFileParams,
+                    Method.DELETE, localVarQueryParams, localVarPostBody, localVarHeaderParams, localVarFormParams, localVarFileParams,
                     localVarPathParams, localVarHttpContentType);
 
                 // Casting the HttpStatusCode enum to int gives the numeric status. No response at
@@ -831,8 +831,8 @@ namespace Telneria.Sdk.Api
             if (body == null)
                 throw new Telneria.Sdk.Client.ApiException(400, "Missing required parameter 'body' when calling AgentsApi->CreateOrUpdateConnector");
 
-            // The same path that ArchiveConnector posts to. Create or update differs only by
-            // carrying a ConnectorInputV1 body.
+            // The same path that ArchiveConnector sends a DELETE to. Create or update differs by
+            // using POST and carrying a ConnectorInputV1 body.
             var localVarPath = "/agents/{agentName}/connectors/{connectorName}";
             var localVarPathParams = new Dictionary<String, String>();
             var localVarQueryParams = new List<KeyValuePair<String, String>>();
