@@ -373,7 +373,9 @@ namespace Telneria.Sdk.Api
 
                     // Only this method reads the body; the delete calls always return null data
                     // with the status and headers.
-                    return (Telneria.Sdk.Client.ApiResponse<LabelCategoryOutputListV1>) Configuration.ApiClient.Deserialize(response, typeof(LabelCategoryOutputListV1));
+                    return new Telneria.Sdk.Client.ApiResponse<LabelCategoryOutputListV1>(statusCodeInInt,
+                        response.Headers.ToDictionary(x => x.Name, x => x.Value.ToString()),
+                        (LabelCategoryOutputListV1) Configuration.ApiClient.Deserialize(response, typeof(LabelCategoryOutputListV1)));
 
                     }
                 }
