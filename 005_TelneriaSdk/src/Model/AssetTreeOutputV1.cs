@@ -213,7 +213,8 @@ namespace Telneria.Sdk.Model
                 // folded in this order, so reordering these lines changes every value produced.
                 int hash = 41;
                     if (Children != null)
-                    hash = hash * 59 + Children.GetHashCode();
+                    foreach (var child in Children)
+                        hash = hash * 59 + (child == null ? 0 : child.GetHashCode());
                     if (CreatedBy != null)
                     hash = hash * 59 + CreatedBy.GetHashCode();
                     if (Description != null)
