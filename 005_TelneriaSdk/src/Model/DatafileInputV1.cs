@@ -606,7 +606,7 @@ namespace Telneria.Sdk.Model
             return 
                 (
                     this.AdditionalProperties == other.AdditionalProperties ||
-                    this.AdditionalProperties != null &&
+                    this.AdditionalProperties != null && other.AdditionalProperties != null &&
                     this.AdditionalProperties.SequenceEqual(other.AdditionalProperties)
                 ) && 
                 (
@@ -741,7 +741,7 @@ namespace Telneria.Sdk.Model
                 ) && 
                 (
                     this.Properties == other.Properties ||
-                    this.Properties != null &&
+                    this.Properties != null && other.Properties != null &&
                     this.Properties.SequenceEqual(other.Properties)
                 ) && 
                 (
