@@ -917,7 +917,8 @@ namespace Telneria.Sdk.Model
             unchecked // Overflow is fine, just wrap
             {
                 // Starting at 41, each non-null member folds in as hash * 59 + its hash, in
-                // declaration order. A null member is skipped entirely, but false hashes to 0 and
+                // declaration order; a list folds in each of its elements that way instead.
+                // A null member is skipped entirely, but false hashes to 0 and
                 // still multiplies, so null and false give different results. For a
                 // default-constructed instance, where only the five flags are set and all are
                 // false: 41 becomes 2419 after Append, then 142721, 8420539 and 496811801. After
@@ -926,7 +927,8 @@ namespace Telneria.Sdk.Model
                 // Dictionary or HashSet changes its hash and the collection can no longer find it.
                 int hash = 41;
                 if (AdditionalProperties != null)
-                    hash = hash * 59 + AdditionalProperties.GetHashCode();
+                    foreach (var item in AdditionalProperties)
+                        hash = hash * 59 + (item == null ? 0 : item.GetHashCode());
                 if (Append != null)
                     hash = hash * 59 + Append.GetHashCode();
                 // String hash codes are not guaranteed to match across processes or runtimes. The
