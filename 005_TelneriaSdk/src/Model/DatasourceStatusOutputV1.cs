@@ -199,7 +199,7 @@ namespace Telneria.Sdk.Model
                 int hash = 41;
                 
                 if (this.DatasourceStatuses != null)
-                    hash = hash * 59 + this.DatasourceStatuses.GetHashCode();
+                    hash = hash * 59 + this.DatasourceStatuses.Aggregate(0, (h, s) => unchecked(h * 31 + (s == null ? 0 : s.GetHashCode())));
                 
                 if (this.Limit != null)
                     hash = hash * 59 + this.Limit.GetHashCode();
