@@ -559,11 +559,11 @@ namespace Telneria.Sdk.Model
                     hash = hash * 59 + this.AverageIndexingDuration.GetHashCode();
                     if (this.CacheEnabled != null)
                     hash = hash * 59 + this.CacheEnabled.GetHashCode();
-                    // This calls List<T>.GetHashCode on the list object itself. It does not
-                    // combine the element hashes the way SequenceEqual compares the elements in
-                    // Equals.
+                    // This combines the element hashes in order, matching the way SequenceEqual
+                    // compares the elements in Equals.
                     if (this.Connections != null)
-                    hash = hash * 59 + this.Connections.GetHashCode();
+                    foreach (var connection in this.Connections)
+                    hash = hash * 59 + (connection == null ? 0 : connection.GetHashCode());
                     if (this.ConnectionsConnectedCount != null)
                     hash = hash * 59 + this.ConnectionsConnectedCount.GetHashCode();
                     if (this.CurrentIndexAt != null)
