@@ -130,12 +130,23 @@ namespace Telneria.Sdk.Model {
                 // set it is 41 * 59 + its hash, i.e. 2419 + hash.
                 int hash = 41;
                 if (this.Gauges != null)
-                    hash = hash * 59 + this.Gauges.GetHashCode();
+                    hash = hash * 59 + ListHash(this.Gauges);
                 if (this.Meters != null)
-                    hash = hash * 59 + this.Meters.GetHashCode();
+                    hash = hash * 59 + ListHash(this.Meters);
                 if (this.Timers != null)
-                    hash = hash * 59 + this.Timers.GetHashCode();
+                    hash = hash * 59 + ListHash(this.Timers);
                 return hash;
+            }
+        }
+
+        private static int ListHash<T>(List<T> list)
+        {
+            unchecked
+            {
+                int h = 17;
+                foreach (var item in list)
+                    h = h * 31 + EqualityComparer<T>.Default.GetHashCode(item);
+                return h;
             }
         }
 
