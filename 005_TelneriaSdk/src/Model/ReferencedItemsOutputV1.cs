@@ -91,13 +91,14 @@ namespace Telneria.Sdk.Model {
         /// </summary>
         /// <returns>Hash code</returns>
         public override int GetHashCode() {
-            // A null list leaves the hash at 41. Otherwise it is 2419 plus the list object's hash,
-            // with overflow wrapping.
+            // A null list leaves the hash at 41. Otherwise the hash of each item is folded in,
+            // in order, with overflow wrapping.
             unchecked { // Overflow is fine, just wrap
                 int hash = 41;
                 // Suitable nullity checks etc, of course :)
                 if (this.Items != null)
-                    hash = hash * 59 + this.Items.GetHashCode();
+                    foreach (var item in this.Items)
+                        hash = hash * 59 + (item == null ? 0 : item.GetHashCode());
                 return hash;
             }
         }
