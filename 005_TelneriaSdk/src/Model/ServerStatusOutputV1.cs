@@ -209,7 +209,7 @@ namespace Telneria.Sdk.Model
           ) && 
           (
               this.ConfigurationOptions == other.ConfigurationOptions ||
-              this.ConfigurationOptions != null &&
+              this.ConfigurationOptions != null && other.ConfigurationOptions != null &&
               this.ConfigurationOptions.SequenceEqual(other.ConfigurationOptions)
           ) && 
           (
@@ -229,12 +229,12 @@ namespace Telneria.Sdk.Model
           ) && 
           (
               this.Priorities == other.Priorities ||
-              this.Priorities != null &&
+              this.Priorities != null && other.Priorities != null &&
               this.Priorities.SequenceEqual(other.Priorities)
           ) && 
           (
               this.ServerSpecs == other.ServerSpecs ||
-              this.ServerSpecs != null &&
+              this.ServerSpecs != null && other.ServerSpecs != null &&
               this.ServerSpecs.SequenceEqual(other.ServerSpecs)
           ) && 
           (
@@ -267,7 +267,7 @@ namespace Telneria.Sdk.Model
           if (this.AtUserLimit != null)
             hash = hash * 59 + this.AtUserLimit.GetHashCode();
           if (this.ConfigurationOptions != null)
-            hash = hash * 59 + this.ConfigurationOptions.GetHashCode();
+            hash = hash * 59 + ListHash(this.ConfigurationOptions);
           if (this.DefaultMaxCapsuleDuration != null)
             hash = hash * 59 + this.DefaultMaxCapsuleDuration.GetHashCode();
           if (this.DefaultMaxInterpolation != null)
@@ -275,13 +275,24 @@ namespace Telneria.Sdk.Model
           if (this.IsDataLabAvailable != null)
             hash = hash * 59 + this.IsDataLabAvailable.GetHashCode();
           if (this.Priorities != null)
-            hash = hash * 59 + this.Priorities.GetHashCode();
+            hash = hash * 59 + ListHash(this.Priorities);
           if (this.ServerSpecs != null)
-            hash = hash * 59 + this.ServerSpecs.GetHashCode();
+            hash = hash * 59 + ListHash(this.ServerSpecs);
           if (this.TimeZone != null)
             hash = hash * 59 + this.TimeZone.GetHashCode();
           if (this.Version != null)
             hash = hash * 59 + this.Version.GetHashCode();
+          return hash;
+        }
+    }
+
+    private static int ListHash<T>(List<T> list)
+    {
+        unchecked
+        {
+          int hash = 41;
+          foreach (var item in list)
+            hash = hash * 59 + (item == null ? 0 : item.GetHashCode());
           return hash;
         }
     }
