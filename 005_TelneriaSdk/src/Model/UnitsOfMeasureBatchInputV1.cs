@@ -86,7 +86,7 @@ namespace Telneria.Sdk.Model {
             return
                 (
                     this.UnitsOfMeasure == other.UnitsOfMeasure ||
-                    this.UnitsOfMeasure != null &&
+                    this.UnitsOfMeasure != null && other.UnitsOfMeasure != null &&
                     this.UnitsOfMeasure.SequenceEqual(other.UnitsOfMeasure)
                 );
         }
@@ -103,7 +103,8 @@ namespace Telneria.Sdk.Model {
                 var hash = 41;
                 // Suitable nullity checks etc, of course :)
                 if (this.UnitsOfMeasure != null)
-                    hash = hash * 59 + this.UnitsOfMeasure.GetHashCode();
+                    foreach (var unit in this.UnitsOfMeasure)
+                        hash = hash * 59 + (unit == null ? 0 : unit.GetHashCode());
                 return hash;
             }
         }
