@@ -66,12 +66,16 @@ namespace Telneria.Link.Agent
             try
             {
                 log.Trace("Dispatching send...");
-                // Wait returns false after 120 seconds without cancelling the send, so a timed-out
-                // write may still be in flight.
-                bool success = SendToSocket(message).Wait(TimeSpan.FromSeconds(120));
+                // A write not finished within asyncWriteTimeout is cancelled through the
+                // connection's token, which also ends the pending receive on it.
+                bool success = SendToSocket(message).Wait(asyncWriteTimeout);
                 if (success)
                 {
                     log.Trace("Sent message.");
+                }
+                else
+                {
+                    cancellationTokenSource?.Cancel();
                 }
 
                 resultPromise.SetResult(success);
@@ -92,6 +96,7 @@ namespace Telneria.Link.Agent
             MaxReconnectDelay = TimeSpan.FromSeconds(5);
 
             // Listen for messages
+            MessageReceived -= pool.OnWebsocketMessageReceived;
             MessageReceived += pool.OnWebsocketMessageReceived;
 
             // Initialize may run more than once; the guard keeps a single outgoing thread so
@@ -143,10 +148,6 @@ namespace Telneria.Link.Agent
 
             try
             {
-                // Arms a cancel of the shared token asyncWriteTimeout ms from now (120000 ms),
-                // which cancels any pending receive on the same token too.
-                cancellationTokenSource.CancelAfter(asyncWriteTimeout);
-
                 log.Trace("Queueing send...");
                 // Blocks the caller until the executor thread has finished or timed out the send.
                 if (outgoingMessageExecutor.Enqueue(message).Result)
@@ -175,7 +176,7 @@ namespace Telneria.Link.Agent
         {
             // Only an Aborted socket is torn down here; other send errors leave the connection as
             // it is.
-            if (socket.State == WebSocketState.Aborted)
+            if (socket?.State == WebSocketState.Aborted)
             {
                 log.Error("Websocket connection aborted during send");
                 // Have to mimic the close logic manually because OnSocketClose() is not always called when the Aborted state is set
@@ -210,7 +211,7 @@ namespace Telneria.Link.Agent
             }
 
             socket = new ClientWebSocket();
-            // Milliseconds, used by CancelAfter in SendMessage.
+            // Milliseconds, the write timeout in DispatchSend.
             asyncWriteTimeout = 120000;
 
             // Set the headers

@@ -68,6 +68,7 @@ namespace Telneria.Link.Agent
             // seconds.
             MaxReconnectDelay = TimeSpan.FromSeconds(5);
 
+            MessageReceived -= pool.OnWebsocketMessageReceived;
             MessageReceived += pool.OnWebsocketMessageReceived;
 
             log.InfoFormat("'{0}' initialized", ConnectionId);
