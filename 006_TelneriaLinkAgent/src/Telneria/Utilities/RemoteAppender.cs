@@ -67,8 +67,9 @@ namespace Telneria.Utilities
 
         protected override void Append(LoggingEvent loggingEvent)
         {
-            // The event is stored as is; once the queue exceeds queueSize, the oldest event is
+            // Volatile event data is fixed before storing; once the queue exceeds queueSize, the oldest event is
             // dropped and the overflow flag is set.
+            loggingEvent.Fix = FixFlags.Partial;
             queue.Enqueue(loggingEvent);
         }
 
