@@ -216,8 +216,8 @@ namespace Telneria.Link.Agent
                 {
                     // Counter grows before use, so with 3 members the first send goes to index 1,
                     // then 2, then 0.
-                    ++sendMessageRequestCounter;
-                    websocketToUse = websocketsInPool[sendMessageRequestCounter % websocketsInPool.Count];
+                    sendMessageRequestCounter = (sendMessageRequestCounter + 1) % websocketsInPool.Count;
+                    websocketToUse = websocketsInPool[sendMessageRequestCounter];
                 }
             }
 
