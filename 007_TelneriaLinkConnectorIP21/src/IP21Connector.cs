@@ -54,6 +54,7 @@ namespace Telneria.Link.Connector.IP21
                 IP21Connection ip21Connection = new IP21Connection(this, connection);
                 this.connectorService.AddConnection(ip21Connection);
             }
+            this.connectorService.SaveConfig(this.ConnectorConfig);
         }
 
         public IP21ConnectorConfigV2 MigrateConfig(object configObject)
