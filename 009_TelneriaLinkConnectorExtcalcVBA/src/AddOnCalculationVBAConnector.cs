@@ -79,7 +79,8 @@ namespace Telneria.Link.Connector.ExtcalcVBA
                 {
                     Log.InfoFormat("Initializing {0} with folder: {1}", Name, excelPluginsFolder);
                     Directory.EnumerateFiles(excelPluginsFolder).Where(IsValidFile)
-                        .Select(Path.GetFileName).ToList()
+                        .Select(Path.GetFileName)
+                        .Where(scriptName => !connections.Any(c => scriptName.Equals(c.FileName))).ToList()
                         .ForEach(scriptName => CreateAndAddConnections(scriptName));
                     retry = false;
                 }
@@ -282,6 +283,8 @@ namespace Telneria.Link.Connector.ExtcalcVBA
         internal void DiscoverTelneriaModulesAndCall(string fileName, Action<string, AddOnCalcSignalDataType> action)
         {
             var excelVbaExecutor = CreateExecutor(fileName);
+            try
+            {
             excelVbaExecutor.FindMaybeTelneriaModules()
                 .Where(m => ModuleHasExpectedFunctions(fileName, m))
                 .ToList() //ToList forces Where to materialize here allowing us to clean up Excel COM
@@ -316,9 +319,13 @@ namespace Telneria.Link.Connector.ExtcalcVBA
                         }
                     }
                 });
-            // The discovery executor is destroyed even when no module qualifies; an exception from
-            // FindMaybeTelneriaModules skips this call.
-            excelVbaExecutor.Destroy();
+            }
+            finally
+            {
+                // The discovery executor is destroyed even when no module qualifies or an
+                // exception is thrown.
+                excelVbaExecutor.Destroy();
+            }
         }
 
         /// <summary>
