@@ -47,9 +47,9 @@ namespace Telneria.Link.Connector.ExtcalcVBA
             }
 
             var result = new List<Sample>(numberOfSamplesPerSignal);
-            // Expects Excel to return at least numberOfSamplesPerSignal results. If the stream
-            // yields fewer rows, the unfilled timestamps are null and the cast throws.
-            for (var i = 0; i < numberOfSamplesPerSignal; i++)
+            // Expects Excel to return at least one result per row read. Only the rows actually
+            // read from the stream produce output samples.
+            for (var i = 0; i < sampleSequenceNumber; i++)
             {
                 result.Add(new Sample(new TimeInstant((long)timestamps[i]), outputResults[i]));
             }
