@@ -99,11 +99,11 @@ namespace Telneria.Link.Connector.ExtcalcVBA.Util
         /// </summary>
         public List<ExcelVBAModule> FindFilteredVBAModules()
         {
-            InitializeRunner();
-
             var modules = new List<ExcelVBAModule>();
             lock (runExcelFunctionLock)
             {
+                InitializeRunner();
+
                 try
                 {
                     foreach (VBComponent component in workbook.VBProject.VBComponents)
@@ -165,8 +165,21 @@ namespace Telneria.Link.Connector.ExtcalcVBA.Util
             var executionResult = (object) null;
             Exception asyncVBAExecutionException = null;
 
-            // check & initialize Excel
-            InitializeRunner();
+            // check & initialize Excel, under the call lock so that a worker left from a timed-out
+            // call cannot tear down the instance created here; a worker still stuck after the
+            // timeout gives a TimeoutException.
+            if (!Monitor.TryEnter(runExcelFunctionLock, timeout))
+            {
+                throw new TimeoutException($"Excel for {FileName} is still busy with an earlier call that did not finish in time.");
+            }
+            try
+            {
+                InitializeRunner();
+            }
+            finally
+            {
+                Monitor.Exit(runExcelFunctionLock);
+            }
             var taskFinishedInTime = new AutoResetEvent(false);
             Thread backgroundExecutionThread = new Thread(() =>
             {
@@ -245,7 +258,7 @@ namespace Telneria.Link.Connector.ExtcalcVBA.Util
                 {
                     // Excel might be busy with some operation..
                     // cannot get meaningful information about it
-                    excelApplication = null;
+                    return false;
                 }
 
                 Log.DebugFormat("Existing Excel object is valid. Process id={0}.", excelProcessId);
