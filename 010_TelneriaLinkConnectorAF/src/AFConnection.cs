@@ -791,6 +791,12 @@ namespace Telneria.Link.Connector.AF
                 // shrinks during paging, the loop stops at the new total.
                 index += elements.Count;
 
+                if (elements.Count == 0 && index < resultCount)
+                {
+                    Log.WarnFormat("{0}: {1}: AFDatabase.FindElements reported {2} elements but only returned {3} of them, so the remaining ones will be ignored. This might be caused by a lack of permissions to access the elements.", PiSystem.Name, afDatabase.Name, resultCount, index);
+                    break;
+                }
+
                 if (index < resultCount)
                 {
                     Log.InfoFormat("{0}: {1}: AFDatabase.LoadElements: [{2}/{3}] - {4:#.00} seconds at {5:#.0} per second - next batch size: {6}", PiSystem.Name, afDatabase.Name, index, resultCount, batchSizeHelper.LastDuration.TotalSeconds, batchSizeHelper.LastItemsPerSecond, batchSizeHelper.BatchSize);
