@@ -197,7 +197,7 @@ namespace Telneria.Link.Connector.Wonderware
             log.DebugFormat("Querying sample values using SDK");
 
             if (!historyQuery.StartQuery(queryArgs, out histError)) 
-                HistorianErrorCheck(histError);
+                throw new WonderwareSdkException($"Failed to start historian SDK query for tag {pointId}: {histError.ErrorType} {histError.ErrorCode} {histError.ErrorDescription}");
 
             return historyQuery;
 

@@ -180,6 +180,10 @@ namespace SqlConnectors.Tests
             Assert.Equal(Read(sql, "Pump1.Speed", 0, 100), Read(sdk, "Pump1.Speed", 0, 100));
             Assert.Equal(10, Read(sdk, "Pump1.Speed", 0, 100).Count);
             Assert.Empty(Read(sdk, "NoSuchTag", 0, 100));
+
+            // A query the historian refuses to start is an error, not an empty range.
+            sdk.Disconnect();
+            Assert.Throws<WonderwareSdkException>(() => Read(sdk, "Pump1.Speed", 0, 100));
         }
     }
 }
