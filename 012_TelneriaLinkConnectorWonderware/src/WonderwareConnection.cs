@@ -300,7 +300,10 @@ namespace Telneria.Link.Connector.Wonderware
                     currentParentKey = (int)allItems[currentParentDataID]
                         .Properties.Find(x => x.Name == "NameKey").Value;
                 else
+                {
                     log.ErrorFormat("Unable to update child references for parent node {0}", parentKey);
+                    currentParentKey = parentKey;
+                }
 
                 childItemDataIDs.Clear();
             };
