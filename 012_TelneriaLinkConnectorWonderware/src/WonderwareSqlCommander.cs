@@ -91,8 +91,8 @@ namespace Telneria.Link.Connector.Wonderware
             }
 
             // The database name is used as the instance name here. Example: host "hist01", port
-            // "1433" gives "hist01\Runtime,1433". A null port leaves a trailing comma.
-            builder["Data Source"] = hostname + @"\" + database + @"," + port;
+            // "1433" gives "hist01\Runtime,1433". A null port leaves the port part out.
+            builder["Data Source"] = hostname + @"\" + database + (port == null ? "" : @"," + port);
             builder["Initial Catalog"] = "Runtime";
             return builder.ConnectionString;
         }
