@@ -211,9 +211,9 @@ namespace Telneria.Link.Connector.Wonderware
                     break;
             }
 
-            // Interpolation is decided from the type label alone. Doubles are linear and
-            // everything else is step, whatever the point's own interpolation method says.
-            if (signalOutputV1.TypeLabel == "double")
+            // Doubles are linear unless the point's own interpolation method is step, and
+            // everything else is step.
+            if (signalOutputV1.TypeLabel == "double" && wonderwarePoint.TagInterpolation != "Step")
             {
                 signalOutputV1.InterpolationMethod = "Linear";
             }

@@ -124,6 +124,13 @@ namespace SqlConnectors.Tests
         }
 
         [Fact]
+        public void AFloatTagMarkedStepIsAStepSignal()
+        {
+            var signal = WonderwareUtilities.SignalFromWonderwarePoint(new WonderwarePoint("Tank9.Level", "Tank9.Level", null, "Tank 9 level", "Float", "Step"));
+            Assert.Equal(("double", "Step"), (signal.TypeLabel, signal.InterpolationMethod));
+        }
+
+        [Fact]
         public void IndexWithPublicGroupsBuildsTheGroupTree()
         {
             var server = Server("SQL");
