@@ -108,10 +108,10 @@ namespace Telneria.Utilities {
                 long currentCount = 0;
 
                 using (SecurityContext.Impersonate(this)) {
-                    if (System.IO.File.Exists(fileName)) {
+                    if (append && System.IO.File.Exists(fileName)) {
                         // The size is read before the base open so that an appended file's
                         // existing bytes count toward MaxFileSize. With append false the base
-                        // truncates the file, but the count still starts at the old length.
+                        // truncates the file, so the count starts at zero.
                         currentCount = new FileInfo(fileName).Length;
                     }
                 }
@@ -217,12 +217,13 @@ namespace Telneria.Utilities {
                         // The zip entry name is based on the original file name.
                         CompressionWorker cw = new CompressionWorker(logToUse.FullName, new FileInfo(File).Name);
                         cw.start();
-                    } catch (Exception) {
+                    } catch (Exception e) {
+                        ErrorHandler.Error("Failed to roll over log file [" + File + "]", e);
                     }
                 }
 
                 // This reopens with append false to start an empty file, even when rotation failed
-                // or backups are disabled.
+                // (the failure is reported) or backups are disabled.
                 SafeOpenFile(File, false);
             }
         }
