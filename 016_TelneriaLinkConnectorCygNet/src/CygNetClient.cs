@@ -522,7 +522,8 @@ namespace Telneria.Link.Connector.CygNet
                     if (parentAssetInput != null)
                     {
                         // Recurses up the parent chain. Parents already in the cache stop the
-                        // recursion, but an uncached cycle would not end.
+                        // recursion, and each parent is cached before it is visited so a cycle ends.
+                        assetCache.Add(parentDataId);
                         ProcessAsset(parentAssetInput, siteRootAsset, notFoundAssetRoot, assetCache);
                     }
                     else
