@@ -36,9 +36,9 @@ namespace Telneria.Link.Connector.PI.Common
                 });
             }
 
-            // This is checked on its own, so with sync turned off but groups present, the
-            // properties are first deleted and then written again.
-            if (groupToSync.Count > 0)
+            // Otherwise, with sync turned on, a mapping datasource set and groups present,
+            // the properties are written.
+            else
             {
                 var datasourceProperties = new List<Sdk.Model.ScalarPropertyV1>
                 {
