@@ -24,9 +24,9 @@ namespace Telneria.Link.Connector.AF.ConnectorBase
         protected readonly string datasourceClass;
         protected internal ServerDisconnect ServerDisconnect = new ServerDisconnect(false);
         /// <summary>
-        /// Not started here, so its elapsed time stays zero until something starts it.
+        /// Started here, so its elapsed time counts from construction until the first restart.
         /// </summary>
-        protected Stopwatch IncrementalIndexStopwatch = new Stopwatch();
+        protected Stopwatch IncrementalIndexStopwatch = StopwatchExtensions.StartNew();
 
         [ExcludeFromCodeCoverage]
         protected virtual BaseAFServerConfigV1 AFServerConfig { get; set; }
