@@ -664,7 +664,7 @@ namespace Telneria.Link.Connector.PI.Common.Utilities
                             Value = value
                         });
                     }
-                    else if (valueLong != null)
+                    else if (valueLong != null && (valueDouble == null || valueDouble == valueLong))
                     {
                         properties.Add(new ScalarPropertyV1
                         {
