@@ -423,10 +423,17 @@ namespace Telneria.Link.DataReference.AF
                         try
                         {
                             // Each comma-separated item is split at ':' and only the first two
-                            // pieces are kept, so a value that contains ':' or ',' is cut short. A
-                            // repeated key or an item without ':' throws, and the catch below
-                            // shows a message box and leaves the defaults in place.
+                            // pieces are kept, so a value that contains ':' is cut short. An item
+                            // without ':' is joined back to the item before it. A repeated key
+                            // throws, and the catch below shows a message box and leaves the
+                            // defaults in place.
                             Dictionary<string, string> parts = value.Split(',')
+                                .Aggregate(new List<string>(), (acc, item) =>
+                                {
+                                    if (acc.Count == 0 || item.IndexOf(':') >= 0) acc.Add(item);
+                                    else acc[acc.Count - 1] += "," + item;
+                                    return acc;
+                                })
                                 .Select(item => item.Split(':')).ToDictionary(pair => pair[0], pair => pair[1], StringComparer.OrdinalIgnoreCase);
 
                             Element = parts.ContainsKey("element") ? parts["element"] : null;
