@@ -71,6 +71,7 @@ namespace Telneria.Link.DataReference.AF
             catch (Exception e)
             {
                 var x = e.Message;
+                this.Copy(new TelneriaDataReferenceConfig());
             }
         }
 
