@@ -185,6 +185,7 @@ namespace Telneria.Link.DataReference.AF
             catch (ApiException ex)
             {
                 InvalidateApi(ex.ErrorCode);
+                lastConnectAttempt = (long) GetTickCount64();
                 throw;
             }
 
@@ -557,7 +558,7 @@ namespace Telneria.Link.DataReference.AF
                 {
                     // The result is 1 when the last capsule is uncertain (treated as still open)
                     // or ends after Time; otherwise it is 0.
-                    if (e || Time.UtcDateTime < getDateTimeFromSdk(c.End))
+                    if (e || c.End == null || Time.UtcDateTime < getDateTimeFromSdk(c.End))
                         return new AFValue(1, new OSIsoft.AF.Time.AFTime(Time.DateTime));
                 }
             }
@@ -636,12 +637,11 @@ namespace Telneria.Link.DataReference.AF
                 else
                 {
                     // A capsule ending inside the range drops to 0 at its end. With non-Inside
-                    // boundaries a 0 at endTime is also added, so with several capsules endTime
-                    // can appear more than once.
+                    // boundaries a 0 at endTime is also added after the last capsule.
                     if ((capsuleEndTime = getDateTimeFromSdk(c.End)) <= endTime)
                     {
                         ret.Add(new AFValue(0, new OSIsoft.AF.Time.AFTime(capsuleEndTime)));
-                        if (boundary != AFBoundaryType.Inside)
+                        if (boundary != AFBoundaryType.Inside && ReferenceEquals(c, capsules[capsules.Count - 1]))
                             ret.Add(new AFValue(0, new OSIsoft.AF.Time.AFTime(endTime)));
                     }
                     else
@@ -727,7 +727,7 @@ namespace Telneria.Link.DataReference.AF
                     {
                         // Example: 10 minutes with -11 gives 600/10, so period is "60s".
                         double sampleSpan = (double) (endTime - startTime).TotalSeconds / (Math.Abs(numberOfValues) - 1);
-                        period = $"{sampleSpan}s";
+                        period = sampleSpan.ToString(CultureInfo.InvariantCulture) + "s";
                     }
                     else return null;
 

@@ -50,6 +50,8 @@ namespace Telneria.Link.DataReference.AF.Tests
             Assert.Equal("01:00=1 01:30=0 02:00=0", Points(recorded("01:00", "02:00", AFBoundaryType.Interpolated)));
             // An open capsule holds 1 to the end of the range.
             Assert.Equal("02:30=0 03:00=1 04:00=1", Points(recorded("02:30", "04:00", AFBoundaryType.Interpolated)));
+            // With several capsules the 0 at the end of the range comes once, after the last.
+            Assert.Equal("00:00=0 00:30=1 01:30=0 03:00=1 04:00=1", Points(recorded("00:00", "04:00", AFBoundaryType.Outside)));
             Assert.Equal("02:00=0 02:50=0", Points(high.GetValues(Range("02:00", "02:50"), 0, null)));
         }
 
