@@ -253,7 +253,7 @@ namespace Telneria.Link.Connector.ValveLink
                             chunkOfPoints == null ? 0 : chunkOfPoints.Length);
                         if (chunkOfPoints != null && chunkOfPoints.Any())
                         {
-                            // A failed push is logged and paging still continues for this signal.
+                            // A failed push is logged and ends paging for this signal.
                             try
                             {
                                 ConnectionService.Log.TraceFormat("     ... Pushing {0}: {1} pts", signal.UniqueId, chunkOfPoints.Count());
@@ -265,6 +265,7 @@ namespace Telneria.Link.Connector.ValveLink
                             {
                                 ConnectionService.Log.ErrorFormat("While pushing data for {0}: {1}", signal.UniqueId,
                                     exc.Message);
+                                throw;
                             }
 
                             // The next query starts at the last point's time, rounded down to 100
@@ -298,7 +299,7 @@ namespace Telneria.Link.Connector.ValveLink
                     var assetInput = new PutAssetInputV1()
                     {
                         DataId = rel.ChildUniqueId,
-                        HostId = DatasourceId
+                        HostId = ConnectionService.Datasource.Id
                     };
                     ConnectionService.PutRootAsset(assetInput);
 
