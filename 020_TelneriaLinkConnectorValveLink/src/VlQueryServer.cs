@@ -92,12 +92,17 @@ namespace Telneria.Link.Connector.ValveLink
 		}
 
 		/// <summary>
-		/// Polls with no timeout: if the server never prints its ready line, this never returns.
+		/// Polls with no timeout: throws if the server exits before printing its ready line.
 		/// </summary>
 		internal void WaitForServer()
 		{
 			while (!serverIsReady)
 			{
+				if (process.HasExited && !serverIsReady)
+				{
+					throw new IOException("ValveLink server exited before it was ready");
+				}
+
 				// Pulse every second until the server gives the signal he's ready to process requests
 				Thread.Sleep(1000);
 			}

@@ -258,6 +258,27 @@ namespace ValveLink.Tests
         }
 
         [Fact]
+        public void AServerProgramThatExitsBeforeItIsReadyFailsTheIndex()
+        {
+            // The stand-in exits at once, without its ready line, when its data file is missing.
+            Environment.SetEnvironmentVariable("VLQUERY_DATA", Path.Combine(Path.GetTempPath(), "no-such-vlquery.json"));
+            try
+            {
+                WithHostedConnection(new JArray(Connection(FreePort())), (agent, host, stored) =>
+                {
+                    var connection = host.Connections.Single();
+                    Assert.True(ExpectTo.Eventually(() => connection.State == ConnectionState.Connected));
+
+                    Assert.Equal(SyncResult.Failed, Index(connection));
+                });
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("VLQUERY_DATA", null);
+            }
+        }
+
+        [Fact]
         public void InitializeAddsADefaultConnection()
         {
             WithHostedConnection(new JArray(), (agent, host, stored) =>
