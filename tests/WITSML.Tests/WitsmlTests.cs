@@ -87,7 +87,7 @@ namespace Telneria.Link.Connector.WITSML.Tests
                 var samples = c.Connection.GetSamples(TestStore.Samples(ropDataId,
                     TestStore.Utc("2020-03-01T06:00:05Z"), TestStore.Utc("2020-03-01T06:01:25Z"))).ToList();
 
-                // SOAP pages on truncation from the last row, which then comes twice; the distinct rows are the range.
+                // SOAP pages on truncation from the last row, which is not given again; the distinct rows are the range.
                 var distinct = samples.GroupBy(s => s.Key.Timestamp).Select(g => g.First()).ToList();
                 Assert.Equal(new[] { "06:00:10", "06:00:20", "06:00:50", "06:01:00", "06:01:10", "06:01:20" },
                     distinct.Select(s => s.Key.ToDateTimeRoundDownTo100ns().ToString("HH:mm:ss")));
@@ -209,6 +209,7 @@ namespace Telneria.Link.Connector.WITSML.Tests
 
             // 12 rows, at most 5 a query: rows 1-5, then 5-9, then 9-12 (each later query starts at the last row seen).
             Assert.Equal(3, wmls.GetFromStoreCalls);
+            Assert.Equal(12, samples.Count);
             Assert.Equal(12, samples.Select(s => s.Key.Timestamp).Distinct().Count());
             Assert.Equal(samples.Select(s => s.Key.Timestamp).OrderBy(t => t), samples.Select(s => s.Key.Timestamp));
         }

@@ -283,11 +283,11 @@ namespace Telneria.Link.Connector.WITSML.Clients
             string       uidLog   = splitStr[splitStr.Count-2];
             string       mnemonic = splitStr[splitStr.Count -1 ];
 
-            // Times are sent as DateTime.ToString() text, whose format follows the current
-            // culture.
-            var startTime = getSamplesParameters.ExpandedStartTime.ToString();
-            var endTime   = getSamplesParameters.ExpandedEndTime.ToString();
+            // Times are sent as ISO 8601 round-trip text, independent of the current culture.
+            var startTime = getSamplesParameters.ExpandedStartTime.ToDateTimeRoundDownTo100ns().ToString( "o" );
+            var endTime   = getSamplesParameters.ExpandedEndTime.ToDateTimeRoundDownTo100ns().ToString( "o" );
 
+            TimeInstant lastKey = null;
             while (true)
             {
                 XElement queryIn = new XElement( wits + "logs",
@@ -345,25 +345,37 @@ namespace Telneria.Link.Connector.WITSML.Clients
                 var logDataType = logs.Log[0].LogCurveInfo.Find( lci => lci.Mnemonic.Value == mnemonic ).TypeLogData;
 
                 string timestamp = null;
+                bool newRows = false;
                 foreach ( var row in logs.Log[0].LogData[0].Data )
                 {
                     // Each row is "index,value" in mnemonicList order, so field 0 is the timestamp
                     // and field 1 the value; a value containing a comma would be cut at the comma.
                     timestamp = row.Split( ',' )[0];
                     string value = row.Split( ',' )[1];
+                    var key = new TimeInstant( DateTime.Parse( timestamp ) );
+                    if ( lastKey != null && key.CompareTo( lastKey ) <= 0 )
+                    {
+                        continue;
+                    }
+                    lastKey = key;
+                    newRows = true;
                     yield return new Sample()
                     {
-                        Key   = new TimeInstant( DateTime.Parse( timestamp ) ),
+                        Key   = key,
                         Value = parseValue( value, logDataType )
                     };
                 }
 
                 // Return code 2 means the server truncated the result; the loop restarts from the
-                // last timestamp seen, so the row at that instant can be yielded twice across
-                // requests. If the truncated response held no rows, timestamp stays null and the
-                // next query has an empty start.
+                // last timestamp seen, and rows at or before the last yielded instant are skipped.
+                // A truncated response with no new rows cannot advance the range and ends in an
+                // exception.
                 if ( returnCode == 2 )
                 {
+                    if ( !newRows )
+                    {
+                        throw new Exception( "Server returned a return code of 2 without any new data-nodes after " + startTime );
+                    }
                     // too much data returned, requery with updated range
                     // use the last returned timestamp as start of range to requery
                     startTime = timestamp;
