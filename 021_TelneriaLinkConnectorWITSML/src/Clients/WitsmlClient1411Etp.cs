@@ -115,7 +115,7 @@ namespace Telneria.Link.Connector.WITSML.Clients
 
         public IEnumerable<IWellbore> GetWellboresForWell(IWell well, bool idOnly = true)
         {
-            var witsml141WellboreForWellUri = new EtpUri("eml://witsml14/well(" + well.Uid + ")");
+            var witsml141WellboreForWellUri = new EtpUri("eml://witsml14/well(" + well.Uid + ")/wellbore");
 
             using (var getResourcesIterator = new EtpGetResourcesIterator(witsml141WellboreForWellUri, etpClient, 
                 indexingRequestTimeout, cancellationTokenSource.Token))
