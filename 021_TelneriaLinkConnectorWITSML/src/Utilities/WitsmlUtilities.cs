@@ -108,7 +108,8 @@ namespace Telneria.Link.Connector.WITSML.Utilities
             // reported by Telneria.
             var timeOffset = channelMetadata.Channels[0].Indexes[0].TimeDatum == null
                 ? 0
-                : DateTime.Parse(channelMetadata.Channels[0].Indexes[0].TimeDatum).ToUniversalTime().Ticks / 10;
+                : (DateTime.Parse(channelMetadata.Channels[0].Indexes[0].TimeDatum).ToUniversalTime()
+                   - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).Ticks / 10;
             var rangeRequest = new ChannelRangeInfo()
             {
                 ChannelId = channelMetadata.Channels.Select(c=>c.ChannelId).ToList(),
