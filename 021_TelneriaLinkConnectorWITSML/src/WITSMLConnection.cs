@@ -56,7 +56,7 @@ namespace Telneria.Link.Connector.WITSML
       // Set state to "in progress"
       connectionService.ConnectionState = ConnectionState.Connecting;
 
-      // On failure the state is left at Connecting and only the status message and log record the
+      // On failure the state is set to Disconnected and the status message and log record the
       // error.
       try
       {
@@ -68,6 +68,7 @@ namespace Telneria.Link.Connector.WITSML
       {
         connectionService.ConnectionStatusMessage = "Failed to connect to WITSML server - " +
             e.ToExceptionMessage();
+        connectionService.ConnectionState = ConnectionState.Disconnected;
         log.Error("Failed to connect to WITSML server", e);
       }
     }
