@@ -103,13 +103,14 @@ namespace Telneria.Link.Connector.UA.Indexer
 
             // The unit value is read only when an EngineeringUnits reference exists, which saves a
             // server round trip for nodes that have none.
-            if (references.FirstOrDefault(reference => reference.BrowseName == "EngineeringUnits") == null)
+            var euReference = references.FirstOrDefault(reference => reference.BrowseName == "EngineeringUnits");
+            if (euReference == null)
                 return string.Empty;
-            // The Value attribute is read from the id passed in as nodeId. Only an EUInformation
+            // The Value attribute is read from the EngineeringUnits property node. Only an EUInformation
             // body yields a unit; any other result gives an empty string.
             ReadValueIdCollection euNameAttribute = new ReadValueIdCollection
             {
-                new ReadValueId { NodeId = nodeId, AttributeId = Attributes.Value },
+                new ReadValueId { NodeId = UAClientWrapper.ContractNodeId(serverUrl, euReference.NodeId), AttributeId = Attributes.Value },
             };
             DataValueCollection euAttributeResult = UAClientWrapper.OpcRead(serverUrl, euNameAttribute);
             if (euAttributeResult.Any() && euAttributeResult.First().Value is ExtensionObject extensionObject)
