@@ -70,7 +70,7 @@ namespace UA.Tests
             Assert.Equal(config.Id, sine.DatasourceId);
             Assert.Equal("ns=2;i=1001", service.Signals.Single(s => s.Name == "Pressure").DataId);
             Assert.All(service.Signals.Where(s => s.Name == "Text" || s.Name == "Switch"), s => Assert.Equal("Step", s.InterpolationMethod));
-            Assert.All(service.Signals, s => Assert.Null(s.ValueUnitOfMeasure));
+            Assert.All(service.Signals, s => Assert.Equal(s.Name == "Text" ? "string" : null, s.ValueUnitOfMeasure));
         }
 
         [Fact]

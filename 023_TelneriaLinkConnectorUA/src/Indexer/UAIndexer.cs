@@ -227,8 +227,8 @@ namespace Telneria.Link.Connector.UA.Indexer
 
                     if (dataType.Contains("string"))
                     {
-                        // This unit is overwritten at the assignment after the units step, so
-                        // string signals end up with the resolved units or null.
+                        // The assignment after the units step leaves this unit in place for
+                        // string signals.
                         signal.ValueUnitOfMeasure = "string";
                         signal.InterpolationMethod = "Step";
                     }
@@ -246,16 +246,16 @@ namespace Telneria.Link.Connector.UA.Indexer
                 }
 
                 // An empty units result is stored as null, not as an empty string.
-                signal.ValueUnitOfMeasure = units != string.Empty ? units : null;
+                if (signal.ValueUnitOfMeasure != "string")
+                    signal.ValueUnitOfMeasure = units != string.Empty ? units : null;
 
                 signal.AdditionalProperties = new List<ScalarPropertyV1>();
             }
             catch (Exception e)
             {
-                // This repeats the DisplayName lookup, so if that lookup caused the failure, this
-                // line throws again out of the catch block.
+                // This repeats the DisplayName lookup; a missing or null name is logged as empty.
                 log.ErrorFormat("Could not process item '{0}':\n{1}",
-                    candidateAttributes.Where(o => o.Name.ToString() == "DisplayName").First().Value.ToString(), e);
+                    candidateAttributes.Where(o => o.Name.ToString() == "DisplayName").FirstOrDefault()?.Value, e);
                 return null;
             }
 
