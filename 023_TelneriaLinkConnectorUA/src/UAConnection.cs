@@ -146,6 +146,7 @@ namespace Telneria.Link.Connector.UA
             var nodesToRead = new HistoryReadValueIdCollection { getHistoryRead };
 
             int retryCount = 0;
+            DateTime? lastYieldedTime = null;
 
             while(true)
             {
@@ -193,6 +194,10 @@ namespace Telneria.Link.Connector.UA
 
                 foreach (DataValue dataValue in sortedDataResults)
                 {
+                    if (lastYieldedTime.HasValue && dataValue.SourceTimestamp <= lastYieldedTime.Value)
+                    {
+                        continue;
+                    }
                     var sample = new Sample();
                     sample.Key = new TimeInstant(dataValue.SourceTimestamp);
 
@@ -227,7 +232,7 @@ namespace Telneria.Link.Connector.UA
                     }
                     yield return sample;
                     // Remembers the timestamp of the last yielded sample so the next page starts
-                    // there; that sample is therefore read again at the start of the next page.
+                    // there; that sample is read again at the start of the next page and skipped.
                     startTime = dataValue.SourceTimestamp;
                 }
                 // If we didn't reach the last sample, we need to go another round.
@@ -238,6 +243,7 @@ namespace Telneria.Link.Connector.UA
                     break;
                 }
                 details.StartTime = startTime;
+                lastYieldedTime = startTime;
             }
         }
 

@@ -148,6 +148,10 @@ namespace UA.Tests
 
             Assert.Equal(Enumerable.Range(0, 6).Select(h => T(h)), samples.Select(UA.Time));
             Assert.Equal(new object[] { 10.0, 11.0, 12.0, null, 14.0, 15.0 }, samples.Select(s => s.Value));
+
+            // Paged three values at a time (the limit and two more), each page from the last value of the one before.
+            var paged = connection.GetSamples(Samples("ns=2;s=Simulation.Gaps", T(-2), T(10), limit: 1));
+            Assert.Equal(samples.Select(UA.Time), paged.Select(UA.Time));
         }
     }
 }
