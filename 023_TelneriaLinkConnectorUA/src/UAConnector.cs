@@ -71,9 +71,9 @@ namespace Telneria.Link.Connector.UA
 
                 if(newServerConfig.MaxResultsPerRequest == null)
                 {
-                    // A missing per-connection limit is filled with the padded client-wide count,
-                    // not the unpadded maximum.
-                    newServerConfig.MaxResultsPerRequest = overLimitSampleCount;
+                    // A missing per-connection limit is filled with the unpadded maximum,
+                    // not the padded client-wide count.
+                    newServerConfig.MaxResultsPerRequest = overLimitSampleCount - ExpandSampleLimitBy;
                 }
                 
                 // Asset tree creation, batched node retrieval and root node lists are data parc

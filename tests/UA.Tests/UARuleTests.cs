@@ -45,7 +45,7 @@ namespace UA.Tests
             Assert.Equal(new[] { "no id", "dataparc" }, connectorService.Connections.Select(c => c.DatasourceName));
             Assert.All(new[] { assetTree, batched, roots, notGuid }, c => Assert.False(c.Enabled));
             Assert.True(Guid.TryParse(noId.Id, out _));
-            Assert.Equal(5002, noId.MaxResultsPerRequest);
+            Assert.Equal(5000, noId.MaxResultsPerRequest);
             Assert.Equal(1, connectorService.Saves);
 
             var empty = new FakeConnectorService(new UAConnectorConfigV1());
