@@ -291,7 +291,7 @@ namespace Telneria.Link.Connector.UA.Wrapper
             int numNodesToBrowseAtATime;
             if (maxReferencesPerNode > 0)
             {
-                numNodesToBrowseAtATime = (int)(maxMessageSize / (64 * maxReferencesPerNode));
+                numNodesToBrowseAtATime = Math.Max(1, (int)(maxMessageSize / (64 * maxReferencesPerNode)));
             }
             else
             {
@@ -379,6 +379,7 @@ namespace Telneria.Link.Connector.UA.Wrapper
         public HistoryData OpcHistoryRead(string serverUrl, ReadRawModifiedDetails details, HistoryReadValueIdCollection nodesToRead)
         {
             uint numSamplesPerNode = details.NumValuesPerNode;
+            DateTime startTime = details.StartTime;
             HistoryData results;
 
             // Retries the entire history read process with a lowered amount of total samples, in case the DataPARC response exceeded the bounds of
@@ -388,6 +389,7 @@ namespace Telneria.Link.Connector.UA.Wrapper
                 try
                 {
                     DataValueCollection samples = new DataValueCollection();
+                    details.StartTime = startTime;
 
                     while (samples.Count < numSamplesPerNode)
                     {
