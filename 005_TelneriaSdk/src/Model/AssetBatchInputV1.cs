@@ -112,7 +112,8 @@ namespace Telneria.Sdk.Model
             {
                 int hash = 41;
                 if (this.Assets != null)
-                    hash = hash * 59 + this.Assets.GetHashCode();
+                    foreach (var item in this.Assets)
+                        hash = hash * 59 + (item == null ? 0 : item.GetHashCode());
                 if (this.HostId != null)
                     hash = hash * 59 + this.HostId.GetHashCode();
                 return hash;

@@ -157,7 +157,8 @@ namespace Telneria.Sdk.Model
                     if (ParentHostId != null)
                     hash = hash * 59 + ParentHostId.GetHashCode();
                     if (Relationships != null)
-                    hash = hash * 59 + Relationships.GetHashCode();
+                    foreach (var item in Relationships)
+                        hash = hash * 59 + (item == null ? 0 : item.GetHashCode());
                 return hash;
             }
         }

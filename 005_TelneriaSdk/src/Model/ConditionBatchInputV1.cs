@@ -98,7 +98,8 @@ namespace Telneria.Sdk.Model
             {
                 int hash = 41;
                 if (this.Conditions != null)
-                    hash = hash * 59 + this.Conditions.GetHashCode();
+                    foreach (var item in this.Conditions)
+                        hash = hash * 59 + (item == null ? 0 : item.GetHashCode());
                 return hash;
             }
         }

@@ -218,19 +218,23 @@ namespace Telneria.Sdk.Model
                 // 41 * 59 + 7 = 2426.
                 int hash = 41;
                 if (this.BccEmailRecipients != null)
-                    hash = hash * 59 + this.BccEmailRecipients.GetHashCode();
+                    foreach (var item in this.BccEmailRecipients)
+                        hash = hash * 59 + (item == null ? 0 : item.GetHashCode());
                     if (this.CapsuleGrouping != null)
                     hash = hash * 59 + this.CapsuleGrouping.GetHashCode();
                     if (this.CapsuleProperties != null)
-                    hash = hash * 59 + this.CapsuleProperties.GetHashCode();
+                    foreach (var item in this.CapsuleProperties)
+                        hash = hash * 59 + (item == null ? 0 : item.GetHashCode());
                     if (this.CcEmailRecipients != null)
-                    hash = hash * 59 + this.CcEmailRecipients.GetHashCode();
+                    foreach (var item in this.CcEmailRecipients)
+                        hash = hash * 59 + (item == null ? 0 : item.GetHashCode());
                     if (this.ContextualText != null)
                     hash = hash * 59 + this.ContextualText.GetHashCode();
                     if (this.Timezone != null)
                     hash = hash * 59 + this.Timezone.GetHashCode();
                     if (this.ToEmailRecipients != null)
-                    hash = hash * 59 + this.ToEmailRecipients.GetHashCode();
+                    foreach (var item in this.ToEmailRecipients)
+                        hash = hash * 59 + (item == null ? 0 : item.GetHashCode());
                 return hash;
             }
         }

@@ -368,9 +368,11 @@ namespace Telneria.Sdk.Model
             {
                 int hash = 41;
                 if (this.AdditionalProperties != null)
-                    hash = hash * 59 + this.AdditionalProperties.GetHashCode();
+                    foreach (var item in this.AdditionalProperties)
+                        hash = hash * 59 + (item == null ? 0 : item.GetHashCode());
                 if (this.CapsuleProperties != null)
-                    hash = hash * 59 + this.CapsuleProperties.GetHashCode();
+                    foreach (var item in this.CapsuleProperties)
+                        hash = hash * 59 + (item == null ? 0 : item.GetHashCode());
                 if (this.DataId != null)
                     hash = hash * 59 + this.DataId.GetHashCode();
                 if (this.DatasourceClass != null)
@@ -390,11 +392,13 @@ namespace Telneria.Sdk.Model
                 if (this.Name != null)
                     hash = hash * 59 + this.Name.GetHashCode();
                 if (this.Parameters != null)
-                    hash = hash * 59 + this.Parameters.GetHashCode();
+                    foreach (var item in this.Parameters)
+                        hash = hash * 59 + (item == null ? 0 : item.GetHashCode());
                 if (this.PreviousDataId != null)
                     hash = hash * 59 + this.PreviousDataId.GetHashCode();
                 if (this.Properties != null)
-                    hash = hash * 59 + this.Properties.GetHashCode();
+                    foreach (var item in this.Properties)
+                        hash = hash * 59 + (item == null ? 0 : item.GetHashCode());
                 if (this.ReplaceCapsuleProperties != null)
                     hash = hash * 59 + this.ReplaceCapsuleProperties.GetHashCode();
                 if (this.ScopedTo != null)

@@ -98,7 +98,8 @@ namespace Telneria.Sdk.Model
             {
                 int hash = 41;
                 if (this.Connections != null)
-                    hash = hash * 59 + this.Connections.GetHashCode();
+                    foreach (var item in this.Connections)
+                        hash = hash * 59 + (item == null ? 0 : item.GetHashCode());
                 return hash;
             }
         }

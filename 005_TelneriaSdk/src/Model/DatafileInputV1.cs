@@ -805,7 +805,8 @@ namespace Telneria.Sdk.Model
                 // multiplier. An instance with only Name set and one with only Description set to
                 // the same string both hash to 41*59 + h.
                 if (this.AdditionalProperties != null)
-                    hash = hash * 59 + this.AdditionalProperties.GetHashCode();
+                    foreach (var item in this.AdditionalProperties)
+                        hash = hash * 59 + (item == null ? 0 : item.GetHashCode());
                 // A bool? hashes to 0 for false and 1 for true, so Append=true adds 1 at this
                 // step: 2419 becomes 2420.
                 if (this.Append != null)
@@ -863,7 +864,8 @@ namespace Telneria.Sdk.Model
                 if (this.NameSuffix != null)
                     hash = hash * 59 + this.NameSuffix.GetHashCode();
                 if (this.Properties != null)
-                    hash = hash * 59 + this.Properties.GetHashCode();
+                    foreach (var item in this.Properties)
+                        hash = hash * 59 + (item == null ? 0 : item.GetHashCode());
                 if (this.ScopedTo != null)
                     hash = hash * 59 + this.ScopedTo.GetHashCode();
                 if (this.TimeZone != null)

@@ -195,7 +195,8 @@ namespace Telneria.Sdk.Model
                 if (this.ItemNameRegexFilter != null)
                     hash = hash * 59 + this.ItemNameRegexFilter.GetHashCode();
                 if (this.ItemTypeFilter != null)
-                    hash = hash * 59 + this.ItemTypeFilter.GetHashCode();
+                    foreach (var item in this.ItemTypeFilter)
+                        hash = hash * 59 + (item == null ? 0 : item.GetHashCode());
                 if (this.SyncToken != null)
                     hash = hash * 59 + this.SyncToken.GetHashCode();
                 return hash;

@@ -112,7 +112,8 @@ namespace Telneria.Sdk.Model
             {
                 int hash = 41;
                 if (this.Datasources != null)
-                    hash = hash * 59 + this.Datasources.GetHashCode();
+                    foreach (var item in this.Datasources)
+                        hash = hash * 59 + (item == null ? 0 : item.GetHashCode());
                 if (this.Next != null)
                     hash = hash * 59 + this.Next.GetHashCode();
                 return hash;

@@ -182,7 +182,8 @@ namespace Telneria.Sdk.Model
             {
                 int hash = 41;
                 if (this.AdditionalProperties != null)
-                    hash = hash * 59 + this.AdditionalProperties.GetHashCode();
+                    foreach (var item in this.AdditionalProperties)
+                        hash = hash * 59 + (item == null ? 0 : item.GetHashCode());
                 if (this.DatasourceClass != null)
                     hash = hash * 59 + this.DatasourceClass.GetHashCode();
                 if (this.DatasourceId != null)

@@ -435,7 +435,8 @@ namespace Telneria.Sdk.Model
                     if (this.GridSize != null)
                     hash = hash * 59 + this.GridSize.GetHashCode();
                     if (this.Items != null)
-                    hash = hash * 59 + this.Items.GetHashCode();
+                    foreach (var item in this.Items)
+                        hash = hash * 59 + (item == null ? 0 : item.GetHashCode());
                     if (this.OriginalTimestampsEnabled != null)
                     hash = hash * 59 + this.OriginalTimestampsEnabled.GetHashCode();
                     if (this.ScopedTo != null)

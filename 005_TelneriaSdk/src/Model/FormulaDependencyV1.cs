@@ -98,7 +98,8 @@ namespace Telneria.Sdk.Model
             {
                 int hash = 41;
                 if (this.Ancestors != null)
-                    hash = hash * 59 + this.Ancestors.GetHashCode();
+                    foreach (var item in this.Ancestors)
+                        hash = hash * 59 + (item == null ? 0 : item.GetHashCode());
                 return hash;
             }
         }

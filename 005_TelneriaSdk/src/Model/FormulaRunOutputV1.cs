@@ -128,7 +128,8 @@ namespace Telneria.Sdk.Model
                 if (this.Capsules != null)
                     hash = hash * 59 + this.Capsules.GetHashCode();
                 if (this.Metadata != null)
-                    hash = hash * 59 + this.Metadata.GetHashCode();
+                    foreach (var item in this.Metadata)
+                        hash = hash * 59 + item.GetHashCode();
                 if (this.Samples != null)
                     hash = hash * 59 + this.Samples.GetHashCode();
                 return hash;

@@ -114,7 +114,8 @@ namespace Telneria.Sdk.Model
                 if (this.Next != null)
                     hash = hash * 59 + this.Next.GetHashCode();
                 if (this.Samples != null)
-                    hash = hash * 59 + this.Samples.GetHashCode();
+                    foreach (var item in this.Samples)
+                        hash = hash * 59 + (item == null ? 0 : item.GetHashCode());
                 return hash;
             }
         }

@@ -98,7 +98,8 @@ namespace Telneria.Sdk.Model
             {
                 int hash = 41;
                 if (this.Mappings != null)
-                    hash = hash * 59 + this.Mappings.GetHashCode();
+                    foreach (var item in this.Mappings)
+                        hash = hash * 59 + (item == null ? 0 : item.GetHashCode());
                 return hash;
             }
         }

@@ -127,7 +127,8 @@ namespace Telneria.Sdk.Model
             {
                 int hash = 41;
                 if (this.ItemUpdates != null)
-                    hash = hash * 59 + this.ItemUpdates.GetHashCode();
+                    foreach (var item in this.ItemUpdates)
+                        hash = hash * 59 + (item == null ? 0 : item.GetHashCode());
                 if (this.JobInfo != null)
                     hash = hash * 59 + this.JobInfo.GetHashCode();
                 if (this.StatusMessage != null)

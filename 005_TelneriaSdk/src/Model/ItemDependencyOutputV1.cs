@@ -98,7 +98,8 @@ namespace Telneria.Sdk.Model
             {
                 int hash = 41;
                 if (this.Dependencies != null)
-                    hash = hash * 59 + this.Dependencies.GetHashCode();
+                    foreach (var item in this.Dependencies)
+                        hash = hash * 59 + (item == null ? 0 : item.GetHashCode());
                 return hash;
             }
         }

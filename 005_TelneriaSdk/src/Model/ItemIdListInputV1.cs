@@ -98,7 +98,8 @@ namespace Telneria.Sdk.Model
             {
                 int hash = 41;
                 if (this.Items != null)
-                    hash = hash * 59 + this.Items.GetHashCode();
+                    foreach (var item in this.Items)
+                        hash = hash * 59 + (item == null ? 0 : item.GetHashCode());
                 return hash;
             }
         }

@@ -142,7 +142,8 @@ namespace Telneria.Sdk.Model
                 if (this.Name != null)
                     hash = hash * 59 + this.Name.GetHashCode();
                 if (this.Properties != null)
-                    hash = hash * 59 + this.Properties.GetHashCode();
+                    foreach (var item in this.Properties)
+                        hash = hash * 59 + (item == null ? 0 : item.GetHashCode());
                 if (this.ScopedTo != null)
                     hash = hash * 59 + this.ScopedTo.GetHashCode();
                 if (this.StatusMessage != null)

@@ -98,7 +98,8 @@ namespace Telneria.Sdk.Model
             {
                 int hash = 41;
                 if (this.AdditionalFeatures != null)
-                    hash = hash * 59 + this.AdditionalFeatures.GetHashCode();
+                    foreach (var item in this.AdditionalFeatures)
+                        hash = hash * 59 + (item == null ? 0 : item.GetHashCode());
                 return hash;
             }
         }

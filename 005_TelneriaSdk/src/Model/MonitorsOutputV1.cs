@@ -101,7 +101,8 @@ namespace Telneria.Sdk.Model {
                 // hash, i.e. 2419 + hash.
                 int hash = 41;
                 if (this.MonitorPaths != null)
-                    hash = hash * 59 + this.MonitorPaths.GetHashCode();
+                    foreach (var item in this.MonitorPaths)
+                        hash = hash * 59 + (item == null ? 0 : item.GetHashCode());
                 return hash;
             }
         }

@@ -205,7 +205,8 @@ namespace Telneria.Sdk.Model
                 if (this.Name != null)
                     hash = hash * 59 + this.Name.GetHashCode();
                 if (this.Properties != null)
-                    hash = hash * 59 + this.Properties.GetHashCode();
+                    foreach (var item in this.Properties)
+                        hash = hash * 59 + (item == null ? 0 : item.GetHashCode());
                 if (this.SecurityString != null)
                     hash = hash * 59 + this.SecurityString.GetHashCode();
                 if (this.SourceSecurityString != null)

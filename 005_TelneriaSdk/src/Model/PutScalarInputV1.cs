@@ -324,7 +324,8 @@ namespace Telneria.Sdk.Model
             {
                 int hash = 41;
                 if (this.AdditionalProperties != null)
-                    hash = hash * 59 + this.AdditionalProperties.GetHashCode();
+                    foreach (var item in this.AdditionalProperties)
+                        hash = hash * 59 + (item == null ? 0 : item.GetHashCode());
                 if (this.DataId != null)
                     hash = hash * 59 + this.DataId.GetHashCode();
                 if (this.DatasourceClass != null)
@@ -342,11 +343,13 @@ namespace Telneria.Sdk.Model
                 if (this.NumberFormat != null)
                     hash = hash * 59 + this.NumberFormat.GetHashCode();
                 if (this.Parameters != null)
-                    hash = hash * 59 + this.Parameters.GetHashCode();
+                    foreach (var item in this.Parameters)
+                        hash = hash * 59 + (item == null ? 0 : item.GetHashCode());
                 if (this.PreviousDataId != null)
                     hash = hash * 59 + this.PreviousDataId.GetHashCode();
                 if (this.Properties != null)
-                    hash = hash * 59 + this.Properties.GetHashCode();
+                    foreach (var item in this.Properties)
+                        hash = hash * 59 + (item == null ? 0 : item.GetHashCode());
                 if (this.ScopedTo != null)
                     hash = hash * 59 + this.ScopedTo.GetHashCode();
                 if (this.SecurityString != null)

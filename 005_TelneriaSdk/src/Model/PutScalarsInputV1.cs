@@ -130,7 +130,8 @@ namespace Telneria.Sdk.Model
                 if (this.DatasourceId != null)
                     hash = hash * 59 + this.DatasourceId.GetHashCode();
                 if (this.Scalars != null)
-                    hash = hash * 59 + this.Scalars.GetHashCode();
+                    foreach (var item in this.Scalars)
+                        hash = hash * 59 + (item == null ? 0 : item.GetHashCode());
                 return hash;
             }
         }

@@ -98,7 +98,8 @@ namespace Telneria.Sdk.Model
             {
                 int hash = 41;
                 if (this.Signals != null)
-                    hash = hash * 59 + this.Signals.GetHashCode();
+                    foreach (var item in this.Signals)
+                        hash = hash * 59 + (item == null ? 0 : item.GetHashCode());
                 return hash;
             }
         }

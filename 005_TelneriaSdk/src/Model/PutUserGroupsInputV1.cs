@@ -98,7 +98,8 @@ namespace Telneria.Sdk.Model {
                 int hash = 41;
                 // Suitable nullity checks etc, of course :)
                 if (this.UserGroups != null)
-                    hash = hash * 59 + this.UserGroups.GetHashCode();
+                    foreach (var item in this.UserGroups)
+                        hash = hash * 59 + (item == null ? 0 : item.GetHashCode());
                 return hash;
             }
         }

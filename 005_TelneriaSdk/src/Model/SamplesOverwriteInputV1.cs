@@ -98,7 +98,8 @@ namespace Telneria.Sdk.Model
             {
                 int hash = 41;
                 if (this.Samples != null)
-                    hash = hash * 59 + this.Samples.GetHashCode();
+                    foreach (var item in this.Samples)
+                        hash = hash * 59 + (item == null ? 0 : item.GetHashCode());
                 return hash;
             }
         }

@@ -365,7 +365,8 @@ namespace Telneria.Sdk.Model
             {
                 int hash = 41;
                 if (this.AdditionalProperties != null)
-                    hash = hash * 59 + this.AdditionalProperties.GetHashCode();
+                    foreach (var item in this.AdditionalProperties)
+                        hash = hash * 59 + (item == null ? 0 : item.GetHashCode());
                 if (this.DataId != null)
                     hash = hash * 59 + this.DataId.GetHashCode();
                 if (this.DatasourceClass != null)
@@ -377,7 +378,8 @@ namespace Telneria.Sdk.Model
                 if (this.Formula != null)
                     hash = hash * 59 + this.Formula.GetHashCode();
                 if (this.FormulaParameters != null)
-                    hash = hash * 59 + this.FormulaParameters.GetHashCode();
+                    foreach (var item in this.FormulaParameters)
+                        hash = hash * 59 + (item == null ? 0 : item.GetHashCode());
                 if (this.HistoricalDataVersion != null)
                     hash = hash * 59 + this.HistoricalDataVersion.GetHashCode();
                 if (this.InterpolationMethod != null)

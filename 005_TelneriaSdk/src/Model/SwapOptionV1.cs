@@ -134,9 +134,11 @@ namespace Telneria.Sdk.Model {
             {
                 int hashCode = 41;
                 if (this.InvalidSwapOuts != null)
-                    hashCode = hashCode * 59 + this.InvalidSwapOuts.GetHashCode();
+                    foreach (var item in this.InvalidSwapOuts)
+                        hashCode = hashCode * 59 + (item == null ? 0 : item.GetHashCode());
                 if (this.ItemsWithSwapPairs != null)
-                    hashCode = hashCode * 59 + this.ItemsWithSwapPairs.GetHashCode();
+                    foreach (var item in this.ItemsWithSwapPairs)
+                        hashCode = hashCode * 59 + (item == null ? 0 : item.GetHashCode());
                 if (this.SwapRootCandidate != null)
                     hashCode = hashCode * 59 + this.SwapRootCandidate.GetHashCode();
                 return hashCode;

@@ -170,7 +170,7 @@ namespace Telneria.Sdk.Model {
                 &&
                 (
                     this.DisplayScalars == other.DisplayScalars ||
-                    this.DisplayScalars != null &&
+                    this.DisplayScalars != null && other.DisplayScalars != null &&
                     this.DisplayScalars.SequenceEqual(other.DisplayScalars)
                 )
                 &&
@@ -215,7 +215,8 @@ namespace Telneria.Sdk.Model {
                 if (this.Asset != null)
                     hash = hash * 59 + this.Asset.GetHashCode();
                 if (this.DisplayScalars != null)
-                    hash = hash * 59 + this.DisplayScalars.GetHashCode();
+                    foreach (var item in this.DisplayScalars)
+                        hash = hash * 59 + (item == null ? 0 : item.GetHashCode());
                 if (this.IsLeafAsset != null)
                     hash = hash * 59 + this.IsLeafAsset.GetHashCode();
                 if (this.Priority != null)

@@ -192,13 +192,13 @@ namespace Telneria.Sdk.Model {
             return
                 (
                     this.Errors == other.Errors ||
-                    this.Errors != null &&
+                    this.Errors != null && other.Errors != null &&
                     this.Errors.SequenceEqual(other.Errors)
                 )
                 &&
                 (
                     this.Metadata == other.Metadata ||
-                    this.Metadata != null &&
+                    this.Metadata != null && other.Metadata != null &&
                     this.Metadata.SequenceEqual(other.Metadata)
                 )
                 &&
@@ -222,7 +222,7 @@ namespace Telneria.Sdk.Model {
                 &&
                 (
                     this.Tree == other.Tree ||
-                    this.Tree != null &&
+                    this.Tree != null && other.Tree != null &&
                     this.Tree.SequenceEqual(other.Tree)
                 )
                 &&
@@ -240,7 +240,7 @@ namespace Telneria.Sdk.Model {
                 &&
                 (
                     this.WarningLogs == other.WarningLogs ||
-                    this.WarningLogs != null &&
+                    this.WarningLogs != null && other.WarningLogs != null &&
                     this.WarningLogs.SequenceEqual(other.WarningLogs)
                 );
         }
@@ -259,9 +259,11 @@ namespace Telneria.Sdk.Model {
                 var hash = 41;
                 // Suitable nullity checks etc, of course :)
                 if (this.Errors != null)
-                    hash = hash * 59 + this.Errors.GetHashCode();
+                    foreach (var item in this.Errors)
+                        hash = hash * 59 + (item == null ? 0 : item.GetHashCode());
                 if (this.Metadata != null)
-                    hash = hash * 59 + this.Metadata.GetHashCode();
+                    foreach (var item in this.Metadata)
+                        hash = hash * 59 + item.GetHashCode();
                 if (this.ParentAsset != null)
                     hash = hash * 59 + this.ParentAsset.GetHashCode();
                 if (this.ReturnType != null)
@@ -269,13 +271,15 @@ namespace Telneria.Sdk.Model {
                 if (this.StatusMessage != null)
                     hash = hash * 59 + this.StatusMessage.GetHashCode();
                 if (this.Tree != null)
-                    hash = hash * 59 + this.Tree.GetHashCode();
+                    foreach (var item in this.Tree)
+                        hash = hash * 59 + (item == null ? 0 : item.GetHashCode());
                 if (this.UpgradeDetails != null)
                     hash = hash * 59 + this.UpgradeDetails.GetHashCode();
                 if (this.WarningCount != null)
                     hash = hash * 59 + this.WarningCount.GetHashCode();
                 if (this.WarningLogs != null)
-                    hash = hash * 59 + this.WarningLogs.GetHashCode();
+                    foreach (var item in this.WarningLogs)
+                        hash = hash * 59 + (item == null ? 0 : item.GetHashCode());
                 return hash;
             }
         }
