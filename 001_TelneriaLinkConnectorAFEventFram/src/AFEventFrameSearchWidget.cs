@@ -164,15 +164,11 @@ namespace Telneria.Link.Connector.AFEventFrames
                 // Use NameFilter search instead if query was given; query no supported in legacy
                 if (parsedDataId.DescendantConditionName != null)
                 {
-                    var connectorParentTreeNames =
-                        piSystem.FindEventFrames(db, null, searchMode, afStartTime, afEndTime,
-                            parsedDataId.DescendantConditionName, null, null, null, true, offset, limit);
-                    return connectorParentTreeNames;
+                    return piSystem.FindEventFrames(db, null, searchMode, afStartTime, afEndTime,
+                        parsedDataId.DescendantConditionName, null, null, null, true, offset, limit);
                 }
-                var connectorResults =
-                    piSystem.FindEventFrames(db, rootAfEventFrame, searchMode, afStartTime, afEndTime,
-                        nameFilter, elementFilter, categoryFilter, templateFilterAF, efQueryConfig.SearchFullHierarchy ?? false, offset, limit);
-                return connectorResults;
+                return piSystem.FindEventFrames(db, rootAfEventFrame, searchMode, afStartTime, afEndTime,
+                    nameFilter, elementFilter, categoryFilter, templateFilterAF, efQueryConfig.SearchFullHierarchy ?? false, offset, limit);
             }
 
             var searchTokenString2 = piVersioningUtilities.BuildSearchTokenString(parsedDataId.DataIdComponents, 

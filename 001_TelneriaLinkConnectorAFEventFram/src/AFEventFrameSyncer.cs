@@ -138,8 +138,8 @@ namespace Telneria.Link.Connector.AFEventFrames
 
                     // A fresh empty ancestor list means a root Event Frame contributes no
                     // propagated properties.
-                    var nonPropagatedProperties = new List<IAFEventFrame>();
-                    var capsuleOfRootEf = GetCapsuleFromEventFrame(ef, nonPropagatedProperties,new TimeInstant(DateTime.UtcNow),
+                    var noAncestorEfs = new List<IAFEventFrame>();
+                    var capsuleOfRootEf = GetCapsuleFromEventFrame(ef, noAncestorEfs,new TimeInstant(DateTime.UtcNow),
                         queryConfig.PropagatedProperties, queryConfig.UseSimplePropertyNames, queryConfig.AttributePropertyPaths);
                     var parentDataId = parentConditionDataId + efConditionDataIdQualifier;
 
@@ -403,9 +403,9 @@ namespace Telneria.Link.Connector.AFEventFrames
                 // children with the same name under different parents stay distinct.
                 dataId = $"{parentConditionUpdateInput.DataId}{dataIdSeparator}{ef.Name}";
 
-                var nonPropagatedProperties = new List<IAFEventFrame>();
+                var noAncestorEfs = new List<IAFEventFrame>();
                 
-                var efCapsule = GetCapsuleFromEventFrame(ef, nonPropagatedProperties, new TimeInstant(DateTime.UtcNow),
+                var efCapsule = GetCapsuleFromEventFrame(ef, noAncestorEfs, new TimeInstant(DateTime.UtcNow),
                     queryConfig.PropagatedProperties, queryConfig.UseSimplePropertyNames,
                     queryConfig.AttributePropertyPaths);
                 
@@ -1047,8 +1047,8 @@ namespace Telneria.Link.Connector.AFEventFrames
 
             // A name already used by an earlier property gets the prefix. Properties added first,
             // such as "Name" and "Path", keep the plain name.
-            var distinct = properties.Select(p => p.Name).Contains(name);
-            if (!distinct)
+            var nameAlreadyUsed = properties.Select(p => p.Name).Contains(name);
+            if (!nameAlreadyUsed)
                 return name;
             
             return prefix + name;
@@ -1090,7 +1090,7 @@ namespace Telneria.Link.Connector.AFEventFrames
                             {
                                 tagUnitOfMeasure = PIIndexingUtilities.GetPIPointUnitOfMeasure(attribute.Attribute.PIPoint);
                             }
-                            var unitOfMeasureTransformType = PIIndexingUtilities.GetUnitOfMeasure(tagUnitOfMeasure, attribute.Attribute, true);
+                            var unitOfMeasure = PIIndexingUtilities.GetUnitOfMeasure(tagUnitOfMeasure, attribute.Attribute, true);
                             string value;
                             if (Type.GetTypeCode(attribute.Attribute.Type) != TypeCode.DateTime)
                             {
@@ -1104,7 +1104,7 @@ namespace Telneria.Link.Connector.AFEventFrames
                                 dateTime = dateTime.ToUniversalTime();
                                 value = dateTime.ToString("O");
                             }
-                            efCapsuleProperties.Add(new Property(attributeNameStrip, value, unitOfMeasureTransformType));
+                            efCapsuleProperties.Add(new Property(attributeNameStrip, value, unitOfMeasure));
                         }
 
                         // Recursion descends through every level of nested attributes.
@@ -1148,8 +1148,8 @@ namespace Telneria.Link.Connector.AFEventFrames
             {
                 // Empty entries from leading, trailing or doubled semicolons are removed before
                 // the categories are joined again.
-                var distinctCategoryString = string.Join(";", ef.CategoriesString.Split(new string[] {";"}, StringSplitOptions.RemoveEmptyEntries).ToList());
-                efCapsuleProperties.Add(new Property("Categories", distinctCategoryString, "string"));
+                var categoriesString = string.Join(";", ef.CategoriesString.Split(new string[] {";"}, StringSplitOptions.RemoveEmptyEntries).ToList());
+                efCapsuleProperties.Add(new Property("Categories", categoriesString, "string"));
             }
 
             addAttributes(ef.Attributes, "");

@@ -56,10 +56,10 @@ namespace Telneria.Link.Connector.AFEventFrames
             // The greedy groups split at the last ']' and the '[' before the final bracketed part.
             // For example "Pump[site=A;line=2]" gives template "Pump" and qualifiers {site:A,
             // line:2}.
-            Regex qualiiferChecker = new Regex(@"(?<conditionName>.*)\[(?<qualifierString>.*)\]");
-            if (qualiiferChecker.IsMatch(rootConditionNameString))
+            Regex qualifierChecker = new Regex(@"(?<conditionName>.*)\[(?<qualifierString>.*)\]");
+            if (qualifierChecker.IsMatch(rootConditionNameString))
             {
-                var matchResults = qualiiferChecker.Match(rootConditionNameString);
+                var matchResults = qualifierChecker.Match(rootConditionNameString);
                 RootConditionNameTemplate = matchResults.Groups["conditionName"].Value;
                 var qualifierString = matchResults.Groups["qualifierString"].Value;
                 // Each qualifier must contain '=', otherwise item[1] throws
@@ -274,11 +274,11 @@ namespace Telneria.Link.Connector.AFEventFrames
 
                 // SearchMode is rewritten to its parsed canonical form when one was given. A null
                 // SearchMode stays null.
-                var parsedQuery = AFEventFrameSearchWidget.ParseSearchMode(this);
+                var parsedSearchMode = AFEventFrameSearchWidget.ParseSearchMode(this);
 
-                if (SearchMode != null && SearchMode != parsedQuery.ToString())
+                if (SearchMode != null && SearchMode != parsedSearchMode.ToString())
                 {
-                    SearchMode = parsedQuery.ToString();
+                    SearchMode = parsedSearchMode.ToString();
                 }
 
                 // Any collected error disables this query only. The sibling queries and the
@@ -498,8 +498,7 @@ namespace Telneria.Link.Connector.AFEventFrames.RelativePath
                 // is returned. For example "..\a|Hyperlink|HrefChild" gives "HrefChild", not
                 // "Hyperlink".
                 var attributeGroupIndex = x.LastIndexOf(AttributeDelineator, StringComparison.CurrentCulture);
-                var attributeCollection = x.Substring(attributeGroupIndex + 1);
-                return attributeCollection;
+                return x.Substring(attributeGroupIndex + 1);
             }).ToList();
         }
 

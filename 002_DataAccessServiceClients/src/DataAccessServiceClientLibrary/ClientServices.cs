@@ -786,7 +786,7 @@ namespace DataAccessServiceClientLibrary
                                 TimeRangeBehavior = tagDetail.TimeRangeBehavior,
                                 Type = tagDetail.Type,
                                 UnitOfMeasure = tagDetail.UnitOfMeasure,
-                                Attributes = (IDictionary<string, object>)tagDetail.Attributes
+                                Attributes = tagDetail.Attributes
                             });
                         }
                         ClientServiceResponse.SearchIndex = response.TagDetails.SearchIndex;
@@ -859,7 +859,7 @@ namespace DataAccessServiceClientLibrary
                             TimeRangeBehavior = tagDetail.TimeRangeBehavior,
                             Type = tagDetail.Type,
                             UnitOfMeasure = tagDetail.UnitOfMeasure,
-                            Attributes = (IDictionary<string, object>)tagDetail.Attributes
+                            Attributes = tagDetail.Attributes
                         });
                     }
                 }
@@ -946,7 +946,7 @@ namespace DataAccessServiceClientLibrary
                                     TimeRangeBehavior = tag.TimeRangeBehavior,
                                     Type = tag.Type,
                                     UnitOfMeasure = tag.UnitOfMeasure,
-                                    Attributes = (IDictionary<string, object>)tag.Attributes
+                                    Attributes = tag.Attributes
                                 });
                             }
                         }
@@ -1199,7 +1199,7 @@ namespace DataAccessServiceClientLibrary
             var all_results = new List<TimeSeriesGroupResults>();
             foreach (KeyValuePair<string, TimeSeriesValueList[]> value_set in response.TimeSeriesValueLists)
             {
-                var groudId = value_set.Key;
+                var groupId = value_set.Key;
                 // Iterate through result
                 foreach (var result_set in value_set.Value)
                 {
@@ -1221,7 +1221,7 @@ namespace DataAccessServiceClientLibrary
 
                     all_results.Add(new TimeSeriesGroupResults()
                     {
-                        GroupID = groudId,
+                        GroupID = groupId,
                         ItemKey = result_set.ItemKey,
                         ErrorInformation = result_set.ErrorInformation,
                         UnitOfMeasure = result_set.UnitOfMeasure,
@@ -3493,8 +3493,8 @@ namespace DataAccessServiceClientLibrary
                             // a feed. A batch query always targets an entity set, so an entry,
                             // collection or property response is reported through Exception rather
                             // than read.
-                            var metapaload = currentMessageReader.DetectPayloadKind().FirstOrDefault();
-                            if (metapaload == null || metapaload.PayloadKind != ODataPayloadKind.Feed)
+                            var detectedPayload = currentMessageReader.DetectPayloadKind().FirstOrDefault();
+                            if (detectedPayload == null || detectedPayload.PayloadKind != ODataPayloadKind.Feed)
                             {
                                 throw new NotSupportedException(Constants.BadPayload);
                             }
@@ -3763,8 +3763,8 @@ namespace DataAccessServiceClientLibrary
                     return ReferenceType.BadFormat;
                 }
 
-                string entitset = item.Substring(0, keydelim);
-                var es = EntitySets.Where(es_ => es_.EntitySetName.Equals(entitset)).FirstOrDefault();
+                string entitySetName = item.Substring(0, keydelim);
+                var es = EntitySets.Where(es_ => es_.EntitySetName.Equals(entitySetName)).FirstOrDefault();
                 if (es == null)
                 {
                     return ReferenceType.BadFormat;
@@ -3827,10 +3827,10 @@ namespace DataAccessServiceClientLibrary
                     return ReferenceType.BadFormat;
                 }
 
-                string entitset = item.Substring(0, keydelim);
+                string entitySetName = item.Substring(0, keydelim);
                 // Unlike the model-tag path, an unknown entity set here makes First throw instead
                 // of returning BadFormat.
-                var es = EntitySets.Where(es_ => es_.EntitySetName.Equals(entitset)).First();
+                var es = EntitySets.Where(es_ => es_.EntitySetName.Equals(entitySetName)).First();
                 url = string.Format("{0}/{1}", es.ServiceUrl, item);
                 return ReferenceType.OData;
             }

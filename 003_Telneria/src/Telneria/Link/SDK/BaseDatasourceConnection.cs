@@ -297,7 +297,7 @@ namespace Telneria.Link.SDK
                         SignalResponseMessage signalResponse = SignalRequest(signalRequest);
                         Log.DebugFormat("Returning SignalResponseMessage with RequestID {0} for SignalId {1} from {2} to {3}, with {4} samples and HasMoreSamples=={5}, took {6} seconds",
                             id, signalRequest.SignalId, new TimeInstant(signalRequest.StartTime), new TimeInstant(signalRequest.EndTime), signalResponse.SampleCount, signalResponse.HasMoreSamples,
-                            ((double)requestDuration.Elapsed.TotalMilliseconds / 1000.0));
+                            (requestDuration.Elapsed.TotalMilliseconds / 1000.0));
                         response.SignalResponse = signalResponse;
                     }
                     catch (Exception e)
@@ -326,7 +326,7 @@ namespace Telneria.Link.SDK
                         ConditionResponseMessage conditionResponse = ConditionRequest(conditionRequest);
                         Log.DebugFormat("Returning ConditionResponseMessage with RequestID {0} for ConditionId {1} from {2} to {3}, with {4} capsules and HasMoreCapsules=={5}, took {6} seconds",
                             id, conditionRequest.ConditionId, new TimeInstant(conditionRequest.StartTime).ToString(), new TimeInstant(conditionRequest.EndTime).ToString(),
-                            conditionResponse.CapsuleCount, conditionResponse.HasMoreCapsules, ((double)requestDuration.Elapsed.TotalMilliseconds/1000.0));
+                            conditionResponse.CapsuleCount, conditionResponse.HasMoreCapsules, (requestDuration.Elapsed.TotalMilliseconds/1000.0));
                         response.ConditionResponse = conditionResponse;
                     }
                     catch (Exception e)
@@ -350,7 +350,7 @@ namespace Telneria.Link.SDK
                             id, extCalcRequest.Script, numItems);
                         response.ExternalCalculationResponse = CalculationRequest(extCalcRequest);
                         Log.DebugFormat("Returning ExternalCalculationResponse with RequestID {0} for Script {1} having {2} samples in response, took {3} seconds", 
-                            id, extCalcRequest.Script, response.ExternalCalculationResponse.SampleCount, ((double)requestDuration.Elapsed.TotalMilliseconds/1000.0));
+                            id, extCalcRequest.Script, response.ExternalCalculationResponse.SampleCount, (requestDuration.Elapsed.TotalMilliseconds/1000.0));
                     }
                     catch (Exception e)
                     {
@@ -366,7 +366,7 @@ namespace Telneria.Link.SDK
                         Log.DebugFormat("Received AuthRequest with RequestID {0}, length {1}", id, data.SerializedSize);
                         response.AuthResponse = AuthRequest(authRequest);
                         Log.DebugFormat("Returning AuthResponse with RequestID {0}, took {1} seconds", id,
-                            ((double)requestDuration.Elapsed.TotalMilliseconds/1000.0));
+                            (requestDuration.Elapsed.TotalMilliseconds/1000.0));
                     }
                     catch (Exception e)
                     {

@@ -469,9 +469,9 @@ namespace Telneria.Link.SDK
                 {
                     UserGroups = userGroupBatchInput.Values.ToList()
                 };
-                var treesApi = AgentService.IndexingApiProvider.CreateUserGroupsApi();
+                var userGroupsApi = AgentService.IndexingApiProvider.CreateUserGroupsApi();
                 userGroupBatchSizeHelper.Start();
-                var response = treesApi.PutUserGroups(userGroupBatch);
+                var response = userGroupsApi.PutUserGroups(userGroupBatch);
                 userGroupBatchSizeHelper.Stop(userGroupBatchInput.Count);
 
                 itemResults = response.ItemUpdates;

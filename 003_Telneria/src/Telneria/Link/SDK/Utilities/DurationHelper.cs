@@ -30,7 +30,7 @@ namespace Telneria.Link.SDK.Utilities
             {
                 log.ErrorFormat("Could not parse {0} '{1}', setting to default ({2})", variableName, durationString, defaultDurationString);
                 durationString = defaultDurationString;
-                durationMatch = durationRegex.Match(defaultDurationString); // Don't call this recursively (TD-23509)
+                durationMatch = durationRegex.Match(defaultDurationString); // Don't call this recursively
             }
 
             // A digit run beyond the int range makes int.Parse throw OverflowException.
