@@ -195,7 +195,7 @@ namespace Telneria.Link.Connector.IP21
 
         private void IndexSignals(string tableDef, ref bool saveConfig)
         {
-            string lastLastPrimaryId = null;
+            string lastPrimaryId = null;
 
             // Get the map definition for tableDef. Join names field maps together.
             var sqlPlus = "SELECT NAME, NAME->MAP_DefinitionRecord as TTABLE, NAME->MAP_TimeStamp AS TTIME, NAME->MAP_Status AS TQUALITY, NAME->MAP_HistoryValue AS TVALUE, NAME->MAP_Units AS UNITS, NAME->MAP_Type AS TYPE, NAME->MAP_Description AS DESCRIPTION FROM ALL_RECORDS WHERE TTABLE = '" + tableDef.Replace("'", "''") + "' AND DEFINITION = 'AtMapDef' AND NAME->USABLE = '1';";
@@ -321,8 +321,8 @@ namespace Telneria.Link.Connector.IP21
             while (fieldNames != null)
             {
                 string pagingClause = "";
-                if (lastLastPrimaryId != null)
-                    pagingClause = "WHERE " + RECID  + " > " + lastLastPrimaryId;
+                if (lastPrimaryId != null)
+                    pagingClause = "WHERE " + RECID  + " > " + lastPrimaryId;
                 // Paging is by RECID ascending, with "WHERE RECID > last" from the second page on.
                 // A batch of 100 with 250 rows gives pages of 100, 100 and 50, and the short last
                 // page ends the loop.
@@ -351,7 +351,7 @@ namespace Telneria.Link.Connector.IP21
                         // RECID of the last row handled becomes the paging cursor; it is only
                         // updated when at least one field map is enabled, so with all maps
                         // disabled every page repeats the first query.
-                        lastLastPrimaryId = Convert.ToString(row[RECID]);
+                        lastPrimaryId = Convert.ToString(row[RECID]);
                     }
                 }
 

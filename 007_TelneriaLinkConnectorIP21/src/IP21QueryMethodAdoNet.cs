@@ -104,7 +104,6 @@ namespace Telneria.Link.Connector.IP21
                         // We have encountered transient issues with reading data where the read fails
                         // with a message like: "Write at C000002 for 64 bytes failed - code = 0.". We
                         // lock out simultaneous reads until we figure this out.
-                        // CRAB-5566
                         lock (sqlPlusLock)
                         {
                             // The lock is static, so reads are serialized across every instance in

@@ -33,7 +33,7 @@ namespace Telneria.Link.Connector.ExtcalcVBA
             foreach (var alignedSample in alignedSignalsStream)
             {
                 timestamps[sampleSequenceNumber] = alignedSample[0].Key.Timestamp;
-                samples[sampleSequenceNumber] = alignedSample.Select((sample) => (object)sample.Value).ToArray();
+                samples[sampleSequenceNumber] = alignedSample.Select((sample) => sample.Value).ToArray();
                 sampleSequenceNumber++;
             }
 

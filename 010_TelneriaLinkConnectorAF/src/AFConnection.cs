@@ -363,14 +363,14 @@ namespace Telneria.Link.Connector.AF
         private static void EndProcessTree(int pid)
         {
             // This end process call must take into account the child processes.
-            var nullProcessStartInfo = new ProcessStartInfo()
+            var taskkillStartInfo = new ProcessStartInfo()
             {
                 FileName = "taskkill",
                 Arguments = $"/pid {pid} /f /t",
                 CreateNoWindow = true,
                 UseShellExecute = false
             };
-            var killProcess = Process.Start(nullProcessStartInfo);
+            var killProcess = Process.Start(taskkillStartInfo);
             killProcess.WaitForExit();
         }
 

@@ -99,7 +99,7 @@ namespace Telneria.Link.Connector.AF
             piSystems.Refresh(false);
             var servers = piSystems.GetSystems();
 
-            bool configSaved = false;
+            bool configChanged = false;
             foreach (var server in servers)
             {
                 // Servers without a UniqueID are skipped because entries are matched on
@@ -112,8 +112,7 @@ namespace Telneria.Link.Connector.AF
                     {
                         if (!localAfServerWarningIssued)
                         {
-                            string warning = PIUtilities.LocalAfServerWarning(server);
-                            log.Warn(warning);
+                            log.Warn(PIUtilities.LocalAfServerWarning(server));
                             localAfServerWarningIssued = true;
                         }
                     }
@@ -133,7 +132,7 @@ namespace Telneria.Link.Connector.AF
                             if (existingConfig.AFServerName != server.Name)
                             {
                                 existingConfig.AFServerName = server.Name;
-                                configSaved = true;
+                                configChanged = true;
                             }
                             // Known servers only get their name updated; Enabled and the other
                             // settings stay as the user set them.
@@ -152,13 +151,13 @@ namespace Telneria.Link.Connector.AF
                         {
                             log.InfoFormat("AF server added to config: {0} ({1})",
                                 server.Name, server.UniqueID);
-                            configSaved = true;
+                            configChanged = true;
                         }
                     }
                 }
             }
 
-            if (configSaved)
+            if (configChanged)
             {
                 SaveConfig();
             }
@@ -266,7 +265,7 @@ namespace Telneria.Link.Connector.AF
 
             // Records whether the config had entries before discovery; if it had none, discovery
             // is switched off at the end.
-            bool configChanged = connectorConfig.Connections.Any();
+            bool hadConnectionsBeforeDiscovery = connectorConfig.Connections.Any();
             
             // Log a summary of the actual PI systems
             var actualPISystems = piSystems.GetSystems();
@@ -336,7 +335,7 @@ namespace Telneria.Link.Connector.AF
             }
 
             // If the config had no connections before discovery, turn server discovery off from now on
-            if (configChanged == false)
+            if (hadConnectionsBeforeDiscovery == false)
                 connectorConfig.ServerDiscoveryEnabled = false;
 
             // Save configuration

@@ -68,11 +68,11 @@ namespace Telneria.Link.Connector.AF
             // the Value Type. However, because Telneria treats "Object" as "I don't know the value type", sometimes
             // the value being indexed doesn't match the anticipated Value Type. To get around this, we'll check
             // for "Object" and replace it with "<Anything>", which tells Telneria to not do any type checking.
-            object odTypeQualifier = afAttribute.TypeQualifier;
+            object typeQualifier = afAttribute.TypeQualifier;
             // An enumeration set name replaces the raw type name; for example an enum set named
             // "States" gives "States" instead of the type name.
-            if (odTypeQualifier != null && odTypeQualifier is OSIsoft.AF.Asset.AFEnumerationSet)
-                typeName = (odTypeQualifier as OSIsoft.AF.Asset.AFEnumerationSet).Name;
+            if (typeQualifier != null && typeQualifier is OSIsoft.AF.Asset.AFEnumerationSet)
+                typeName = (typeQualifier as OSIsoft.AF.Asset.AFEnumerationSet).Name;
 
             // Replacing "Object" with "<Anything>" tells Telneria to skip type checking for values
             // whose type does not match.

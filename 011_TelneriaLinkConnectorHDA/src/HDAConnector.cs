@@ -137,7 +137,7 @@ namespace Telneria.Link.Connector.HDA
                     // Provide some default behavior for typical customer connections
                     if (0 == connectionConfig.Filters.Count && opcURL.Path.Contains("PHDServerHDA"))
                     {
-                        // Workaround SCDMS-1623: filter out the weird folders at the top-level of PHD and eliminate the PHD2 testing node
+                        // Workaround: filter out the weird folders at the top-level of PHD and eliminate the PHD2 testing node
                         connectionConfig.Filters.Add(new Config.Filter("**", Config.FilterType.Include, true));
                         // Filters are only added when the entry has none, so user-defined filters
                         // are never overridden. Once added, they are saved and the next startup
@@ -167,7 +167,7 @@ namespace Telneria.Link.Connector.HDA
                             // For a DeltaV connection with reduced concurrent requests, don't ask
                             // for HCAPI quality. It typically adds a little latency, and there was
                             // a case that getting it led to a transient drop in connection (while
-                            // reading large consecutive spans of data; see SCDMS-1830).
+                            // reading large consecutive spans of data).
                             // Request 'NoData' instead... there is also the possibility of setting
                             // this to 'None', but that might have a cost in the future when we
                             // implement some status indication feature.
@@ -250,32 +250,32 @@ namespace Telneria.Link.Connector.HDA
             if (configObject is Config.HDAConnectorConfigV2)
             {
                 var configV3 = new Config.HDAConnectorConfigV3();
-                foreach (var veryOldServer in (configObject as Config.HDAConnectorConfigV2).Servers)
+                foreach (var serverV2 in (configObject as Config.HDAConnectorConfigV2).Servers)
                 {
-                    var oldServer = new Config.HDAServerConfigV3();
-                    oldServer.ArchivingEnabled = veryOldServer.ArchivingEnabled;
-                    oldServer.Enabled = veryOldServer.Enabled;
+                    var serverV3 = new Config.HDAServerConfigV3();
+                    serverV3.ArchivingEnabled = serverV2.ArchivingEnabled;
+                    serverV3.Enabled = serverV2.Enabled;
                     // The Filters and Transforms lists are shared by reference, not copied.
                     // Migration only reads the old object.
-                    oldServer.Filters = veryOldServer.Filters;
+                    serverV3.Filters = serverV2.Filters;
                     // Maps the single flag to startup and config-change indexing only. Other
                     // Indexing settings keep the V3 defaults.
-                    oldServer.Indexing.OnStartupAndConfigChange = veryOldServer.IndexingEnabled;
-                    oldServer.Id = veryOldServer.ID.ToString();
-                    oldServer.Instrumentation = veryOldServer.Instrumentation;
-                    oldServer.MaxConcurrentRequests = veryOldServer.MaxConcurrentRequests;
-                    oldServer.Name = veryOldServer.Name;
-                    oldServer.OpcApiCallTimeout = veryOldServer.OpcApiCallTimeout;
-                    oldServer.Password = veryOldServer.Password;
-                    oldServer.RecycleConnectionEvery = veryOldServer.RecycleConnectionEvery;
-                    oldServer.RetryAttemptsOnError = veryOldServer.RetryAttemptsOnError;
-                    oldServer.RetryDelayOnError = veryOldServer.RetryDelayOnError;
-                    oldServer.SimulationFile = veryOldServer.SimulationFile;
-                    oldServer.Transforms = veryOldServer.Transforms;
-                    oldServer.URL = veryOldServer.URL;
-                    oldServer.Username = veryOldServer.Username;
+                    serverV3.Indexing.OnStartupAndConfigChange = serverV2.IndexingEnabled;
+                    serverV3.Id = serverV2.ID.ToString();
+                    serverV3.Instrumentation = serverV2.Instrumentation;
+                    serverV3.MaxConcurrentRequests = serverV2.MaxConcurrentRequests;
+                    serverV3.Name = serverV2.Name;
+                    serverV3.OpcApiCallTimeout = serverV2.OpcApiCallTimeout;
+                    serverV3.Password = serverV2.Password;
+                    serverV3.RecycleConnectionEvery = serverV2.RecycleConnectionEvery;
+                    serverV3.RetryAttemptsOnError = serverV2.RetryAttemptsOnError;
+                    serverV3.RetryDelayOnError = serverV2.RetryDelayOnError;
+                    serverV3.SimulationFile = serverV2.SimulationFile;
+                    serverV3.Transforms = serverV2.Transforms;
+                    serverV3.URL = serverV2.URL;
+                    serverV3.Username = serverV2.Username;
 
-                    configV3.Connections.Add(oldServer);
+                    configV3.Connections.Add(serverV3);
                 }
 
                 configObject = configV3;

@@ -235,7 +235,7 @@ namespace Telneria.Link.Connector.Wonderware
             // A sample whose QualityDetail equals this value is skipped entirely rather than
             // returned as BAD.
             const uint badSampleQualityDetailValue = 65536;
-            const ushort minimumOpcQqValue = 64;
+            const ushort minimumOpcQualityValue = 64;
             double? sampleValueDouble = null;
             long? sampleValueLong = null;
 
@@ -246,7 +246,7 @@ namespace Telneria.Link.Connector.Wonderware
             }
 
             // The four 'quality bits' are 0 = bad, 64 = uncertain, 128 = Good but manually set, 192 = Good
-             string sampleQuality = historySampleQuery.OpcQuality >= minimumOpcQqValue
+             string sampleQuality = historySampleQuery.OpcQuality >= minimumOpcQualityValue
                 ? "GOOD"
                 : "BAD";
 

@@ -110,13 +110,13 @@ namespace Telneria.Link.Connector.Wonderware
             }
 
             // Ensure no server hostnames are duplicated.
-            var duplicateHostnames = connectorConfig.Connections.GroupBy(x => x.Hostname).Where(x =>
+            var duplicateHostnameCount = connectorConfig.Connections.GroupBy(x => x.Hostname).Where(x =>
                 x.Count() > 1 && x.Where(y => y.Enabled).Count() > 1).Count();
             // A hostname counts as duplicated only when more than one enabled entry shares it;
             // disabled copies such as the two localhost samples do not block startup. If any
             // exist, no connection is created at all, yet the config is still saved.
-            var countDuplicates = duplicateHostnames > 0;
-            if (countDuplicates)
+            var hasDuplicateHostnames = duplicateHostnameCount > 0;
+            if (hasDuplicateHostnames)
             {
                 log.Error(
                     "Duplicate hostnames detected in serverConfig; this must be resolved before any connections are established.");

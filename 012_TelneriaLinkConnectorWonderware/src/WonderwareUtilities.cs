@@ -171,7 +171,7 @@ namespace Telneria.Link.Connector.Wonderware
 
         public static SignalWithIdInputV1 SignalFromWonderwarePoint(WonderwarePoint wonderwarePoint)
         {
-            var signalOutputV1 = new SignalWithIdInputV1
+            var signalInput = new SignalWithIdInputV1
             {
                 Name = wonderwarePoint.Name,
                 Description = string.IsNullOrWhiteSpace(wonderwarePoint.HierarchicalName)
@@ -186,7 +186,7 @@ namespace Telneria.Link.Connector.Wonderware
                 // Archestra data types
                 case "Float":
                 case "Double":
-                    signalOutputV1.TypeLabel = "double";
+                    signalInput.TypeLabel = "double";
                     break;
                 case "Int1":
                 case "Int2":
@@ -194,35 +194,35 @@ namespace Telneria.Link.Connector.Wonderware
                 case "UInt2":
                 case "UInt4":
                 case "Integer":
-                    signalOutputV1.TypeLabel = "integer";
+                    signalInput.TypeLabel = "integer";
                     break;
                 case "SingleByteString":
                 case "DoubleByteString":
                 case "String":
-                    signalOutputV1.TypeLabel = "string";
+                    signalInput.TypeLabel = "string";
                     // String signals always carry "string" as their unit, which overrides any
                     // engineering unit.
-                    signalOutputV1.ValueUnitOfMeasure = "string";
+                    signalInput.ValueUnitOfMeasure = "string";
                     break;
                 // Unknown or null data types fall back to a string label, which also makes them
                 // step-interpolated.
                 default:
-                    signalOutputV1.TypeLabel = "string";
+                    signalInput.TypeLabel = "string";
                     break;
             }
 
             // Doubles are linear unless the point's own interpolation method is step, and
             // everything else is step.
-            if (signalOutputV1.TypeLabel == "double" && wonderwarePoint.TagInterpolation != "Step")
+            if (signalInput.TypeLabel == "double" && wonderwarePoint.TagInterpolation != "Step")
             {
-                signalOutputV1.InterpolationMethod = "Linear";
+                signalInput.InterpolationMethod = "Linear";
             }
             else
             {
-                signalOutputV1.InterpolationMethod = "Step";
+                signalInput.InterpolationMethod = "Step";
             }
 
-            return signalOutputV1;
+            return signalInput;
         }
     }
 }

@@ -53,13 +53,13 @@ namespace Telneria.Link.Connector.ExtcalcVBA.Util
             // Integer arithmetic: the extra seconds grow in steps of 1000 keys. For example, 2500
             // keys gives 3*2500/1000 = 7, so the timeout is 27 seconds. Fewer than 334 keys add
             // nothing.
-            var timeoutSeconds = TimeSpan.FromSeconds(20 + 3*keys.Length/1000);
+            var timeout = TimeSpan.FromSeconds(20 + 3*keys.Length/1000);
 
             Log.DebugFormat("Run add-on calculation for module:{0}, signals:{1}, keys:{2}, timeout:{3}sec",
-                moduleSuffix, numberOfSignals, keys.Length, timeoutSeconds.TotalSeconds);
+                moduleSuffix, numberOfSignals, keys.Length, timeout.TotalSeconds);
 
             object result;
-            RunVBAFunction("Execute", siftScriptParams, out result, timeoutSeconds);
+            RunVBAFunction("Execute", siftScriptParams, out result, timeout);
 
             var resultList = (object[]) result;
 
@@ -291,8 +291,7 @@ namespace Telneria.Link.Connector.ExtcalcVBA.Util
             if (excelApplication != null)
             {
                 Log.Debug("Checking if existing Excel object is valid...");
-                var isValid = IsExcelValid();
-                if (isValid)
+                if (IsExcelValid())
                 {
                     return;
                 }
