@@ -62,7 +62,7 @@ namespace Telneria.Link.Connector.PI.Common
             return userGroupInput;
         }
 
-        public static UserGroupWithIdInputV1 UserGroupInputFromAFIdentity(IAFSecurityIdentity piIdentity,
+        public static UserGroupWithIdInputV1 UserGroupInputFromAFIdentity(IAFSecurityIdentity afIdentity,
             List<MappedIdentity> mappedIdentities,
             string datasourceId,
             string mappingsDatasourceClass,
@@ -71,13 +71,13 @@ namespace Telneria.Link.Connector.PI.Common
         {
             var userGroupInput = new UserGroupWithIdInputV1
             {
-                Name = piIdentity.Name,
-                Description = piIdentity.Description,
-                DataId = piIdentity.Name,
+                Name = afIdentity.Name,
+                Description = afIdentity.Description,
+                DataId = afIdentity.Name,
                 DatasourceClass = PIConstants.AFDatasourceClass,
                 DatasourceId = datasourceId,
                 Mapping = false,
-                IsEnabled = piIdentity.IsEnabled && !piIdentity.IsDeleted,
+                IsEnabled = afIdentity.IsEnabled && !afIdentity.IsDeleted,
                 SyncToken = syncToken
             };
 

@@ -462,10 +462,10 @@ namespace Telneria.Link.DataReference.AF
                                 Overide = !(_PiTrend == DrConfig.PiTrendformat);
                             }
                             RemoveUncertain = false;
-                            bool deleteOokmarks;
-                            if (parts.ContainsKey("RemoveChangeable") && Boolean.TryParse(parts["RemoveChangeable"], out deleteOokmarks))
+                            bool removeChangeable;
+                            if (parts.ContainsKey("RemoveChangeable") && Boolean.TryParse(parts["RemoveChangeable"], out removeChangeable))
                             {
-                                RemoveUncertain = deleteOokmarks;
+                                RemoveUncertain = removeChangeable;
                             }
                             CapsuleLookback = defaultCapsuleLookback;
                             int capPeriod;
@@ -481,13 +481,13 @@ namespace Telneria.Link.DataReference.AF
                 }
             }
 
-            public void Copy(string series, string id, bool isCondition, bool trend, bool chg, int min, int cap)
+            public void Copy(string series, string id, bool isCondition, bool trend, bool removeUncertain, int min, int cap)
             {
                 IsCondition = isCondition;
                 SeriesName = series;
                 SeriesGuid = id;
                 PiTrend = trend;
-                RemoveUncertain = chg;
+                RemoveUncertain = removeUncertain;
                 MinPoll = min;
                 CapsuleLookback = cap;
             }

@@ -128,16 +128,16 @@ namespace Telneria.Link.DataReference.AF
         }
 
 
-        public TelneriaDataReferenceConfig(string AuthorizerId, string authorizerClass, string username, string userPassword, string conectionProtocol, string serverName, int serverPort, bool trendFomat, int sdkTimeout)
+        public TelneriaDataReferenceConfig(string datasourceId, string datasourceClass, string username, string userPassword, string connectionProtocol, string serverName, int serverPort, bool piTrendFormat, int sdkTimeout)
         {
-            DatasourceId = AuthorizerId;
-            DatasourceClass = authorizerClass;
+            DatasourceId = datasourceId;
+            DatasourceClass = datasourceClass;
             User = username;
             Password = userPassword;
-            Protocol = conectionProtocol;
+            Protocol = connectionProtocol;
             Server = serverName;
             Port = serverPort;
-            PiTrendformat = trendFomat;
+            PiTrendformat = piTrendFormat;
             TimeOut = sdkTimeout == 0 ? DefaultTimeOut : sdkTimeout;
         }
 

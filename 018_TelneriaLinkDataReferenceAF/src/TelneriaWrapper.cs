@@ -440,8 +440,7 @@ namespace Telneria.Link.DataReference.AF
                             .Select(c => c.Id);
                         if (q.Count() > 0)
                         {
-                            var s = findPathFromRoot(treeApi, q.ToList(), elements);
-                            return s;
+                            return findPathFromRoot(treeApi, q.ToList(), elements);
                         }
                     }
                 }
@@ -726,7 +725,7 @@ namespace Telneria.Link.DataReference.AF
                     else if (numberOfValues <= -2) //asking for Plot values
                     {
                         // Example: 10 minutes with -11 gives 600/10, so period is "60s".
-                        double sampleSpan = (double) (endTime - startTime).TotalSeconds / (Math.Abs(numberOfValues) - 1);
+                        double sampleSpan = (endTime - startTime).TotalSeconds / (Math.Abs(numberOfValues) - 1);
                         period = sampleSpan.ToString(CultureInfo.InvariantCulture) + "s";
                     }
                     else return null;

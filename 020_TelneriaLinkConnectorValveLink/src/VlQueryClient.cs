@@ -14,10 +14,10 @@ namespace Telneria.Link.Connector.ValveLink
 	/// </summary>
 	class VLQueryClient : IDisposable
 	{
-		public VLQueryClient(IDatasourceConnectionServiceV2 connectorService, ValveLinkProxyConnectionConfigV1 config)
+		public VLQueryClient(IDatasourceConnectionServiceV2 connectionService, ValveLinkProxyConnectionConfigV1 config)
 		{
 			this.config = config;
-			this.connectorService = connectorService;
+			this.connectionService = connectionService;
 		}
 
 		public void Dispose()
@@ -28,7 +28,7 @@ namespace Telneria.Link.Connector.ValveLink
 		{
 			// An unset port falls back to the default port here.
 			var url = $"http://{HOST}:{config.VlQueryServerPort ?? VLQueryServer.DEFAULT_PORT}/api/v1/server/version";
-			connectorService.Log.InfoFormat("     ... Querying {0}", url);
+			connectionService.Log.InfoFormat("     ... Querying {0}", url);
 			return DoQuery<ServerVersions>(url);
 		}
 
@@ -36,7 +36,7 @@ namespace Telneria.Link.Connector.ValveLink
 		public ServerStatus QueryServerStatus()
 		{
 			var url = $"http://{HOST}:{config.VlQueryServerPort ?? VLQueryServer.DEFAULT_PORT}/api/v1/server/status";
-			connectorService.Log.InfoFormat("     ... Querying {0}", url);
+			connectionService.Log.InfoFormat("     ... Querying {0}", url);
 			return DoQuery<ServerStatus>(url);
 		}
 
@@ -46,7 +46,7 @@ namespace Telneria.Link.Connector.ValveLink
 			// here, before any request is made.
 			var url = $"http://{HOST}:{config.VlQueryServerPort ?? VLQueryServer.DEFAULT_PORT}/api/v1/query/index/{type.ToLower().Trim()}" +
 					$"?offset={offset ?? 0}&limit={limit ?? int.Parse(Resources.DEFAULT_METADATA_QUERY_LIMIT)}";
-			connectorService.Log.InfoFormat("     ... Querying {0}", url);
+			connectionService.Log.InfoFormat("     ... Querying {0}", url);
 			return DoQuery<TreeStructure>(url);
 		}
 
@@ -58,7 +58,7 @@ namespace Telneria.Link.Connector.ValveLink
 			var url = $"http://{HOST}:{config.VlQueryServerPort}/api/v1/query/data" +
 			         $"?tag={HttpUtility.UrlEncode(uniqueId)}&start={HttpUtility.UrlEncode(start.ToString("o"))}" +
 			         $"&end={HttpUtility.UrlEncode(end.ToString("o"))}&limit={limit ?? int.Parse(Resources.DEFAULT_METADATA_QUERY_LIMIT)}";
-			connectorService.Log.InfoFormat("     ... Querying {0}", url);
+			connectionService.Log.InfoFormat("     ... Querying {0}", url);
 			return DoQuery<SamplePoint[]>(url);
 		}
 
@@ -92,6 +92,6 @@ namespace Telneria.Link.Connector.ValveLink
 		private const string HOST = "localhost";
 
         private ValveLinkProxyConnectionConfigV1 config;
-		private readonly IDatasourceConnectionServiceV2 connectorService;
+		private readonly IDatasourceConnectionServiceV2 connectionService;
 	}
 }

@@ -37,10 +37,10 @@ namespace Telneria.Link.Connector.ValveLink
 			}
 		}
 
-		public VLQueryServer(IDatasourceConnectionServiceV2 connectorService, ValveLinkProxyConnectionConfigV1 config)
+		public VLQueryServer(IDatasourceConnectionServiceV2 connectionService, ValveLinkProxyConnectionConfigV1 config)
         {
 			this.config = config;
-			this.connectorService = connectorService;
+			this.connectionService = connectionService;
 
 			// Validation runs first, so the executable path and port are known to be set before
 			// any process is looked up or started.
@@ -49,11 +49,11 @@ namespace Telneria.Link.Connector.ValveLink
 			// Check if process is already running, if so kill it
 			if (isRunning())
 			{
-				connectorService.Log.Info("Killing existing processes");
+				connectionService.Log.Info("Killing existing processes");
 
 				foreach (Process process in Process.GetProcessesByName(ProcessName))
 				{
-					connectorService.Log.InfoFormat("   ...Killing {0} ({1})", ProcessName, process.Id);
+					connectionService.Log.InfoFormat("   ...Killing {0} ({1})", ProcessName, process.Id);
 					process.Kill();
 				}
 
@@ -76,7 +76,7 @@ namespace Telneria.Link.Connector.ValveLink
 			stdout = new StreamGobbler(this, process.StandardOutput);
 			stderr = new StreamGobbler(this, process.StandardError);
 
-			connectorService.Log.Info("Waiting for Server to be ready to receive queries");
+			connectionService.Log.Info("Waiting for Server to be ready to receive queries");
 		}
 
 		private bool isRunning()
@@ -195,12 +195,12 @@ namespace Telneria.Link.Connector.ValveLink
 
 			if (gobbler == stderr)
 			{
-				connectorService.Log.Error($"VLQUERY ERR: {newLine}");
+				connectionService.Log.Error($"VLQUERY ERR: {newLine}");
 				return;
 			}
 			else if (gobbler == stdout)
 			{
-				connectorService.Log.Info($"VLQUERY OUT: {newLine}");
+				connectionService.Log.Info($"VLQUERY OUT: {newLine}");
 
 				// The server's "Press any key" prompt is taken as the signal that it accepts
 				// queries.
@@ -218,7 +218,7 @@ namespace Telneria.Link.Connector.ValveLink
 		private readonly ValveLinkProxyConnectionConfigV1 config;
 
 		private string _processName = null;
-		private readonly IDatasourceConnectionServiceV2 connectorService;
+		private readonly IDatasourceConnectionServiceV2 connectionService;
 		private bool serverIsReady;
 	}
 }

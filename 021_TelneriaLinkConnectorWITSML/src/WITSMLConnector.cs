@@ -113,17 +113,17 @@ namespace Telneria.Link.Connector.WITSML
 
       var connectionHelper = new ConnectorHelper();
 
-      foreach (var kvp in connectorConfig.Connections)
+      foreach (var connectionConfig in connectorConfig.Connections)
       {
-        if (!connectionHelper.IsIdUnique(kvp.Id, kvp.Name, Name, log))
+        if (!connectionHelper.IsIdUnique(connectionConfig.Id, connectionConfig.Name, Name, log))
           throw new ArgumentException("Non-unique Id or Name found.  Check previous messages for details.");
 
 
         // An entry with an invalid protocol or version only logs an error and yields no
         // connection; it does not stop the other entries.
-        var client = maybeGetWitsmlClient(kvp);
+        var client = maybeGetWitsmlClient(connectionConfig);
         if (client != null)
-          this.connectorService.AddConnection(new WITSMLConnection(this, kvp, client));
+          this.connectorService.AddConnection(new WITSMLConnection(this, connectionConfig, client));
       }
 
       // Saving after setup persists the seeded defaults on a fresh install.

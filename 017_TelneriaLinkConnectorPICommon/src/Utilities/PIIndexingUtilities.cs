@@ -267,7 +267,7 @@ namespace Telneria.Link.Connector.PI.Common.Utilities
                     {
                         // -5 is treated as the attribute leaving display digits unset, so the PI
                         // point's own value is kept in that case.
-                        if (supportsDisplayDigits && afAttribute.DisplayDigits != -5)
+                        if (supportsDisplayDigits && afAttribute.DisplayDigits != PIConstants.DEFAULT_DISPLAY_DIGITS)
                         {
                             displayDigitsProperty.Value = afAttribute.DisplayDigits;
                         }

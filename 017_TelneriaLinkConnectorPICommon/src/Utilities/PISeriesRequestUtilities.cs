@@ -422,17 +422,17 @@ namespace Telneria.Link.Connector.PI.Common.Utilities
                 if (badSampleEnumValues.Count > 0)
                 {
                     // Log a nice summary of bad result values we ran into
-                    var badEnumValueCoutns = string.Join(", ", badSampleEnumValues.GroupBy(badSample => badSample.Value).
+                    var badEnumValueCounts = string.Join(", ", badSampleEnumValues.GroupBy(badSample => badSample.Value).
                         Select(group => group.First().Name + " x" + group.Count()));
-                    log.Debug("Handled AFSystemStateCodes: " + badEnumValueCoutns);
+                    log.Debug("Handled AFSystemStateCodes: " + badEnumValueCounts);
                 }
 
                 if (badSamplesOtherTypes.Count > 0)
                 {
                     // Log a nice summary of bad result values we ran into
-                    var badEnumValueCoutns = string.Join(", ", badSamplesOtherTypes.GroupBy(badSample => badSample.Value.GetType()).
+                    var badTypeCounts = string.Join(", ", badSamplesOtherTypes.GroupBy(badSample => badSample.Value.GetType()).
                         Select(group => group.First().Value.GetType() + " x" + group.Count()));
-                    log.WarnFormat("Included {0} 'bad' samples in result with unexpected types={1}", badSamplesOtherTypes.Count, badEnumValueCoutns);
+                    log.WarnFormat("Included {0} 'bad' samples in result with unexpected types={1}", badSamplesOtherTypes.Count, badTypeCounts);
                 }
 
                 stopwatch.Stop("Time to create AF timeseries response");
@@ -526,7 +526,6 @@ namespace Telneria.Link.Connector.PI.Common.Utilities
             return convertValueFn;
         }
         
-        // TELNERIA-9259
         private static string encodeEnumeration(AFEnumerationValue enumValue)
         {
             // The braces are literal, since this is not an interpolated string. For example, Value

@@ -42,9 +42,9 @@ namespace Telneria.Link.Connector.PI.Common.CurrentAFSDK
         /// The name must match a PIServerFeature member exactly, or Enum.Parse throws instead of
         /// returning false.
         /// </summary>
-        public static bool Supports(IPIServer piServer, string version)
+        public static bool Supports(IPIServer piServer, string feature)
         {
-            return piServer.Real.Supports((PIServerFeature)Enum.Parse(typeof(PIServerFeature), version));
+            return piServer.Real.Supports((PIServerFeature)Enum.Parse(typeof(PIServerFeature), feature));
         }
 
         public static AFValue CurrentValue(IPIPoint piPoint)

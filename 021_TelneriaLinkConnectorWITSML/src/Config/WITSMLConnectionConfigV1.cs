@@ -27,7 +27,7 @@ namespace Telneria.Link.Connector.WITSML.Config
         public bool IndexLogsWithUnknownDirection { get; set; }
 
         /// <summary>
-        /// If true, represent ETP multi-part messages in log statements; otherwise represent them as simply empty. SERVER-6461.
+        /// If true, represent ETP multi-part messages in log statements; otherwise represent them as simply empty.
         /// </summary>
         public bool VerboseLogging { get; set; }
     }

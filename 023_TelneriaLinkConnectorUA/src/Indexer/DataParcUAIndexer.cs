@@ -157,17 +157,17 @@ namespace Telneria.Link.Connector.UA.Indexer
             // Push the node to Telneria as an asset
             if (buildAssetTree)
             {
-                var assetPath = new AssetInputV1
+                var asset = new AssetInputV1
                 {
                     Name = nodeReference.DisplayName.ToString(),
                     DataId = nodeReference.NodeId.ToString()
                 };
-                currentAssetDataId = assetPath.DataId;
-                connectionService.PutAsset(assetPath);
+                currentAssetDataId = asset.DataId;
+                connectionService.PutAsset(asset);
                 var assetTreeInput = new AssetTreeSingleInputV1
                 {
                     ParentDataId = parentDataId,
-                    ChildDataId = assetPath.DataId
+                    ChildDataId = asset.DataId
                 };
                 connectionService.PutRelationship(assetTreeInput);
             }

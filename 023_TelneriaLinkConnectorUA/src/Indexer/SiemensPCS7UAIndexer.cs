@@ -48,7 +48,7 @@ namespace Telneria.Link.Connector.UA.Indexer
 
             // One entry per candidate gives how many child browses it contributed, 0 for
             // non-VirtualTags. The bulk results are later split back using these counts.
-            var virtualTagIndices = new List<int>();
+            var childTagCounts = new List<int>();
             // This assumes browseResults is aligned index for index with signalCandidates. A
             // candidate without a type definition throws on BrowseName.
             for (var index = 0; index < signalCandidates.Count; index++)
@@ -92,7 +92,7 @@ namespace Telneria.Link.Connector.UA.Indexer
                     // Save how many nodes we browsed for this node so that we can then park the result in the right spot in our array
                     numberOfNodesToBrowse = tagReferencesNeeded.Count;
                 }
-                virtualTagIndices.Add(numberOfNodesToBrowse);
+                childTagCounts.Add(numberOfNodesToBrowse);
 
             }
             // If no VirtualTags, the list will be empty and it's not worth making the call
@@ -105,14 +105,14 @@ namespace Telneria.Link.Connector.UA.Indexer
                 for (var index = 0; index < signalCandidates.Count; index++)
                 {
                     var nodeId = signalCandidates[index];
-                    var numVirtualTags = virtualTagIndices[index];
+                    var childTagCount = childTagCounts[index];
                     var virtualTagReferences = new List<ReferenceDescriptionCollection>();
-                    for (var virtualTagNumber = rollingTotalVirtualTagLocation; virtualTagNumber < rollingTotalVirtualTagLocation + numVirtualTags; virtualTagNumber++)
+                    for (var virtualTagNumber = rollingTotalVirtualTagLocation; virtualTagNumber < rollingTotalVirtualTagLocation + childTagCount; virtualTagNumber++)
                     {
                         virtualTagReferences.Add(bulkBrowseResult[virtualTagNumber].References);
                     }
 
-                    rollingTotalVirtualTagLocation += numVirtualTags;
+                    rollingTotalVirtualTagLocation += childTagCount;
                     // Non-VirtualTags get an empty list. Entries are removed again once GetUnits
                     // has consumed them.
                     virtualTagToTagReferencesDictionary[nodeId] = virtualTagReferences;

@@ -87,12 +87,12 @@ namespace Telneria.Link.Connector.UA.Indexer
             var references = GetRootLayerObjectNodes();
 
             // Used to index the while loop.
-            var nextLayerExists = false;
+            var lastLayerReached = false;
             var layerIndex = 0;
 
-            // The flag name reads inverted: the loop runs until the next layer is found empty, and
-            // the layer fetched on that pass is still indexed before the loop ends.
-            while (!nextLayerExists)
+            // The loop runs until the next layer is found empty; the layer fetched on that pass is
+            // still indexed before the loop ends.
+            while (!lastLayerReached)
             {
                 layerIndex++;
                 log.DebugFormat("Getting layer {0}", layerIndex);
@@ -104,7 +104,7 @@ namespace Telneria.Link.Connector.UA.Indexer
                 // whether any objects remain below the variables just collected.
                 if (references == null || !references.Any())
                 {
-                    nextLayerExists = true;
+                    lastLayerReached = true;
                 }
 
                 // This string is already interpolated, so a brace inside it would be read as a
@@ -125,9 +125,8 @@ namespace Telneria.Link.Connector.UA.Indexer
         public virtual ReferenceDescriptionCollection GetRootLayerObjectNodes()
         {
             // This collects all of the Objects on the server, with no max results, on the references attribute
-            var roots = UAClientWrapper.OpcBrowseOneNode(serverUrl, ObjectIds.ObjectsFolder, 0,
+            return UAClientWrapper.OpcBrowseOneNode(serverUrl, ObjectIds.ObjectsFolder, 0,
                 ReferenceTypeIds.HierarchicalReferences);
-            return roots;
         }
 
         /// <summary>
@@ -349,10 +348,10 @@ namespace Telneria.Link.Connector.UA.Indexer
                     var sizeOfAttributeSet = AttributesToRequest.Count;
                     // Example: with 4 attributes, candidate 2 uses entries 8 to 11 of both the
                     // read requests and the read values.
-                    var modVal = sizeOfAttributeSet * index;
+                    var attributeSetStart = sizeOfAttributeSet * index;
 
-                    var attributesToRead = nodesToRead.GetRange(modVal, sizeOfAttributeSet);
-                    var attributeValues = readValues.GetRange(modVal, sizeOfAttributeSet);
+                    var attributesToRead = nodesToRead.GetRange(attributeSetStart, sizeOfAttributeSet);
+                    var attributeValues = readValues.GetRange(attributeSetStart, sizeOfAttributeSet);
 
                     candidateAttributes =
                         AssembleCandidateAttributes(attributesToRead, attributeValues); // Our helper function

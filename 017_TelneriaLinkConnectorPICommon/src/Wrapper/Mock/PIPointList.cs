@@ -28,7 +28,7 @@ namespace Telneria.Link.Connector.PI.Common.Wrapper.Mock
         /// </summary>
         public void AddRange(ICollection<IPIPoint> piPoints)
         {
-            // CRAB-19726: This has exposed a problem. PIPointList.AddRange calls PIPointList.Add, which fails if argument is null.
+            // This has exposed a problem. PIPointList.AddRange calls PIPointList.Add, which fails if argument is null.
             if (piPoints.Contains(null))
             {
                 throw new ArgumentNullException("PIPointList.AddRange calls PIPointList.Add, which fails if argument is null - CRAB-19726");
