@@ -15,7 +15,7 @@ namespace DAS.Tests
 {
     /// <summary>
     /// The rules the DAS connector's jobs rest on: paging, the service's "no results" fault, errors for unknown tags,
-    /// bad samples, connection failures, and the path and property rules of the gaps file.
+    /// bad samples, connection failures, and the rules for signal paths and properties.
     /// </summary>
     [Collection("das")]
     public class ConnectorRuleTests

@@ -72,7 +72,7 @@ namespace Microsoft.Office.Interop.Excel
             var projectName = dot < 0 ? null : name.Substring(0, dot);
             var procName = name.Substring(dot + 1);
 
-            foreach (var project in workbooks.Open_.SelectMany(w => new[] { w.VBProject }
+            foreach (var project in workbooks.Opened.SelectMany(w => new[] { w.VBProject }
                          .Concat(w.VBProject.References.Items.Select(r => r.Project))))
             {
                 if (projectName != null && !project.Name.Equals(projectName, StringComparison.OrdinalIgnoreCase))
@@ -89,7 +89,7 @@ namespace Microsoft.Office.Interop.Excel
 
         internal Workbook FindWorkbook(string fileName)
         {
-            return workbooks.Open_.FirstOrDefault(w => w.Name.Equals(fileName, StringComparison.OrdinalIgnoreCase));
+            return workbooks.Opened.FirstOrDefault(w => w.Name.Equals(fileName, StringComparison.OrdinalIgnoreCase));
         }
 
         void CheckAlive()
@@ -102,7 +102,7 @@ namespace Microsoft.Office.Interop.Excel
     public class Workbooks
     {
         readonly Application application;
-        internal readonly List<Workbook> Open_ = new List<Workbook>();
+        internal readonly List<Workbook> Opened = new List<Workbook>();
 
         internal Workbooks(Application application)
         {
@@ -112,18 +112,18 @@ namespace Microsoft.Office.Interop.Excel
         public Workbook Open(string Filename, object UpdateLinks = null, object ReadOnly = null)
         {
             var workbook = new Workbook(this, VBProject.Load(Filename), Path.GetFileName(Filename));
-            Open_.Add(workbook);
+            Opened.Add(workbook);
             return workbook;
         }
 
         public void Close()
         {
-            Open_.Clear();
+            Opened.Clear();
         }
 
         internal void Remove(Workbook workbook)
         {
-            Open_.Remove(workbook);
+            Opened.Remove(workbook);
         }
     }
 

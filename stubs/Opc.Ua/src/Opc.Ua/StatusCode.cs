@@ -78,7 +78,7 @@ namespace Opc.Ua
 
         public static bool IsBad(StatusCode code)
         {
-            return (code.Code & 0x80000000) != 0;
+            return (code.Code & StatusCodes.Bad) != 0;
         }
 
         public static implicit operator StatusCode(uint code)
