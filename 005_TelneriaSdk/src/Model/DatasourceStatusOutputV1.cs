@@ -199,7 +199,8 @@ namespace Telneria.Sdk.Model
                 int hash = 41;
                 
                 if (this.DatasourceStatuses != null)
-                    hash = hash * 59 + this.DatasourceStatuses.Aggregate(0, (h, s) => unchecked(h * 31 + (s == null ? 0 : s.GetHashCode())));
+                    foreach (var item in this.DatasourceStatuses)
+                        hash = hash * 59 + (item == null ? 0 : item.GetHashCode());
                 
                 if (this.Limit != null)
                     hash = hash * 59 + this.Limit.GetHashCode();

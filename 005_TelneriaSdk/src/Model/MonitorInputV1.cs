@@ -130,23 +130,15 @@ namespace Telneria.Sdk.Model {
                 // set it is 41 * 59 + its hash, i.e. 2419 + hash.
                 int hash = 41;
                 if (this.Gauges != null)
-                    hash = hash * 59 + ListHash(this.Gauges);
+                    foreach (var item in this.Gauges)
+                        hash = hash * 59 + (item == null ? 0 : item.GetHashCode());
                 if (this.Meters != null)
-                    hash = hash * 59 + ListHash(this.Meters);
+                    foreach (var item in this.Meters)
+                        hash = hash * 59 + (item == null ? 0 : item.GetHashCode());
                 if (this.Timers != null)
-                    hash = hash * 59 + ListHash(this.Timers);
+                    foreach (var item in this.Timers)
+                        hash = hash * 59 + (item == null ? 0 : item.GetHashCode());
                 return hash;
-            }
-        }
-
-        private static int ListHash<T>(List<T> list)
-        {
-            unchecked
-            {
-                int h = 17;
-                foreach (var item in list)
-                    h = h * 31 + EqualityComparer<T>.Default.GetHashCode(item);
-                return h;
             }
         }
 

@@ -267,7 +267,8 @@ namespace Telneria.Sdk.Model
           if (this.AtUserLimit != null)
             hash = hash * 59 + this.AtUserLimit.GetHashCode();
           if (this.ConfigurationOptions != null)
-            hash = hash * 59 + ListHash(this.ConfigurationOptions);
+            foreach (var item in this.ConfigurationOptions)
+              hash = hash * 59 + (item == null ? 0 : item.GetHashCode());
           if (this.DefaultMaxCapsuleDuration != null)
             hash = hash * 59 + this.DefaultMaxCapsuleDuration.GetHashCode();
           if (this.DefaultMaxInterpolation != null)
@@ -275,24 +276,15 @@ namespace Telneria.Sdk.Model
           if (this.IsDataLabAvailable != null)
             hash = hash * 59 + this.IsDataLabAvailable.GetHashCode();
           if (this.Priorities != null)
-            hash = hash * 59 + ListHash(this.Priorities);
+            foreach (var item in this.Priorities)
+              hash = hash * 59 + (item == null ? 0 : item.GetHashCode());
           if (this.ServerSpecs != null)
-            hash = hash * 59 + ListHash(this.ServerSpecs);
+            foreach (var item in this.ServerSpecs)
+              hash = hash * 59 + (item == null ? 0 : item.GetHashCode());
           if (this.TimeZone != null)
             hash = hash * 59 + this.TimeZone.GetHashCode();
           if (this.Version != null)
             hash = hash * 59 + this.Version.GetHashCode();
-          return hash;
-        }
-    }
-
-    private static int ListHash<T>(List<T> list)
-    {
-        unchecked
-        {
-          int hash = 41;
-          foreach (var item in list)
-            hash = hash * 59 + (item == null ? 0 : item.GetHashCode());
           return hash;
         }
     }
