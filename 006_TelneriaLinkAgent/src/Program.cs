@@ -291,7 +291,7 @@ namespace Telneria.Link.Agent
             } catch (System.Exception e)
             {
                 log.Error("Could not initialize AgentKeyReader object", e);
-                return;
+                throw;
             }
 
             TelneriaApiProvider telneriaApiProvider = new TelneriaApiProvider(apiUrl);
@@ -307,7 +307,7 @@ namespace Telneria.Link.Agent
             catch (System.Exception e)
             {
                 log.Error("Could not initialize TelneriaWsConnection object", e);
-                return;
+                throw;
             }
             
             // Allow for arbitrary number of connections
@@ -325,7 +325,7 @@ namespace Telneria.Link.Agent
             catch (System.Exception e)
             {
                 log.Error("Could not initialize TelneriaHttpConnection object", e);
-                return;
+                throw;
             }
 
             // Creates ConfigService, which has primary connector and agent contact point

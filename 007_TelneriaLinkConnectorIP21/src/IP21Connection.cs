@@ -98,13 +98,12 @@ namespace Telneria.Link.Connector.IP21
             
             // try to get what version IP21 is running
             string ip21Version;
-            // Only IOException is handled here; any other error from the version query escapes
-            // Connect with the state left at Initializing.
+            // Any error from the version query leaves the connection disconnected with its reason.
             try
             {
                 ip21Version = GetIP21Version();
             } 
-            catch (System.IO.IOException ex)
+            catch (Exception ex)
             {
                 this.connectionService.ConnectionStatusMessage = "Error retrieving version for " + this.connectionConfig.HostName + " - " + ex.ToExceptionMessage();
                 this.connectionService.Log.ErrorFormat("Error connecting to and retrieving version for {0}: {1}", connectionConfig.HostName, ex.Message);
@@ -347,12 +346,11 @@ namespace Telneria.Link.Connector.IP21
                         SignalWithIdInputV1 signal = signalFromRowAndFieldMap(row, fieldMap);
 
                         this.connectionService.PutSignal(signal);
-
-                        // RECID of the last row handled becomes the paging cursor; it is only
-                        // updated when at least one field map is enabled, so with all maps
-                        // disabled every page repeats the first query.
-                        lastPrimaryId = Convert.ToString(row[RECID]);
                     }
+
+                    // RECID of the last row read becomes the paging cursor, whether or not any
+                    // field map is enabled.
+                    lastPrimaryId = Convert.ToString(row[RECID]);
                 }
 
                 // determine if this was the last request we need to make

@@ -1350,10 +1350,12 @@ namespace Telneria.Link.Connector.HDA
             readWriteLock.EnterReadLock();
             try
             {
-                // GetSamplesInternal is an iterator, so this returns before any sample is read;
-                // the read lock is released here and does not cover the enumeration, which runs
-                // later on the caller's thread.
-                return GetSamplesInternal(parameters);
+                // The read lock is held while the caller enumerates, so a recycle cannot drop the
+                // server in the middle of a read; it is released when the enumerator is disposed.
+                foreach (var sample in GetSamplesInternal(parameters))
+                {
+                    yield return sample;
+                }
             }
             finally
             {
@@ -1422,13 +1424,10 @@ namespace Telneria.Link.Connector.HDA
                 case TypeCode.UInt32:
                 case TypeCode.Int64:
                 case TypeCode.UInt64:
-                // DateTime is listed among the integral codes; Convert.ToInt64 on a DateTime
-                // throws InvalidCastException.
-                case TypeCode.DateTime:
                     // Booleans are converted to integers, so that a binary state is not treated as a floating point
                     // value when "Floats" and "Integers" are collapsed into a single Datasource Class.
                     return System.Convert.ToInt64(value.Value);
-                default: // Handles TypeCode.Char, TypeCode.Empty, TypeCode.DBNull, TypeCode.Object, TypeCode.String
+                default: // Handles TypeCode.Char, TypeCode.DateTime, TypeCode.Empty, TypeCode.DBNull, TypeCode.Object, TypeCode.String
                     return System.Convert.ToString(value.Value);
             }
         }

@@ -57,6 +57,52 @@ namespace Telneria.Link.Agent.Tests
             Assert.False(Directory.Exists(Path.Combine(envData, "plugins", "lib")));
         }
 
+        /// <summary>
+        /// A part of the agent that cannot be initialized ends the run with its error, for Main to report, instead of
+        /// leaving Main waiting with no agent.
+        /// </summary>
+        [Fact]
+        public void APartThatCannotBeInitializedEndsTheRun()
+        {
+            var program = new Program();
+            try
+            {
+                var e = Assert.Throws<InvalidOperationException>(() => program.Run(new[] { "--data=" + StandIn.TempFolder() },
+                    new FailingPoolClassFactory(), new Telneria.Link.SDK.ClassFactory()));
+                Assert.Equal("no pool", e.Message);
+            }
+            finally
+            {
+                program.Destroy();
+            }
+        }
+
+        private class FailingPoolClassFactory : ClassFactory
+        {
+            public override IConnectorLoader CreateConnectorLoader()
+            {
+                return new RecordingLoader();
+            }
+
+            public override ITelneriaWsConnectionPool CreateTelneriaWsConnectionPool(string linkURL, ILoginAuthManager loginAuthManager, string certPath, bool isRemoteAgent, string agentIdentification, ITelneriaApiProvider apiProvider)
+            {
+                return new FailingPool(linkURL, loginAuthManager, apiProvider);
+            }
+
+            private class FailingPool : TelneriaWsConnectionPool
+            {
+                public FailingPool(string linkURL, ILoginAuthManager loginAuthManager, ITelneriaApiProvider apiProvider)
+                    : base(linkURL, loginAuthManager, apiProvider, null)
+                {
+                }
+
+                public override void Initialize()
+                {
+                    throw new InvalidOperationException("no pool");
+                }
+            }
+        }
+
         private class RecordingClassFactory : ClassFactory
         {
             public RecordingAgent Agent;

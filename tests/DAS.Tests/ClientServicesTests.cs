@@ -102,6 +102,9 @@ namespace DAS.Tests
                 var flow = Assert.Single(extended);
                 Assert.Equal(7, flow.UniqueId);
                 Assert.Equal(new object[] { 13.5 }, flow.Values.Select(v => v.Value));
+                // The second call to the service went over the channel that the first one left in the cache.
+                var sessions = fixture.Host.TimeSeries.Sessions;
+                Assert.Equal(sessions[sessions.Count - 2], sessions[sessions.Count - 1]);
             }
         }
 

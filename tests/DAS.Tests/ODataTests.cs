@@ -72,11 +72,14 @@ namespace DAS.Tests
         [Fact]
         public void ABatchSavedAsXmlRunsItsQueries()
         {
+            // Built in code: no raw query text and no descriptions; the filter compares an integer property with a
+            // parameter, which the service reads as a number.
             var batch = new ClientServices.OData.QueryBatch { Name = "units", Description = "two queries" };
-            batch.Queries.Add(new ClientServices.OData.Query { Name = "big", EntitySet = "units", ODataQuery = "", Top = 1, OrderBy = new List<string> { "RatedFlow", "Name" }, OrderDesc = true });
+            batch.Parameters.Add(new ClientServices.OData.QueryParameter { Name = "area", Type = typeof(int), Value = 2 });
+            batch.Queries.Add(new ClientServices.OData.Query { Name = "big", EntitySet = "units", Top = 1, OrderBy = new List<string> { "RatedFlow", "Name" }, OrderDesc = true });
             var statement = new ClientServices.OData.FilterStatement { Description = "south" };
-            statement.Filters.Add(new ClientServices.OData.FilterClause { PropertyName = "AreaId", Operator = ClientServices.OData.FilterOperator.Equal, Value = 2, Description = "" });
-            batch.Queries.Add(new ClientServices.OData.Query { Name = "south", EntitySet = "Units", ODataQuery = "", Statements = new List<ClientServices.OData.FilterStatement> { statement } });
+            statement.Filters.Add(new ClientServices.OData.FilterClause { PropertyName = "AreaId", Operator = ClientServices.OData.FilterOperator.Equal, ParameterName = "area" });
+            batch.Queries.Add(new ClientServices.OData.Query { Name = "south", EntitySet = "Units", Statements = new List<ClientServices.OData.FilterStatement> { statement } });
 
             var copy = ClientServices.OData.QueryBatch.FromXml(XDocument.Parse(batch.ToXml().ToString()));
 
@@ -101,8 +104,7 @@ namespace DAS.Tests
         {
             using (var client = Client())
             {
-                // The readers look the set up in the entity sets the client has already listed.
-                Assert.NotEmpty(client.EntitySets);
+                // The first call on a new client lists the entity sets itself.
                 var rows = (List<object>)client.GetJsonReaderForEntitySet("units", "$top=2").Read();
                 Assert.Equal(new object[] { "P101", "P102" }, rows.Cast<Dictionary<string, object>>().Select(r => r["Name"]));
                 Assert.Null(client.GetJsonReaderForEntitySet("nowhere"));

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Threading;
 using Opc;
 using Telneria.Link.Connector.HDA;
 using Telneria.Link.Connector.HDA.Config;
@@ -100,6 +101,32 @@ namespace HDA.Tests
                 Assert.True(connection.Monitor());
                 Assert.Equal(2, made);
                 Assert.Equal(ConnectionState.Connected, service.ConnectionState);
+
+                // Not while a caller is still reading samples: the next Monitor after the read recycles.
+                using (var reading = connection.GetSamples(Hda.Request("Unit1.Temp", Hda.March1, Hda.March1.AddHours(2))).GetEnumerator())
+                {
+                    Assert.True(reading.MoveNext());
+                    var monitor = new Thread(() => connection.Monitor()); // the agent monitors on a thread of its own
+                    monitor.Start();
+                    monitor.Join();
+                    Assert.Equal(2, made);
+                    while (reading.MoveNext())
+                    {
+                    }
+                }
+                Assert.True(connection.Monitor());
+                Assert.Equal(3, made);
+            }
+        }
+
+        [Fact]
+        public void ADateValueOfAStringSignalReadsAsItsText()
+        {
+            using (StandIn.Data())
+            {
+                var connection = Hda.Start(Hda.Config("opchda://localhost/Test.HDA.1"), out _);
+                connection.Connect();
+                Assert.IsType<string>(Hda.Read(connection, Hda.Request("Top.OSI", Hda.March1, Hda.March1.AddMinutes(10), uom: "string")).Single().Item2);
             }
         }
 

@@ -122,6 +122,16 @@ namespace Sdk.Tests
         }
 
         [Fact]
+        public void AnOptionalParameterLeftUnsetIsLeftOutOfTheRequest()
+        {
+            using (var server = new Loopback((200, null, "{}")))
+            {
+                new ContentApi(new ApiClient(server.Url)).GetSchedulableSummary(null, null, "me");
+                Assert.Equal("/api/content/schedulable/metrics/summary?ownerFilter=me", server.Requests.Single().Path);
+            }
+        }
+
+        [Fact]
         public void NoResponseIsRetriedUntilTheRetryTimeoutThenRaisedWithCodeZero()
         {
             // nothing listens on this port: every attempt ends with status 0

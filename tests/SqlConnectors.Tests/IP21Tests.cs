@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using Microsoft.Win32;
 using Telneria.Link.Connector.IP21;
 using Telneria.Link.Connector.IP21.Config;
@@ -125,6 +126,12 @@ namespace SqlConnectors.Tests
             // Seven analog records in pages of three, each under two maps, and one text record.
             Assert.Equal(7, service.Signals.Select(s => s.DataId.Split('|')[0]).Distinct().Count(n => n != "VALVE1"));
             Assert.Contains(service.Signals, s => s.Name == "FIC101.Raw" && s.DataId == "FIC101||IP_AnalogDef||IP_TREND_TIME||null||IP_INPUT_VALUE");
+
+            // With both analog maps disabled, the analog records are still paged through, and none is sent.
+            maps["IP_AnalogMap"].Enabled = maps["IP_AnalogMap.Raw"].Enabled = false;
+            service.Signals.Clear();
+            Assert.True(Task.Run(() => connection.Index(SyncMode.Full)).Wait(TimeSpan.FromSeconds(60)), "indexing never ends");
+            Assert.Equal(new[] { "VALVE1" }, service.Signals.Select(s => s.DataId.Split('|')[0]).Distinct());
         }
 
         [Fact]

@@ -95,19 +95,19 @@ namespace DataAccessServiceClientLibrary
         /// <param name="url"></param>
         private void DisposeClients(string url)
         {
-            // The cache is matched against the path part of the URL, which drops the scheme, host
-            // and port. The comparison ignores case.
+            // The cache is matched against the whole address of the service. The comparison
+            // ignores case.
             var cachePath = new Uri(url);
             lock (clientCache)
             {
                 for (int index = 0; index < clientCache.Count; index++)
                 {
-                    if (clientCache[index].RemoteAddress.Uri.OriginalString.Equals(cachePath.AbsolutePath, StringComparison.OrdinalIgnoreCase))
+                    if (clientCache[index].RemoteAddress.Uri.AbsoluteUri.Equals(cachePath.AbsoluteUri, StringComparison.OrdinalIgnoreCase))
                     {
                         disposeTimeSeriesClient(clientCache[index]);
-                        // After RemoveAt the next item moves into the current index, and the loop
-                        // then advances past it.
-                        clientCache.RemoveAt(index);
+                        // After RemoveAt the next item moves into the current index, so the index
+                        // steps back to check it too.
+                        clientCache.RemoveAt(index--);
                     }
                 }
             }
@@ -127,7 +127,7 @@ namespace DataAccessServiceClientLibrary
             {
                 for (int index = 0; index < clientCache.Count; index++)
                 {
-                    if (clientCache[index].RemoteAddress.Uri.OriginalString.Equals(cachePath.AbsolutePath, StringComparison.OrdinalIgnoreCase))
+                    if (clientCache[index].RemoteAddress.Uri.AbsoluteUri.Equals(cachePath.AbsoluteUri, StringComparison.OrdinalIgnoreCase))
                     {
                         var client = clientCache[index];
                         clientCache.RemoveAt(index);
@@ -698,8 +698,9 @@ namespace DataAccessServiceClientLibrary
         /// <returns>A reader, or null when the entity set is not known</returns>
         public JSON.NET.JsonReader GetJsonReaderForEntitySet(string entityset, string query)
         {
-            // This relies on getServices having filled entitySetList already. The name is compared
-            // without regard to case.
+            // The entity sets are listed first, as the EntitySets property does. The name is
+            // compared without regard to case.
+            getServices();
             var entitySetInfo = entitySetList.Where(es => es.EntitySetName.Equals(entityset, StringComparison.CurrentCultureIgnoreCase)).FirstOrDefault();
             if (entitySetInfo == null)
             {
@@ -1967,6 +1968,10 @@ namespace DataAccessServiceClientLibrary
                     {
                         throw new ArgumentNullException("Parameter.Type");
                     }
+                    if (Description == null)
+                    {
+                        Description = "";
+                    }
                 }
 
                 public string Name { get; set; }
@@ -2094,6 +2099,10 @@ namespace DataAccessServiceClientLibrary
                     if (Description == null)
                     {
                         Description = "";
+                    }
+                    if (ODataQuery == null)
+                    {
+                        ODataQuery = "";
                     }
                     if (OrderBy == null)
                     {
@@ -2288,6 +2297,10 @@ namespace DataAccessServiceClientLibrary
                     if (Value != null && ParameterName != null)
                     {
                         throw new ArgumentException("Only one of Filter.Value and Filter.ParameterName can be set");
+                    }
+                    if (Description == null)
+                    {
+                        Description = "";
                     }
                 }
 
@@ -2880,10 +2893,9 @@ namespace DataAccessServiceClientLibrary
                                     entryStack.Push(entry);
                                     if (navigationQueue.Count > 0)
                                     {
-                                        // An expanded child entry is attached to the oldest link
-                                        // still in the queue, not to the innermost open link. The
-                                        // stack tracks nesting only for the start and end checks.
-                                        navigationQueue.Peek().Children.Add(entry);
+                                        // An expanded child entry is attached to the innermost
+                                        // open link, the one on top of the link stack.
+                                        navigationQueue.Last(nav => nav.Link == linkStack.Peek()).Children.Add(entry);
                                     }
 
                                 }
@@ -2938,10 +2950,11 @@ namespace DataAccessServiceClientLibrary
                                     }
                                 }
                             }
-                            // Clearing the feed reader marks the feed as finished. Any later
-                            // NextEntity call then throws NoQueryActive, which is caught and
-                            // stored in Exception.
+                            // Clearing the feed reader marks the feed as finished, and its
+                            // message reader is released. Any later NextEntity call then throws
+                            // NoQueryActive, which is caught and stored in Exception.
                             currentFeedReader = null;
+                            currentMessageReader.Dispose();
                             return false;
                         }
                         catch (Exception e)
@@ -3306,6 +3319,13 @@ namespace DataAccessServiceClientLibrary
                         this.CurrentURL = null;
                         this.Exception = null;
                         this.CurrentRow = 0;
+                        // The previous query's message reader, and the response under it, are
+                        // released before the next query is sent.
+                        if (currentMessageReader != null)
+                        {
+                            currentMessageReader.Dispose();
+                            currentMessageReader = null;
+                        }
                         try
                         {
                             if (query_idx >= batch.Queries.Count)
@@ -3567,6 +3587,16 @@ namespace DataAccessServiceClientLibrary
                             // The value is sent as UTC without any conversion, so 2020-01-02
                             // 03:04:05 becomes datetime'2020-01-02T03:04:05Z'.
                             return string.Format("datetime'{0}Z'", ((DateTime)value).ToString("s")); //universaltime                                
+                        }
+                        // Booleans and integers are OData literals of their own, written without
+                        // quotes.
+                        if (value is bool)
+                        {
+                            return (bool)value ? "true" : "false";
+                        }
+                        if (value is byte || value is short || value is int || value is long)
+                        {
+                            return System.Convert.ToString(value, CultureInfo.InvariantCulture);
                         }
                         // Every other value type is quoted and escaped like a string, using the
                         // current culture's ToString.

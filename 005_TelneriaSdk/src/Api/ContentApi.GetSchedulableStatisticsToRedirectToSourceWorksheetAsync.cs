@@ -142,10 +142,6 @@ namespace Telneria.Sdk.Api
         /// <returns>Task of ApiResponse (SchedulableSummaryWeekOutputV1)</returns>
         public async System.Threading.Tasks.Task<Telneria.Sdk.Client.ApiResponse<SchedulableSummaryWeekOutputV1>> GetSchedulableSummaryAsyncWithHttpInfo (string stat = null, string start = null, string ownerFilter = null)
         {
-            // verify the required parameter 'start' is set
-            if (start == null)
-                throw new Telneria.Sdk.Client.ApiException(400, "Missing required parameter 'start' when calling ContentApi->GetSchedulableSummary");
-
             var path = "/content/schedulable/metrics/summary";
 
             var pathParams = new Dictionary<String, String>();

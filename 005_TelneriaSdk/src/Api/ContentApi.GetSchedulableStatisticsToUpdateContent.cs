@@ -81,11 +81,6 @@ namespace Telneria.Sdk.Api
         /// <returns>ApiResponse of SchedulableSummaryWeekOutputV1</returns>
         public ApiResponse< Telneria.Sdk.Model.SchedulableSummaryWeekOutputV1 > GetSchedulableSummaryWithHeadersAndHttpInfo (string stat, string start, string ownerFilter, Dictionary<String, String> customHeaders)
         {
-            
-            // verify the required parameter 'start' is set
-            if (start == null)
-                throw new Telneria.Sdk.Client.ApiException(400, "Missing required parameter 'start' when calling ContentApi->GetSchedulableSummary");
-            
             var localVarPath = "/content/schedulable/metrics/summary";
             var localVarPathParams = new Dictionary<String, String>();
             var localVarQueryParams = new List<KeyValuePair<String, String>>();
@@ -197,11 +192,6 @@ namespace Telneria.Sdk.Api
         /// <returns>Task of ApiResponse (SchedulableSummaryWeekOutputV1)</returns>
         public async System.Threading.Tasks.Task<ApiResponse<Telneria.Sdk.Model.SchedulableSummaryWeekOutputV1>> GetSchedulableSummaryAsyncWithHttpInfo (string stat, string start, string ownerFilter)
         {
-            
-            // verify the required parameter 'start' is set
-            if (start == null)
-                throw new Telneria.Sdk.Client.ApiException(400, "Missing required parameter 'start' when calling ContentApi->GetSchedulableSummary");
-            
             var localVarPath = "/content/schedulable/metrics/summary";
             var localVarPathParams = new Dictionary<String, String>();
             var localVarQueryParams = new List<KeyValuePair<String, String>>();

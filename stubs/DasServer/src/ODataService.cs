@@ -349,6 +349,8 @@ namespace DasServer
             var left = Operand(t, ref i, row);
             var op = t[i++];
             var right = Operand(t, ref i, row);
+            if (((left as JValue)?.Value is string) != ((right as JValue)?.Value is string) && (left as JValue)?.Value != null && (right as JValue)?.Value != null)
+                throw new ArgumentException("Operator '" + op + "' cannot compare " + left.Type + " with " + right.Type + " in $filter");
             var c = Compare(left, right);
             switch (op)
             {

@@ -20,6 +20,9 @@ namespace DasServer
         /// <summary>Requests served, by operation name (a retried call counts twice).</summary>
         public readonly Dictionary<string, int> Calls = new Dictionary<string, int>();
 
+        /// <summary>The session (one per client channel) of each request served, in order.</summary>
+        public readonly List<string> Sessions = new List<string>();
+
         public TimeSeriesService(DasData data)
         {
             this.data = data;
@@ -31,6 +34,7 @@ namespace DasServer
             {
                 Calls.TryGetValue(operation, out var n);
                 Calls[operation] = n + 1;
+                Sessions.Add(OperationContext.Current?.SessionId);
             }
         }
 
