@@ -349,7 +349,9 @@ namespace DasServer
             var left = Operand(t, ref i, row);
             var op = t[i++];
             var right = Operand(t, ref i, row);
-            if (((left as JValue)?.Value is string) != ((right as JValue)?.Value is string) && (left as JValue)?.Value != null && (right as JValue)?.Value != null)
+            var leftValue = (left as JValue)?.Value;
+            var rightValue = (right as JValue)?.Value;
+            if (leftValue != null && rightValue != null && (leftValue is string) != (rightValue is string))
                 throw new ArgumentException("Operator '" + op + "' cannot compare " + left.Type + " with " + right.Type + " in $filter");
             var c = Compare(left, right);
             switch (op)
